@@ -1,0 +1,25 @@
+using Evmera.Utility;
+
+namespace Evmera.Ads.Contracts
+{
+    internal partial class BannerFactory : IFactory<IWebViewEvents, UnitRatioValue>
+    {
+        /// <summary>
+        /// Only these three sizes produce a view. Any other size returns null, so callers must
+        /// check the result before using it.
+        /// </summary>
+        public IWebViewEvents Create(UnitRatioValue size)
+        {
+            switch (size)
+            {
+                case UnitRatioValue.LargeBanner:
+                    return BannerFactory.RB(UnitRatioValue.LargeBanner);
+                case UnitRatioValue.Leaderboard:
+                    return BannerFactory.RB(UnitRatioValue.Leaderboard);
+                case UnitRatioValue.LargeLeaderboard:
+                    return BannerFactory.RB(UnitRatioValue.LargeLeaderboard);
+            }
+            return null;
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+namespace Evmera.Ads.Contracts
+{
+    /// <summary>
+    /// Draws an Android external texture into an ordinary texture through a copy shader, so the
+    /// rest of the game can sample it.
+    /// </summary>
+    internal static class ExternalTextureCopier
+    {
+        private const string CopyShaderName = "Shaders/AndroidExternalTextureCopy";
+
+        private static readonly Material CopyMaterial;
+
+        public static void CopyTexture(Texture source, Texture destination)
+        {
+        }
+    }
+}

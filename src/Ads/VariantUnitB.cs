@@ -1,0 +1,20 @@
+using Evmera.Ads.Contracts;
+using Evmera.Base;
+using UnityEngine;
+
+namespace Evmera.Ads
+{
+    /// <summary>
+    /// Clickable variant that holds a web view texture alongside the shared redirect logic.
+    /// </summary>
+    class VariantUnitB : ClickableUnitBase
+    {
+        public override void Reset() {}
+
+        WebViewTexture webViewTexture;
+
+        public override void Submit() { }
+
+        public override void Move(Vector2 position) { }
+    }
+}

@@ -1,0 +1,92 @@
+using System;
+using Evmera.Ads.Contracts;
+using Evmera.Ads.Views;
+using UnityEngine;
+
+namespace Evmera.Ads
+{
+    /// <summary>
+    /// Shared base for ads drawn by the Java web view into a GL texture that Unity wraps.
+    /// </summary>
+    internal abstract class WebViewTextureBase : EvmeraBase, IErrorReporter
+    {
+        protected const string WebViewClassName =
+            "com.evmera.android.webviewtexture.EvmeraWebView";
+        protected const string InitializeMethodName = "Initialize";
+        protected const string GetTextureIdMethodName = "getTextureId";
+        protected const string LoadUrlMethodName = "loadUrl";
+        protected const string LoadHtmlMethodName = "loadHtml";
+        protected const string DrawMethodName = "draw";
+        protected const string UpdateMethodName = "update";
+        protected const string DestroyMethodName = "destroy";
+        protected const string TouchMethodName = "touch";
+
+        protected AndroidJavaObject JavaObject;
+        private bool canUpdate;
+
+        protected Texture NativeTexture { get; set; }
+
+        protected RenderTexture NativeRenderTexture { get; set; }
+
+        protected WebViewTextureBase(UnitRatioValue ratio, int size) : base(ratio, size)
+        {
+        }
+
+        protected override void Prepare()
+        {
+            // With no native side there is no Java object to draw from, so no textures are
+            // created.
+            if (Native == null)
+            {
+                return;
+            }
+
+            RenderTexture renderTexture = new RenderTexture(value.Width, value.Height, 0, RenderTextureFormat.ARGB32, RenderTextureReadWrite.Linear)
+            {
+                isPowerOfTwo = true,
+                filterMode = FilterMode.Bilinear,
+                wrapMode = TextureWrapMode.Clamp
+            };
+            // Only sources with LoadFile set are refreshed on Resume.
+            canUpdate = value.LoadFile;
+
+            // draw runs before getTextureId so the Java side has produced the texture whose id is
+            // read next.
+            JavaObject.Call(DrawMethodName);
+
+            // The GL texture name is widened to a pointer, which is what CreateExternalTexture
+            // expects.
+            IntPtr textureId = new IntPtr(JavaObject.Call<int>(GetTextureIdMethodName));
+            // Uses the same width and height as the render texture, so the copy between them needs
+            // no scaling.
+            NativeTexture = Texture2D.CreateExternalTexture(
+                value.Width,
+                value.Height,
+                TextureFormat.RGBA32,
+                false,
+                true,
+                textureId);
+            NativeRenderTexture = renderTexture;
+            AC(renderTexture);
+        }
+
+        public override void Resume()
+        {
+            // Resume does nothing until the source is valid and allowed to update.
+            if (Valid && canUpdate)
+            {
+                JavaObject.Call(UpdateMethodName);
+            }
+        }
+
+        public override void SimulateTouch(Vector2 normalizedPosition)
+        {
+            if (Valid)
+            {
+                // Turns the 0..1 position into pixels. For example, 0.5 on a width of 640 becomes
+                // x 320.
+                JavaObject.Call(TouchMethodName,(value.Width * normalizedPosition.x),(value.Height * normalizedPosition.y));
+            }
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using System;
+using Evmera.Ads.Core;
+using UnityEngine;
+
+namespace Evmera.Communication.Models
+{
+    /// <summary>
+    /// As a struct, each copy holds its own values, and the private setters can only be used inside
+    /// it.
+    /// </summary>
+    [Serializable]
+    struct SummaryData
+	{
+        public string adId { get; private set; }
+        public long totalViewTime { get; private set; }
+        public long totalLiveTime { get; private set; }
+        public long totalRenderedOnScreenTime { get; private set; }
+        public long lengthOfRegisteredViewSegment { get; private set; }
+        public long totalTimeInWebView { get; private set; }
+        public int averageFOV { get; private set; }
+        public int maxFOV { get; private set; }
+        public int bounceBack { get; private set; }
+
+        /// <summary>
+        /// Chaining to this() sets every property to its default first, which a struct constructor
+        /// needs before it can assign them.
+        /// </summary>
+        public SummaryData(AdViewBase sessionData) : this()
+		{
+			
+		}
+    }
+}

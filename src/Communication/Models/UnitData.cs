@@ -1,0 +1,45 @@
+using System;
+using Evmera.AdsManagement;
+using UnityEngine;
+using Evmera.Enums;
+
+namespace Evmera.Communication.Models
+{
+	/// <summary>
+	/// The properties can be set only inside this struct.
+	/// </summary>
+	[Serializable]
+	struct UnitData
+	{
+		public int adUnitId { get; private set; }
+		public string adPlacementId { get; private set; }
+		public string unitType { get; private set; }
+		public int ratioId { get; private set; }
+		public bool allowInteraction { get; private set; }
+		public bool allowAnimation { get; private set; }
+
+		/// <summary>
+		/// Chaining to this() sets every field to 0, null or false first, so anything the body
+		/// doesn't assign keeps that value.
+		/// </summary>
+		public UnitData(BaseUnit unit) : this()
+		{
+			
+		}
+
+		public UnitData(int adId, AdUnit.UnitConfiguration unitConfiguration) : this()
+		{
+			
+		}
+
+		static int GetRatioId(AdUnit.UnitConfiguration unitConfiguration)
+		{
+			return 0;
+		}
+
+		static string GetUnitTypeString(AdUnit.UnitType unitType)
+		{
+            return null;
+		}
+	}
+}

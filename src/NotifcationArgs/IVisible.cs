@@ -1,0 +1,10 @@
+namespace Evmera.NotifcationArgs
+{
+    /// <summary>
+    /// Adds visibility state to an identified notification argument.
+    /// </summary>
+    public interface IVisible: IIdentified
+    {
+        bool IsVisible { get; }
+    }
+}
