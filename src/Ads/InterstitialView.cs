@@ -7,6 +7,19 @@ namespace Evmera.Ads
 	/// </summary>
 	internal class InterstitialView : Evmera.Ads.Views.ViewBase
 	{
+		/// <summary>
+		/// The cell's screen rect, mesh index, rotation, flip bits, pivot and size, written by the
+		/// sprite layout.
+		/// </summary>
+		public int X;
+		public int Y;
+		public int Width;
+		public int Height;
+		public int Index;
+		public int Rotation;
+		public int Flip;
+		public System.Numerics.Vector2 Pivot;
+		public System.Numerics.Vector2 Size;
 		public override StateBase.Phase GetPhase()
 		{
 			return StateBase.Phase.Hidden;

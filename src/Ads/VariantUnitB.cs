@@ -1,6 +1,7 @@
 using Evmera.Ads.Contracts;
 using Evmera.Base;
 using UnityEngine;
+using WebViewTexture = Evmera.Ads.WebViewTextureBase;
 
 namespace Evmera.Ads
 {

@@ -7,6 +7,15 @@ namespace Evmera.Ads
 	/// </summary>
 	internal class VideoView : Evmera.Ads.Views.ViewBase
 	{
+		/// <summary>
+		/// The cell's screen rect, mesh index and flip bits, written by the UI layout.
+		/// </summary>
+		public float X;
+		public float Y;
+		public int Width;
+		public int Height;
+		public int Index;
+		public int Flip;
 		public override StateBase.Phase GetPhase()
 		{
 			return StateBase.Phase.Closed;

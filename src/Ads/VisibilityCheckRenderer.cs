@@ -65,7 +65,7 @@ namespace Evmera.Ads
 
 		private static CommandBuffer[] commandBuffers;
 
-		private static ReadbackProcessor readback;
+		private static Texture2D readback;
 
 		private static VisibilityCheckRenderer.PassStage stage = VisibilityCheckRenderer.PassStage.Begin;
 

@@ -28,8 +28,48 @@ namespace Evmera.Ads
 
         protected RenderTexture NativeRenderTexture { get; set; }
 
+        /// <summary>
+        /// The Java view that draws the page; without it nothing is drawn.
+        /// </summary>
+        protected AndroidJavaObject Native => JavaObject;
+
+        protected bool Valid => JavaObject != null && NativeRenderTexture != null;
+
         protected WebViewTextureBase(UnitRatioValue ratio, int size) : base(ratio, size)
         {
+            JavaObject = new AndroidJavaObject(WebViewClassName);
+            JavaObject.Call(InitializeMethodName, value.Width, value.Height);
+        }
+
+        public override Texture GetTexture()
+        {
+            return NativeRenderTexture;
+        }
+
+        public override void Dispose()
+        {
+            JavaObject?.Call(DestroyMethodName);
+            JavaObject = null;
+            NativeRenderTexture = null;
+        }
+
+        /// <summary>
+        /// Copies the Java view's texture into the one the unit shows, then loads the ad's page:
+        /// its markup when it has one, else its URL.
+        /// </summary>
+        private RenderTexture AC(RenderTexture target)
+        {
+            ExternalTextureCopier.CopyTexture(NativeTexture, target);
+            SetTexture(target);
+            if (string.IsNullOrEmpty(Adm))
+            {
+                JavaObject.Call(LoadUrlMethodName, Url);
+            }
+            else
+            {
+                JavaObject.Call(LoadHtmlMethodName, Adm);
+            }
+            return target;
         }
 
         protected override void Prepare()

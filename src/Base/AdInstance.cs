@@ -49,6 +49,11 @@ namespace Evmera.Base
         /// </summary>
         private AdUnit2 _adToRecreate;
 
+        internal AdInstance(BaseUnit owner)
+        {
+            SetBaseUnit(owner);
+        }
+
         internal static void AddDestroyedHandler(Action<IUnitProvider> handler)
         {
         }

@@ -1,5 +1,6 @@
 using Evmera.Ads.Core;
 using Evmera.Core;
+using UnitRendererBase = Evmera.AdUnit.Renderer.UnitRenderer;
 
 namespace Evmera.Base;
 

@@ -1,6 +1,7 @@
 using System;
 using Evmera.Core;
 using Evmera.Core2;
+using AdController = Evmera.Core.AdSelectorBase;
 namespace Evmera.Base
 {
 	internal sealed class PhaseRouter : IReloadable

@@ -6,12 +6,15 @@ namespace Evmera.Core
     }
 
     /// <summary>
-    /// Explicit values 0 to 2 keep results stable even if members are reordered.
+    /// Whether a selector takes the state it was given.
     /// </summary>
-    internal enum SelectionResult
+    internal struct SelectionResult
     {
-        Primary = 0,
-        Secondary = 1,
-        Tertiary = 2
+        public readonly bool Selected;
+
+        public SelectionResult(bool selected)
+        {
+            this.Selected = selected;
+        }
     }
 }

@@ -12,6 +12,6 @@ internal class GameObjectFactory : IFactory<GameObject>
 
 	public GameObject Create()
 	{
-		return null;
+		return new GameObject(EncodedName);
 	}
 }

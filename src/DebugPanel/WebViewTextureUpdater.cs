@@ -1,4 +1,5 @@
 using Evmera.Ads;
+using Evmera.Ads.Contracts;
 
 namespace Evmera.DebugPanel
 {
@@ -7,6 +8,10 @@ namespace Evmera.DebugPanel
     /// </summary>
     internal class WebViewTextureUpdater : WebViewTextureBase
     {
+        public WebViewTextureUpdater(UnitRatioValue ratio, int size) : base(ratio, size)
+        {
+        }
+
         protected override void OnCleared()
         {
         }

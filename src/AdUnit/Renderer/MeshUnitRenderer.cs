@@ -7,6 +7,7 @@ namespace Evmera.AdUnit.Renderer {
   public class MeshUnitRenderer : UnitRenderer {
     private MeshRenderer meshRenderer;
     private MeshFilter meshFilter;
+    private bool clickable;
     /// <summary>
     /// Getters are internal while setters are private, so only this class replaces its components.
     /// </summary>
@@ -27,44 +28,51 @@ namespace Evmera.AdUnit.Renderer {
     }
 
     internal override RenderType GetRenderType() {
-      return default(RenderType);
+      return RenderType.Mesh;
     }
 
     internal override Material GetMaterial() {
-      return null;
+      return meshRenderer.sharedMaterial;
     }
 
     internal override void SetMaterial(Material material) {
+      meshRenderer.sharedMaterial = material;
     }
 
     internal override bool IsRenderable() {
-      return false;
+      return isVisible && meshRenderer != null && meshRenderer.enabled;
     }
 
     /// <summary>
     /// Called once the renderer is assigned to a unit.
     /// </summary>
     internal override void OnOwnerAssigned(BaseUnit unit) {
+      base.OnOwnerAssigned(unit);
+      SetMeshRenderer(GetComponent<MeshRenderer>());
+      SetMeshFilter(GetComponent<MeshFilter>());
     }
 
     internal override void SetClickable(bool clickable) {
+      this.clickable = clickable;
     }
 
     internal override bool IsClickable() {
-      return false;
+      return clickable;
     }
 
     /// <summary>
     /// Resets per-unit state so the renderer can be reused.
     /// </summary>
     internal override void ClearState() {
+      isVisible = false;
+      clickable = false;
     }
 
     /// <summary>
     /// Returns the placement size as a two-dimensional width and height.
     /// </summary>
     internal override Vector2 GetUnitSize() {
-      return default(Vector2);
+      return transform.lossyScale;
     }
   }
 }

@@ -8,6 +8,42 @@ namespace Evmera.AdUnit.Renderer {
   public class UIUnitRenderer : UnitRenderer {
     private RawImage rawImage;
     private RectTransform rectTransform;
+    private Mesh mesh;
+
+    /// <summary>
+    /// Set while a screen sample pass reads the buffer.
+    /// </summary>
+    internal bool f10tBool { get; set; }
+
+    /// <summary>
+    /// The unit's quad in screen pixels, around its pivot; built on first use.
+    /// </summary>
+    internal Mesh Mesh => mesh != null ? mesh : CreateBuffer();
+
+    /// <summary>
+    /// The unit on the screen, in pixels: its pivot's position and its size.
+    /// </summary>
+    internal Rect ScreenRect {
+      get {
+        Vector2 size = GetUnitSize();
+        return new Rect(transform.position.x, transform.position.y, size.x, size.y);
+      }
+    }
+
+    /// <summary>
+    /// Builds the unit's quad from its current size.
+    /// </summary>
+    internal Mesh CreateBuffer() {
+      Vector2 half = GetUnitSize() * 0.5f;
+      mesh = new Mesh {
+        vertices = new[] {
+          new Vector3(-half.x, -half.y, 0f), new Vector3(half.x, -half.y, 0f),
+          new Vector3(-half.x, half.y, 0f), new Vector3(half.x, half.y, 0f)
+        },
+        triangles = new[] { 0, 2, 1, 2, 3, 1 }
+      };
+      return mesh;
+    }
     internal RawImage GetRawImage() {
       return rawImage;
     }
@@ -28,44 +64,53 @@ namespace Evmera.AdUnit.Renderer {
     }
 
     internal override RenderType GetRenderType() {
-      return default(RenderType);
+      return RenderType.UI;
     }
 
     internal override Material GetMaterial() {
-      return null;
+      return rawImage.material;
     }
 
     internal override void SetMaterial(Material material) {
+      rawImage.material = material;
     }
 
     internal override bool IsRenderable() {
-      return false;
+      return isVisible && rawImage != null && rawImage.enabled;
     }
 
     internal override void OnOwnerAssigned(BaseUnit unit) {
+      base.OnOwnerAssigned(unit);
+      SetRawImage(GetComponent<RawImage>());
+      SetRectTransform(GetComponent<RectTransform>());
+      CreateBuffer();
     }
 
     internal override void SetClickable(bool clickable) {
+      rawImage.raycastTarget = clickable;
     }
 
     internal override bool IsClickable() {
-      return false;
+      return rawImage.raycastTarget;
     }
 
     /// <summary>
     /// Only the UI renderer exposes this, because a RawImage displays a texture directly.
     /// </summary>
     internal void SetTexture(Texture texture) {
+      rawImage.texture = texture;
     }
 
     /// <summary>
     /// Resets per-unit state so the renderer can be reused.
     /// </summary>
     internal override void ClearState() {
+      isVisible = false;
+      rawImage.texture = null;
     }
 
     internal override Vector2 GetUnitSize() {
-      return default(Vector2);
+      return Vector2.Scale(rectTransform.sizeDelta, transform.lossyScale);
     }
   }
 }

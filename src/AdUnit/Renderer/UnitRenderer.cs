@@ -4,6 +4,7 @@ using Evmera.Core;
 using Evmera.Core2;
 using Evmera.Logging;
 using UnityEngine;
+using ViewportCalculator = Evmera.Core.IRendererHost;
 
 namespace Evmera.AdUnit.Renderer
 {
@@ -49,13 +50,25 @@ namespace Evmera.AdUnit.Renderer
         internal bool CanRefresh() { return default(bool); }
         internal abstract bool IsRenderable();
         internal abstract Vector2 GetUnitSize();
+
+        private static int meshCount;
+
+        /// <summary>
+        /// Set once per renderer, in creation order; it picks the renderer's cell in a batch.
+        /// </summary>
+        internal int MeshIndex { get; } = meshCount++;
+
+        /// <summary>
+        /// The unit's size around its pivot, flat in local space.
+        /// </summary>
+        internal Bounds LocalBounds => new Bounds(Vector3.zero, GetUnitSize());
         private UnitShaderBase unitSprite;
         internal UnitShaderBase GetUnitSprite() { return null; }
         private void SetUnitSprite(UnitShaderBase sprite) { }
         private ViewportCalculator unitMesh;
         internal ViewportCalculator GetUnitMesh() { return null; }
         internal void SetUnitMesh(ViewportCalculator mesh) { }
-        internal virtual void OnOwnerAssigned(BaseUnit newOwner) {}
+        internal virtual void OnOwnerAssigned(BaseUnit newOwner) { owner = newOwner; }
         internal abstract void SetClickable(bool value);
         internal abstract bool IsClickable();
         internal abstract void ClearState();

@@ -21,5 +21,10 @@ namespace Evmera.Ads.Contracts
             }
             return null;
         }
+
+        private static IWebViewEvents RB(UnitRatioValue size)
+        {
+            return new TouchInjector(size);
+        }
     }
 }

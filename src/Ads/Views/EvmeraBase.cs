@@ -49,6 +49,11 @@ namespace Evmera.Ads.Views
         protected string Adm;
         protected bool IsLoaded;
 
+        /// <summary>
+        /// Pixel size of the view, set by the sized constructor.
+        /// </summary>
+        protected WebViewData value;
+
         private static Dictionary<int, EvmeraBase> instances;
 
         private static Dictionary<int, EvmeraBase> pendingInstances;
@@ -179,6 +184,7 @@ namespace Evmera.Ads.Views
 
         protected virtual void SetTexture(Texture value)
         {
+            this.texture = value;
         }
 
         /// <summary>
@@ -220,6 +226,22 @@ namespace Evmera.Ads.Views
         protected EvmeraBase(UnitRatioValue size) : this()
         {
             this.size = size;
+        }
+
+        protected EvmeraBase(UnitRatioValue size, int scale) : this(size)
+        {
+            this.value = new WebViewData(size, scale);
+        }
+
+        /// <summary>
+        /// Loads an ad's page into the view: its markup when it has one, else its URL.
+        /// </summary>
+        internal void Load(string url, string adm)
+        {
+            this.Url = url;
+            this.Adm = adm;
+            this.value.LoadFile = url != null && url.StartsWith("file:");
+            this.Reload();
         }
 
         public virtual void SetUserAgent(string userAgent)
@@ -277,6 +299,13 @@ namespace Evmera.Ads.Views
 
         private void Reload()
         {
+            if (string.IsNullOrEmpty(this.Url) && string.IsNullOrEmpty(this.Adm))
+            {
+                this.error?.Invoke(UndefinedDataMessage);
+                return;
+            }
+            this.IsLoaded = false;
+            this.Prepare();
         }
 
         private void ApplyDefaultConfig()

@@ -1,4 +1,8 @@
 using Evmera.Ads.Contracts;
+using Evmera.Ads.Core;
+using Evmera.AdUnit.Renderer;
+using Evmera.LazyLoad;
+using UnityEngine;
 
 namespace Evmera.Ads.Views
 {
@@ -41,6 +45,57 @@ namespace Evmera.Ads.Views
             {
                 EvmeraRegistry.Reset();
             }
+        }
+
+        /// <summary>
+        /// The session the SDK opens for the API key in the settings.
+        /// </summary>
+        internal static SessionHolder Session { get; } = new SessionHolder();
+
+        /// <summary>
+        /// The engine calls this once, as the game loads.
+        /// </summary>
+        [RuntimeInitializeOnLoadMethod(RuntimeInitializeLoadType.BeforeSceneLoad)]
+        private static void OnRuntimeInitialized()
+        {
+            OnEvmeraStarted();
+        }
+
+        /// <summary>
+        /// Wires the SDK's jobs on the first start only, then registers this start in the registry.
+        /// </summary>
+        private static void wb()
+        {
+            if (!started)
+            {
+                started = true;
+                EvmeraSettings.SingletonInstance.APIKeyChanged += OnAPIKeyChanged;
+                UnitRenderer.SubscribeUnitVisibility(OnUnitVisibilityChanged);
+                CameraPositionRegistry.ResetAll();
+                if (EvmeraSettings.IsAPIKeyValid)
+                {
+                    Session.CreateSession();
+                }
+            }
+            EvmeraRegistry.Register(new EvmeraStartHandler());
+        }
+
+        private static void OnAPIKeyChanged()
+        {
+            Session.DestroySession();
+            Session.CreateSession();
+        }
+
+        /// <summary>
+        /// A unit that became visible gets its ad; with lazy loading, once the camera is near.
+        /// </summary>
+        private static void OnUnitVisibilityChanged(BaseUnit unit)
+        {
+            if (!unit.Renderer.IsRenderable())
+            {
+                return;
+            }
+            AdLimiter.LoadUnit(unit.Configuration);
         }
     }
 }

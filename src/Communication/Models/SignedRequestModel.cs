@@ -11,5 +11,18 @@ namespace Evmera.Communication.Models
 	{
 		public string accessToken { get; set; }
 		public string applicationType { get; set; }
+
+		/// <summary>
+		/// Signed with the current session's token.
+		/// </summary>
+		public SignedRequestModel() : this(Evmera.Ads.Views.EvmeraStartHandler.Session.GetAccessToken())
+		{
+		}
+
+		public SignedRequestModel(string accessToken)
+		{
+			this.accessToken = accessToken;
+			this.applicationType = EvmeraSettings.Platform.ToString();
+		}
 	}
 }

@@ -1,0 +1,22 @@
+using Evmera.Ads.Contracts;
+using Evmera.Ads.Views;
+using Evmera.Communication.Models;
+using Evmera.Utility;
+
+namespace Evmera.Ads.Core
+{
+    /// <summary>
+    /// Makes the ad for a served ad model: a banner view for the banner sizes, else a web view
+    /// texture, loaded with the ad's page.
+    /// </summary>
+    internal class AdUnitFactory : IFactory<AdUnit2, AdModel, BaseUnit>
+    {
+        public AdUnit2 Create(AdModel model, BaseUnit unit)
+        {
+            UnitRatioValue ratio = (UnitRatioValue)unit.Configuration.Ratio;
+            IWebViewEvents view = new BannerFactory().Create(ratio) ?? new AdViewFactory().Create(ratio);
+            ((EvmeraBase)view).Load(model.adStage.url, model.adStage.AdMarkup);
+            return new AdUnit2(model, view, new AdViewBase(model.id, unit.name, Views.EvmeraStartHandler.Session.GetAccessToken()));
+        }
+    }
+}

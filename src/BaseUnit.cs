@@ -1,0 +1,60 @@
+using System.Collections.Generic;
+using Evmera.Ads.Core;
+using Evmera.AdUnit;
+using Evmera.AdUnit.Renderer;
+using Evmera.Base;
+using UnityEngine;
+
+namespace Evmera
+{
+    /// <summary>
+    /// The ad unit component. It holds the unit's configuration, the renderer and shader that
+    /// show its texture, and the ad placed on it.
+    /// </summary>
+    public class BaseUnit : MonoBehaviour
+    {
+        private static int unitCount;
+
+        /// <summary>
+        /// Every live unit, in creation order.
+        /// </summary>
+        internal static readonly List<BaseUnit> Units = new List<BaseUnit>();
+
+        internal int Id { get; private set; }
+
+        internal UnitConfiguration Configuration { get; private set; }
+
+        internal UnitRenderer Renderer { get; private set; }
+
+        internal UnitShaderBase UnitShader { get; private set; }
+
+        internal AdInstance Ad { get; private set; }
+
+        protected void Awake()
+        {
+            Id = ++unitCount;
+            Ad = new AdInstance(this);
+            Units.Add(this);
+        }
+
+        /// <summary>
+        /// Binds the unit to its configuration and renderer, and shows the default texture, or the
+        /// placeholder when there is none.
+        /// </summary>
+        internal void Setup(UnitConfiguration configuration, UnitRenderer renderer, Texture defaultTexture)
+        {
+            Configuration = configuration;
+            Renderer = renderer;
+            renderer.OnOwnerAssigned(this);
+            renderer.SetClickable(configuration.Behavior.AllowInteraction);
+            UnitShader = new UnitShaderFactory().Create(this);
+            UnitShader.TransitionToTexture(defaultTexture != null ? defaultTexture : PlaceholderProvider.GetPlaceholderTexture(), null, false);
+        }
+
+        protected void OnDestroy()
+        {
+            Ad.Destroy();
+            Units.Remove(this);
+        }
+    }
+}

@@ -1,0 +1,64 @@
+using System;
+using System.Collections.Generic;
+using Evmera.AdUnit.Renderer;
+using Evmera.Ads.Views;
+using Evmera.Base;
+using UnityEngine;
+
+namespace Evmera.Core
+{
+	/// <summary>
+	/// Lays the batch's renderers of one kind out as cells of the screen. Each cell gets the
+	/// renderer's screen rect and index, and its coverage of the screen in percent as its level;
+	/// cell scales are in square pixels.
+	/// </summary>
+	internal abstract class ResolutionGrid<TRenderer, TCell> : UnitBatchBase
+		where TRenderer : UnitRenderer
+		where TCell : ViewBase, new()
+	{
+		protected readonly List<TRenderer> jX = new List<TRenderer>();
+
+		public override void Prepare()
+		{
+			jX.Clear();
+			foreach (UnitRenderer renderer in Renderers())
+			{
+				if (renderer != null && renderer is TRenderer cellRenderer)
+				{
+					jX.Add(cellRenderer);
+				}
+			}
+		}
+
+		public override void FetchUnits(Action<IEnumerable<StateBase>> callback)
+		{
+			base.FetchUnits(callback);
+			int count = jX.Count;
+			Rect[] areas = new Rect[count];
+			TCell[] cells = new TCell[count];
+			float screenArea = Screen.width * Screen.height;
+			for (int i = 0; i < count; i++)
+			{
+				float scale = GetCellScale(jX[i]);
+				areas[i] = GetCellRect(jX[i]);
+				cells[i] = new TCell();
+				cells[i].SetVisible(scale > 0f);
+				cells[i].SetPriority(GetCellIndex(jX[i]));
+				cells[i].SetLevel((int)(100f * Mathf.Clamp01(scale / screenArea)));
+			}
+			LayoutCells(areas, cells);
+			HandleLayoutResults(cells);
+		}
+
+		protected abstract void LayoutCells(Rect[] areas, TCell[] cells);
+
+		protected abstract float GetCellScale(TRenderer renderer);
+
+		protected abstract Rect GetCellRect(TRenderer renderer);
+
+		protected virtual int GetCellIndex(TRenderer renderer)
+		{
+			return renderer.MeshIndex;
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace Evmera.Utility.Misc
+{
+    /// <summary>
+    /// Makes the instance that SOSingleton keeps.
+    /// </summary>
+    public abstract class SOFactory<T>
+    {
+        public abstract T Create();
+    }
+}

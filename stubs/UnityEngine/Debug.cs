@@ -1,0 +1,63 @@
+// Stand-in for the Unity engine (UnityEngine.Debug, Application): plain behaviour that lets the SDK run outside Unity.
+using System;
+
+namespace UnityEngine
+{
+    public enum LogType { Error, Assert, Warning, Log, Exception }
+
+    public enum RuntimePlatform { OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+
+    public enum SystemLanguage { English = 10, Unknown = 42 }
+
+    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+
+    public static class Debug
+    {
+        public static bool isDebugBuild => true;
+
+        public static void Log(object message) => Write(LogType.Log, message);
+        public static void LogWarning(object message) => Write(LogType.Warning, message);
+        public static void LogError(object message) => Write(LogType.Error, message);
+        public static void LogFormat(string format, params object[] args) => Write(LogType.Log, string.Format(format, args));
+        public static void LogWarningFormat(string format, params object[] args) => Write(LogType.Warning, string.Format(format, args));
+        public static void LogErrorFormat(string format, params object[] args) => Write(LogType.Error, string.Format(format, args));
+
+        public static void LogException(Exception exception)
+        {
+            string text = exception.GetType().Name + ": " + exception.Message;
+            Console.Out.WriteLine(text);
+            Application.Raise(text, exception.StackTrace ?? "", LogType.Exception);
+        }
+
+        private static void Write(LogType type, object message)
+        {
+            string text = message == null ? "Null" : message.ToString();
+            Console.Out.WriteLine(text);
+            Application.Raise(text, new System.Diagnostics.StackTrace(2, false).ToString(), type);
+        }
+    }
+
+    public static class Application
+    {
+        public delegate void LogCallback(string condition, string stackTrace, LogType type);
+
+        public static event LogCallback logMessageReceived;
+
+        public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
+        public static bool isEditor => false;
+        public static string unityVersion => "stand-in";
+        public static SystemLanguage systemLanguage => SystemLanguage.English;
+        public static NetworkReachability internetReachability => NetworkReachability.ReachableViaLocalAreaNetwork;
+
+        // Stand-in only: the last URL given to OpenURL.
+        public static string lastOpenedUrl { get; private set; }
+
+        public static void OpenURL(string url)
+        {
+            lastOpenedUrl = url;
+            Console.Out.WriteLine("OpenURL: " + url);
+        }
+
+        internal static void Raise(string condition, string stackTrace, LogType type) => logMessageReceived?.Invoke(condition, stackTrace, type);
+    }
+}
