@@ -3,6 +3,7 @@ using Evmera.Utility.Misc;
 using Evmera.Utility.RenderPipeline;
 using System;
 using System.Reflection;
+using System.Text;
 using System.Text.RegularExpressions;
 using UnityEngine;
 
@@ -95,6 +96,7 @@ namespace Evmera
         #region Unity Lifecycle
 
         public void Initialize() {
+            hardwareModel.Fill();
         }
 
         protected void OnValidate() {
@@ -204,15 +206,26 @@ namespace Evmera
                 return;
 
             var newAPIKey = DecodeAPIKey(apiKey);
-            SetAPIKey(newAPIKey[0]);
+            SingletonInstance.previousAPIKey = apiKey;
             Platform = platform;
             RestrictUserData = restrictUserData;
             UserData = userData;
+            // The host and the values above are in place before APIKeyChanged reaches the session.
+            if (ValidateAPIKey(newAPIKey[0]))
+                SingletonInstance.hostUrl = newAPIKey[1];
+            SetAPIKey(newAPIKey[0]);
         }
 
+        /// <summary>
+        /// The key is Base64 of "&lt;id&gt;$&lt;host url&gt;". Returns the decoded text, which
+        /// VALIDATE_PATTERN checks, and the host URL after the '$'; a key that is not Base64
+        /// decodes to empty text.
+        /// </summary>
         private static string[] DecodeAPIKey(string apiKey) {
             var urlAndId = new string[2];
-
+            byte[] bytes = new byte[apiKey.Length];
+            urlAndId[0] = Convert.TryFromBase64String(apiKey, bytes, out int length) ? Encoding.UTF8.GetString(bytes, 0, length) : "";
+            urlAndId[1] = urlAndId[0].Substring(urlAndId[0].IndexOf('$') + 1);
             return urlAndId;
         }
         #endregion

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Evmera.Logging;
 using Evmera.Native;
 
 namespace Evmera;
@@ -30,23 +31,53 @@ public class UserData
 
 	public int YearOfBirth { get; private set; }
 
-	public bool IsChild => false;
+	public bool IsChild => UserAgeGroup == AgeSegment.Child;
+
+	/// <summary>
+	/// What a game knows of its player; the consent fields come from UpdateIABData.
+	/// </summary>
+	public UserData(AgeSegment ageSegment, Gender gender, int yearOfBirth)
+	{
+		UserAgeGroup = ageSegment;
+		UsersGender = gender;
+		YearOfBirth = yearOfBirth;
+	}
 
 	/// <summary>
 	/// Static so either argument can be passed without an instance method call on it.
 	/// </summary>
 	public static bool IsTheSame(UserData source, UserData comparator)
 	{
-		return false;
+		if (source == null || comparator == null)
+		{
+			return source == comparator;
+		}
+		return source.ConsentString == comparator.ConsentString && source.GDPR == comparator.GDPR
+			&& source.USPrivacyString == comparator.USPrivacyString && source.UserAgeGroup == comparator.UserAgeGroup
+			&& source.UsersGender == comparator.UsersGender && source.YearOfBirth == comparator.YearOfBirth;
 	}
 
 	public static bool IsValid(UserData userData)
 	{
-		return false;
+		string missing = userData == null ? MissingUserDataMessage
+			: userData.UserAgeGroup == AgeSegment.Undefined ? MissingAgeSegmentMessage
+			: userData.UsersGender == Gender.Undefined ? MissingGenderMessage
+			: null;
+		if (missing != null)
+		{
+			Logger.LogError(missing);
+		}
+		return missing == null;
 	}
 
+	/// <summary>
+	/// Takes the consent string, the US privacy string and the GDPR flag from the platform.
+	/// </summary>
 	internal void UpdateIABData(NativeIABData iabData)
 	{
+		ConsentString = iabData.ProductData;
+		USPrivacyString = iabData.ReceiptData;
+		GDPR = iabData.ResponseCode;
 	}
 
 	/// <summary>
@@ -54,6 +85,18 @@ public class UserData
 	/// </summary>
 	public static Dictionary<string, string> GetModel(UserData data)
 	{
-		return null;
+		if (data == null)
+		{
+			return null;
+		}
+		return new Dictionary<string, string>
+		{
+			{ "ageSegment", data.UserAgeGroup.ToString() },
+			{ "gender", data.UsersGender.ToString() },
+			{ "yearOfBirth", data.YearOfBirth.ToString() },
+			{ "consentString", data.ConsentString },
+			{ "gdpr", data.GDPR.ToString() },
+			{ "usPrivacyString", data.USPrivacyString }
+		};
 	}
 }

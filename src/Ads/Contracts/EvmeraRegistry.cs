@@ -18,17 +18,17 @@ namespace Evmera.Ads.Contracts
         }
 
         /// <summary>
-        /// The handler is read into a local before Refresh. The field is cleared only after Refresh
-        /// returns, so HasHandler is still true during that call.
+        /// The handler is read into a local and the field cleared before Refresh, so HasHandler is
+        /// false during that call and a Refresh that resets the registry does not recurse.
         /// </summary>
         internal static void Reset()
         {
             IRefreshable handler = registered;
+            registered = null;
             if (handler != null)
             {
                 handler.Refresh();
             }
-            registered = null;
         }
 
         internal static bool HasHandler()

@@ -1,4 +1,5 @@
 using System;
+using UnityEngine;
 using Evmera.Utility.RenderPipeline;
 
 namespace Evmera.Communication.Models
@@ -43,7 +44,7 @@ namespace Evmera.Communication.Models
 		public string unityVersion { get; set; }
 
 		/// <summary>
-		/// Filled from GetScreenResolution, which as shown returns the default ScreenResolution.
+		/// Filled from GetScreenResolution, the screen's current resolution.
 		/// </summary>
 		public ScreenResolution screenResolution { get; set; }
 
@@ -60,20 +61,39 @@ namespace Evmera.Communication.Models
 
 		private static ScreenResolution GetScreenResolution()
 		{
-			return default(ScreenResolution);
+			return new ScreenResolution(Screen.currentResolution);
 		}
 
 		internal bool IsEmpty()
 		{
-			return false;
+			return string.IsNullOrEmpty(deviceModel);
 		}
 
+		/// <summary>
+		/// Describes the device, the engine and the render pipeline.
+		/// </summary>
 		internal void Fill()
 		{
+			OperatingSystem = SystemInfo.operatingSystem;
+			platform = Application.platform.ToString();
+			deviceModel = SystemInfo.deviceModel;
+			deviceType = SystemInfo.deviceType.ToString();
+			graphicsAPI = SystemInfo.graphicsDeviceType.ToString();
+			deviceID = SystemInfo.deviceUniqueIdentifier;
+			supportsComputeShaders = SystemInfo.supportsComputeShaders;
+			locale = Application.systemLanguage.ToString();
+			unityVersion = Application.unityVersion;
+			screenResolution = GetScreenResolution();
+			renderPipelineData = EvmeraSettings.GetRenderPipelineData();
+			Update();
 		}
 
+		/// <summary>
+		/// Refreshes what changes while the game runs.
+		/// </summary>
 		internal void Update()
 		{
+			connectionType = Application.internetReachability.ToString();
 		}
 
 		private bool isDataShareEnabled;

@@ -10,6 +10,10 @@ namespace Evmera.Communication.Models
         /// <summary>
         /// this() zero-initializes width and height before the body runs.
         /// </summary>
-        public ScreenResolution(Resolution resolution) : this() { }
+        public ScreenResolution(Resolution resolution) : this()
+        {
+            width = resolution.width;
+            height = resolution.height;
+        }
     }
 }

@@ -1,0 +1,30 @@
+// The start: plays the engine's part for the SDK (start, frames, visibility, clicks) and prints
+// what the SDK did.
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using Evmera;
+using UnityEngine;
+
+// The engine calls the game's [RuntimeInitializeOnLoadMethod] methods as it loads.
+foreach (MethodInfo entry in typeof(EvmeraSettings).Assembly.GetTypes()
+    .SelectMany(type => type.GetMethods(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+    .Where(method => method.IsDefined(typeof(RuntimeInitializeOnLoadMethodAttribute))))
+{
+    Console.WriteLine($"start: {entry.DeclaringType.Name}.{entry.Name}");
+    entry.Invoke(null, null);
+}
+Camera camera = new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+EvmeraSettings.SetMainCamera(camera);
+
+// Configure: a key in the key's format, Base64 of "<id>$<host url>".
+const string HostUrl = "https://adserver.evmera.com/v1";
+string apiKey = Convert.ToBase64String(Encoding.UTF8.GetBytes("example-game$" + HostUrl));
+EvmeraSettings.SingletonInstance.APIKeyChanged += () => Console.WriteLine("event: APIKeyChanged");
+EvmeraSettings.SingletonInstance.PublicLogsStateChanged += enabled => Console.WriteLine($"event: PublicLogsStateChanged({enabled})");
+var user = new UserData(AgeSegment.Adult, Gender.Female, 1990);
+EvmeraSettings.UpdateSettings(apiKey, EvmeraSettings.Mode.Mobile, false, user);
+EvmeraSettings.EnableLogs = true;
+Console.WriteLine($"settings: APIKey={EvmeraSettings.APIKey} HostUrl={EvmeraSettings.HostUrl} Platform={EvmeraSettings.Platform}");
+Console.WriteLine($"user data: valid={UserData.IsValid(user)} child={user.IsChild} born={user.YearOfBirth}");
