@@ -5,7 +5,9 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using Evmera;
+using Evmera.AdUnit;
 using UnityEngine;
+using UnityEngine.UI;
 
 // The engine calls the game's [RuntimeInitializeOnLoadMethod] methods as it loads.
 foreach (MethodInfo entry in typeof(EvmeraSettings).Assembly.GetTypes()
@@ -28,3 +30,21 @@ EvmeraSettings.UpdateSettings(apiKey, EvmeraSettings.Mode.Mobile, false, user);
 EvmeraSettings.EnableLogs = true;
 Console.WriteLine($"settings: APIKey={EvmeraSettings.APIKey} HostUrl={EvmeraSettings.HostUrl} Platform={EvmeraSettings.Platform}");
 Console.WriteLine($"user data: valid={UserData.IsValid(user)} child={user.IsChild} born={user.YearOfBirth}");
+
+// Place an ad unit of each render type, and one with a default texture.
+UnitConfiguration Config(RenderType renderType, UnitRatio ratio) => new InPlayUnitConfiguration
+{
+    RenderType = renderType,
+    ViewData = new ViewData { Size = 2f, Ratio = ratio, MatchWidthOrHeight = WidthHeight.Width }
+};
+GameObject meshUnit = UnitFactory.Create(Config(RenderType.Mesh, UnitRatio.Box));
+GameObject uiUnit = UnitFactory.Create(Config(RenderType.UI, UnitRatio.Landscape), "Menu unit");
+GameObject spriteUnit = UnitFactory.Create(Config(RenderType.Sprite, UnitRatio.Portrait));
+GameObject houseAdUnit = UnitFactory.Create(Config(RenderType.Mesh, UnitRatio.WideLandscape), new Texture2D(970, 250) { name = "house ad" });
+foreach (GameObject unit in new[] { meshUnit, uiUnit, spriteUnit, houseAdUnit })
+{
+    Texture texture = unit.GetComponent<MeshRenderer>()?.sharedMaterial.mainTexture ?? unit.GetComponent<RawImage>()?.texture
+        ?? unit.GetComponent<SpriteRenderer>().sprite.texture;
+    string size = unit.GetComponent<RectTransform>() is RectTransform rect ? $"size={rect.sizeDelta}" : $"scale={unit.transform.localScale}";
+    Console.WriteLine($"unit: {unit.name} [{string.Join(", ", unit.GetComponents<Component>().Select(c => c.GetType().Name))}] {size} texture={texture.name}");
+}

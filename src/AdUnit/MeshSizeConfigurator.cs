@@ -7,21 +7,22 @@ namespace Evmera.AdUnit {
   /// </summary>
   public class MeshSizeConfigurator : SizeConfigurator {
     public override void MaintainRatio(GameObject gameObject, ViewData viewData) {
+      ApplyScale(gameObject, viewData);
     }
 
     protected override float GetXValue(ViewData viewData, float parentScale) {
-      return 0;
+      return GetWidth(viewData) / parentScale;
     }
 
     protected override float GetYValue(ViewData viewData, float parentScale) {
-      return 0;
+      return GetHeight(viewData) / parentScale;
     }
 
     /// <summary>
     /// Takes the current scale vector too, so the depth value can be derived from it.
     /// </summary>
     protected override float GetZValue(ViewData viewData, Vector3 vector, float parentScale) {
-      return 0;
+      return vector.z;
     }
   }
 }

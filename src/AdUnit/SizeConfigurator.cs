@@ -20,6 +20,10 @@ namespace Evmera.AdUnit {
     protected const float ZERO = 0f;
     protected const float ONE= 1f;
     /// <summary>
+    /// How far width divided by height may stray from a ratio value and still suit it.
+    /// </summary>
+    private const float RatioTolerance = 0.01f;
+    /// <summary>
     /// Kept static, so one configurator and its render type are shared by all placements.
     /// </summary>
     private static SizeConfigurator currentConfigurator;
@@ -27,14 +31,34 @@ namespace Evmera.AdUnit {
     
     
     public static void Configurate(GameObject gameObject, ViewData viewData, RenderType renderType) {
+      if (currentConfigurator == null || currentRenderType != renderType) {
+        switch (renderType) {
+          case RenderType.UI:
+            currentConfigurator = new UISizeConfigurator();
+            break;
+          case RenderType.Sprite:
+            currentConfigurator = new SpriteSizeConfigurator();
+            break;
+          default:
+            currentConfigurator = new MeshSizeConfigurator();
+            break;
+        }
+        currentRenderType = renderType;
+      }
+      currentConfigurator.MaintainRatio(gameObject, viewData);
     }
 
     public static bool IsSizeSuitsAnyRatio(int width, int height) {
+      foreach (UnitRatio ratio in Enum.GetValues(typeof(UnitRatio))) {
+        if (IsSizeSuitsTargetRatio(width, height, ratio)) {
+          return true;
+        }
+      }
       return false;
     }
 
     public static bool IsSizeSuitsTargetRatio(int width, int height, UnitRatio ratio) {
-      return false;
+      return height > 0 && Mathf.Abs((float)width / height - GetRatioValue(ratio)) < RatioTolerance;
     }
 
     /// <summary>
@@ -42,7 +66,39 @@ namespace Evmera.AdUnit {
     /// </summary>
     public abstract void MaintainRatio(GameObject gameObject, ViewData viewData);
     protected static float GetRatioValue(UnitRatio ratio) {
-      return 0;
+      switch (ratio) {
+        case UnitRatio.Box:
+          return RectangleRatioValue;
+        case UnitRatio.Portrait:
+          return HalfRatioValue;
+        case UnitRatio.Landscape:
+          return WideRatioValue;
+        case UnitRatio.WideLandscape:
+          return BillboardRatioValue;
+        default:
+          throw new ArgumentException(string.Format(UnknownRatioMessage, ratio));
+      }
+    }
+
+    /// <summary>
+    /// The unit's width and height in size units: Size goes on the side that MatchWidthOrHeight
+    /// names, and the ratio gives the other side.
+    /// </summary>
+    protected static float GetWidth(ViewData viewData) {
+      return viewData.MatchWidthOrHeight == WidthHeight.Width ? viewData.Size : viewData.Size * GetRatioValue(viewData.Ratio);
+    }
+
+    protected static float GetHeight(ViewData viewData) {
+      return viewData.MatchWidthOrHeight == WidthHeight.Height ? viewData.Size : viewData.Size / GetRatioValue(viewData.Ratio);
+    }
+
+    /// <summary>
+    /// Sets the local scale from the axis values, against the parent's scale.
+    /// </summary>
+    protected void ApplyScale(GameObject gameObject, ViewData viewData) {
+      Transform transform = gameObject.transform;
+      Vector3 parentScale = transform.parent == null ? Vector3.one : transform.parent.lossyScale;
+      transform.localScale = new Vector3(GetXValue(viewData, parentScale.x), GetYValue(viewData, parentScale.y), GetZValue(viewData, transform.localScale, parentScale.z));
     }
 
     /// <summary>

@@ -23,19 +23,27 @@ namespace Evmera.AdUnit
 		[SerializeField]
 		private RenderType renderType;
 
-		public WidthHeight MatchWidthOrHeight => default(WidthHeight);
+		public WidthHeight MatchWidthOrHeight => ViewData.MatchWidthOrHeight;
 
 		public ShaderType ShaderType {
 			get {
-				return default(ShaderType);
+				return shaderType;
 			}
 			set {
+				shaderType = value;
 			}
 		}
 
-		public UnitRatio Ratio => default(UnitRatio);
+		public UnitRatio Ratio => ViewData.Ratio;
 
-		public RenderType RenderType => default(RenderType);
+		public RenderType RenderType {
+			get {
+				return renderType;
+			}
+			set {
+				renderType = value;
+			}
+		}
 
 		internal bool IsActive()
 		{

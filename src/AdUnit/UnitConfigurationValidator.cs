@@ -20,11 +20,15 @@ namespace Evmera.AdUnit {
 
 
     public static bool IsSizeValid(float meshSize) {
-      return false;
+      return meshSize > MINIMUM_SCALE;
     }
 
     public static bool IsValidMesh(Mesh mesh) {
-      return false;
+      if (mesh == null) {
+        return false;
+      }
+      int vertexCount = mesh.vertexCount;
+      return vertexCount == BASE_UNIT_VERTEX_COUNT || vertexCount == BEND_UNIT_VERTEX_COUNT || vertexCount == ONE_SIDED_UNIT_VERTEX_COUNT;
     }
   }
 }

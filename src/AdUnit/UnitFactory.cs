@@ -1,4 +1,7 @@
+using Evmera.Ads.Core;
+using Evmera.AdUnit.Renderer;
 using UnityEngine;
+using Logger = Evmera.Logging.Logger;
 
 namespace Evmera.AdUnit
 {
@@ -22,46 +25,99 @@ namespace Evmera.AdUnit
 
 		static UnitFactory()
 		{
+			spritePivot = new Vector2(0.5f, 0.5f);
 		}
 
 		public static GameObject Create(UnitConfiguration config)
 		{
-			return null;
+			return CreateUnit(config, null, null, null, null);
 		}
 
 		public static GameObject Create(UnitConfiguration config, string gameObjectName)
 		{
-			return null;
+			return CreateUnit(config, null, null, null, gameObjectName);
 		}
 
 		public static GameObject Create(UnitConfiguration config, Mesh mesh)
 		{
-			return null;
+			return CreateUnit(config, mesh, null, null, null);
 		}
 
 		public static GameObject Create(UnitConfiguration config, Mesh mesh, string gameObjectName)
 		{
-			return null;
+			return CreateUnit(config, mesh, null, null, gameObjectName);
 		}
 
 		public static GameObject Create(UnitConfiguration config, Texture2D defaultTexture)
 		{
-			return null;
+			return CreateUnit(config, null, defaultTexture, null, null);
 		}
 
 		public static GameObject Create(UnitConfiguration config, Texture2D defaultTexture, string gameObjectName)
 		{
-			return null;
+			return CreateUnit(config, null, defaultTexture, null, gameObjectName);
 		}
 
 		public static GameObject Create(UnitConfiguration config, Sprite defaultSprite)
 		{
-			return null;
+			return CreateUnit(config, null, null, defaultSprite, null);
 		}
 
 		public static GameObject Create(UnitConfiguration config, Sprite defaultSprite, string gameObjectName)
 		{
-			return null;
+			return CreateUnit(config, null, null, defaultSprite, gameObjectName);
+		}
+
+		/// <summary>
+		/// Checks what is given against the render type, then builds the unit: its renderer, its
+		/// size, and the default texture or sprite, else the placeholder. A refusal is logged and
+		/// leaves nothing behind.
+		/// </summary>
+		private static GameObject CreateUnit(UnitConfiguration config, Mesh mesh, Texture2D defaultTexture, Sprite defaultSprite, string gameObjectName)
+		{
+			RenderType renderType = config.RenderType;
+			string error = null;
+			if ((defaultTexture != null && renderType == RenderType.Sprite) || (defaultSprite != null && renderType != RenderType.Sprite))
+			{
+				error = string.Format(TextureRenderTypeError, renderType);
+			}
+			else if (mesh != null && renderType != RenderType.Mesh)
+			{
+				error = string.Format(MeshRenderTypeError, renderType);
+			}
+			else if (defaultTexture != null && !SizeConfigurator.IsSizeSuitsAnyRatio(defaultTexture.width, defaultTexture.height))
+			{
+				error = DefaultTextureValidationError;
+			}
+			else if (!UnitConfigurationValidator.IsSizeValid(config.ViewData.Size))
+			{
+				error = UnitConfigurationValidator.InvalidSizeMessage;
+			}
+			else if (mesh != null && !UnitConfigurationValidator.IsValidMesh(mesh))
+			{
+				error = UnitConfigurationValidator.MeshRequiredMessage;
+			}
+			if (error != null)
+			{
+				Logger.LogError(error);
+				return null;
+			}
+
+			GameObject gameObject = new GameObject(gameObjectName ?? string.Format(GameObjectNameFormat, ++unitCounter));
+			UnitRenderer renderer = UnitRendererFactory.Create(gameObject, config.ViewData, config.ShaderType, renderType);
+			if (mesh != null)
+			{
+				gameObject.GetComponent<MeshFilter>().sharedMesh = mesh;
+			}
+			if (renderType == RenderType.Sprite)
+			{
+				Texture2D texture = (Texture2D)PlaceholderProvider.GetPlaceholderTexture();
+				gameObject.GetComponent<SpriteRenderer>().sprite = defaultSprite != null ? defaultSprite
+					: Sprite.Create(texture, new Rect(0f, 0f, texture.width, texture.height), spritePivot, SpritePixelsPerUnit, SpriteExtrude, SpriteMeshType.FullRect);
+			}
+			SizeConfigurator.Configurate(gameObject, config.ViewData, renderType);
+			gameObject.AddComponent<BaseUnit>().Setup(config, renderer, defaultSprite != null ? defaultSprite.texture : defaultTexture);
+			return gameObject;
 		}
 	}
 }

@@ -23,7 +23,7 @@ namespace Evmera.AdUnit
 
 		internal BendSettings GetBendSettings()
 		{
-			return null;
+			return bendSettings;
 		}
 	}
 }

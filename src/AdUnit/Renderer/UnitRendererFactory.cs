@@ -11,6 +11,9 @@ namespace Evmera.AdUnit.Renderer
             GameObject owner,
             ViewData viewData,
             ShaderType shaderType,
-            RenderType renderType) { return null; }
+            RenderType renderType)
+        {
+            return Evmera.Ads.Core.UnitRendererBuilder.CreateRenderer(owner, viewData, shaderType, renderType);
+        }
     }
 }

@@ -11,7 +11,10 @@ namespace Evmera.Ads.Core {
     /// </summary>
     private static Texture placeholderTexture;
     public static Texture GetPlaceholderTexture() {
-      return null;
+      if (placeholderTexture == null) {
+        placeholderTexture = Resources.Load<Texture2D>(PlaceholderTexturePath);
+      }
+      return placeholderTexture;
     }
   }
 }

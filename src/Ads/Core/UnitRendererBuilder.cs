@@ -2,6 +2,7 @@ using Evmera.AdUnit;
 using Evmera.AdUnit.Renderer;
 using Evmera.Logging;
 using UnityEngine;
+using UnityEngine.UI;
 using Logger = Evmera.Logging.Logger;
 
 namespace Evmera.Ads.Core
@@ -28,17 +29,71 @@ namespace Evmera.Ads.Core
         const string WideLandscapeMaterialName = "WideLandscapeUnitMaterial";
         const string SpriteMaterialName = "SpriteMaterial";
 
-        internal static UnitRenderer CreateRenderer(GameObject gameObject, ViewData viewData, ShaderType shaderType, RenderType renderType) { return null; }
-        static UnitRenderer CreateWithMesh(GameObject gameObject, ViewData viewData, ShaderType shaderType, Mesh mesh) { return null; }
-        static UnitRenderer CreateSimpleRenderer(GameObject gameObject, ViewData viewData, ShaderType shaderType) { return null; }
-        static UnitRenderer CreateSpriteRenderer(GameObject gameObject, ViewData viewData, ShaderType shaderType) { return null; }
-        static string GetMaterialPath(UnitRatio unitRatio, ShaderType shaderType) { return null; }
-        static string GetShaderPath(ShaderType shaderType, string path) { return null; }
+        internal static UnitRenderer CreateRenderer(GameObject gameObject, ViewData viewData, ShaderType shaderType, RenderType renderType)
+        {
+            switch (renderType)
+            {
+                case RenderType.UI:
+                    GetOrAddComponent<RectTransform>(gameObject);
+                    GetOrAddComponent<RawImage>(gameObject);
+                    return GetOrAddComponent<UIUnitRenderer>(gameObject);
+                case RenderType.Sprite:
+                    return CreateSpriteRenderer(gameObject, viewData, shaderType);
+                default:
+                    return CreateSimpleRenderer(gameObject, viewData, shaderType);
+            }
+        }
+
+        static UnitRenderer CreateWithMesh(GameObject gameObject, ViewData viewData, ShaderType shaderType, Mesh mesh)
+        {
+            GetOrAddComponent<MeshFilter>(gameObject).sharedMesh = mesh;
+            GetOrAddComponent<MeshRenderer>(gameObject).sharedMaterial = new Material(Resources.Load<Material>(GetMaterialPath(viewData.Ratio, shaderType)));
+            return GetOrAddComponent<MeshUnitRenderer>(gameObject);
+        }
+
+        static UnitRenderer CreateSimpleRenderer(GameObject gameObject, ViewData viewData, ShaderType shaderType)
+        {
+            return CreateWithMesh(gameObject, viewData, shaderType, LoadMesh(!viewData.DoubleSided));
+        }
+
+        static UnitRenderer CreateSpriteRenderer(GameObject gameObject, ViewData viewData, ShaderType shaderType)
+        {
+            GetOrAddComponent<SpriteRenderer>(gameObject).sharedMaterial = new Material(Resources.Load<Material>(GetShaderPath(shaderType, SpriteMaterialName)));
+            return GetOrAddComponent<SpriteUnitRenderer>(gameObject);
+        }
+
+        static string GetMaterialPath(UnitRatio unitRatio, ShaderType shaderType)
+        {
+            switch (unitRatio)
+            {
+                case UnitRatio.Portrait:
+                    return GetShaderPath(shaderType, PortraitMaterialName);
+                case UnitRatio.Landscape:
+                    return GetShaderPath(shaderType, LandscapeMaterialName);
+                case UnitRatio.WideLandscape:
+                    return GetShaderPath(shaderType, WideLandscapeMaterialName);
+                default:
+                    return GetShaderPath(shaderType, BoxMaterialName);
+            }
+        }
+
+        static string GetShaderPath(ShaderType shaderType, string path)
+        {
+            return (shaderType == ShaderType.Lit ? LitMaterialsPath : UnlitMaterialsPath) + path;
+        }
         /// <summary>
         /// Returns an existing component of type T when present, so repeated builds do not stack
         /// duplicates.
         /// </summary>
-        static T GetOrAddComponent<T>(GameObject gameObject) where T : Component { return null; }
-        static Mesh LoadMesh(bool isOneSided) { return null; }
+        static T GetOrAddComponent<T>(GameObject gameObject) where T : Component
+        {
+            T component = gameObject.GetComponent<T>();
+            return component != null ? component : gameObject.AddComponent<T>();
+        }
+
+        static Mesh LoadMesh(bool isOneSided)
+        {
+            return Resources.Load<Mesh>(isOneSided ? OneSidedMeshPath : SimpleUnitMeshPath);
+        }
     }
 }

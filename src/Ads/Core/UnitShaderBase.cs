@@ -1,4 +1,6 @@
+using Evmera.Ads.Views;
 using Evmera.AdUnit;
+using Evmera.Utility.RenderPipeline;
 using UnityEngine;
 
 namespace Evmera.Ads.Core
@@ -47,71 +49,158 @@ namespace Evmera.Ads.Core
 
 		protected Material UnitMaterial;
 
+		internal UnitShaderBase(BaseUnit unit)
+		{
+			this.Renderer = unit.Renderer;
+			this.InitializeMaterial();
+		}
+
 		protected static bool IsUrpCompatible()
 		{
-			return default(bool);
+			return EvmeraSettings.GetRenderPipelineData().Type == RenderPipelineType.URP.ToString();
 		}
 
 		private void SetTransitioning(bool value)
 		{
+			this.isTransitioning = value;
 		}
 
 		private bool IsTransitioning()
 		{
-			return default(bool);
+			return this.isTransitioning;
 		}
 
 		protected void ResetTransition()
 		{
+			this.TransitionProgress = 0f;
+			this.UnitMaterial.SetFloat(TransitionProgressProperty, 0f);
 		}
 
+		/// <summary>
+		/// Shows the current texture again, with the session's watermark.
+		/// </summary>
 		public void Refresh()
 		{
+			this.ApplyTexture(this.Texture);
+			this.ApplyWatermark();
 		}
 
 		public void ApplyUnitSize(Vector2 size, WidthHeight matchWidthOrHeight)
 		{
+			this.UnitMaterial.SetVector(MainTexUvFactorProperty, this.CalculateUvFactor(this.Texture, size, matchWidthOrHeight));
 		}
 
 		public void UpdateUnitLayout(Vector2 size, WidthHeight matchWidthOrHeight)
 		{
+			this.ApplyUnitSize(size, matchWidthOrHeight);
+			this.UnitMaterial.SetVector(FadeTexUvFactorProperty, this.CalculateUvFactor(this.UnitMaterial.GetTexture(FadeTextureProperty), size, matchWidthOrHeight));
 		}
 
+		/// <summary>
+		/// The share of the texture that fills the unit on each axis, when the texture keeps its
+		/// aspect and fits the side that matchWidthOrHeight names.
+		/// </summary>
 		private Vector2 CalculateUvFactor(Texture texture, Vector2 size, WidthHeight matchWidthOrHeight)
 		{
-			return default(Vector2);
+			if (texture == null || texture.width == 0 || texture.height == 0 || size.x <= 0f || size.y <= 0f)
+			{
+				return Vector2.one;
+			}
+			float aspects = (float)texture.width / texture.height / (size.x / size.y);
+			return matchWidthOrHeight == WidthHeight.Width ? new Vector2(1f, aspects) : new Vector2(1f / aspects, 1f);
 		}
 
+		/// <summary>
+		/// Runs each frame: moves the fade from the previous texture on, and completes it.
+		/// </summary>
 		internal virtual void TextureTransitionUpdate()
 		{
+			if (!this.IsTransitioning())
+			{
+				return;
+			}
+			this.TransitionProgress = Mathf.Clamp01(this.TransitionProgress + Time.deltaTime * TransitionSpeed);
+			this.UnitMaterial.SetFloat(TransitionProgressProperty, this.TransitionProgress);
+			if (this.TransitionProgress >= 1f)
+			{
+				this.SetTransitioning(false);
+				this.OnTransitionComplete?.Invoke();
+			}
 		}
 
 		private void SetWatermarkVisibility(bool visible)
 		{
+			this.UnitMaterial.SetFloat(WatermarkVisibleProperty, visible ? 1f : 0f);
 		}
 
+		/// <summary>
+		/// Puts the session's localized watermark text in a texture of its own, half as wide per
+		/// character as it is high, at a tenth of the unit's height scaled by 1.2.
+		/// </summary>
 		private void ApplyWatermark()
 		{
+			string watermark = EvmeraStartHandler.Session.GetLocalization().adWatermark;
+			this.SetWatermarkVisibility(!string.IsNullOrEmpty(watermark));
+			if (string.IsNullOrEmpty(watermark))
+			{
+				return;
+			}
+			this.UnitMaterial.SetTexture(WatermarkTextureProperty, new Texture2D(watermark.Length * 8, 16) { name = watermark });
+			float height = WatermarkMargin * WatermarkScale;
+			this.UnitMaterial.SetVector(WatermarkUvSizeProperty, new Vector4(height * watermark.Length * HalfFactor, height, 0f, 0f));
 		}
 
+		/// <summary>
+		/// Shows the texture; with animate, and transitions enabled in the session's settings,
+		/// the previous texture fades out over it.
+		/// </summary>
 		public virtual void TransitionToTexture(Texture texture, System.Action onComplete, bool animate = true)
 		{
+			Texture previous = this.Texture;
+			this.ApplyTexture(texture);
+			if (!animate || previous == null || !EvmeraStartHandler.Session.GetSettings().IsTextureTransitionEnabled)
+			{
+				onComplete?.Invoke();
+				return;
+			}
+			this.UnitMaterial.SetTexture(FadeTextureProperty, previous);
+			this.OnTransitionComplete = onComplete;
+			this.ResetTransition();
+			this.SetTransitioning(true);
 		}
 
 		public virtual void ResetState()
 		{
+			this.SetTransitioning(false);
+			this.ResetTransition();
+			this.SetWatermarkVisibility(false);
 		}
 
 		protected virtual void ApplyTexture(Texture texture)
 		{
+			this.Texture = texture;
+			this.UnitMaterial.mainTexture = texture;
 		}
 
 		internal void SetUrpCompatibility(bool compatible)
 		{
+			if (compatible)
+			{
+				this.UnitMaterial.EnableKeyword(UrpCompatKeyword);
+			}
+			else
+			{
+				this.UnitMaterial.DisableKeyword(UrpCompatKeyword);
+			}
 		}
 
 		private void InitializeMaterial()
 		{
+			this.UnitMaterial = this.Renderer.GetMaterial();
+			if (this.UnitMaterial != null)
+			{
+				this.SetUrpCompatibility(IsUrpCompatible());
+			}
 		}
 	}
 }

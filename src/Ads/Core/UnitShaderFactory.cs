@@ -6,7 +6,15 @@ namespace Evmera.Ads.Core
 	{
 		public UnitShaderBase Create(BaseUnit unit)
 		{
-			return null;
+			switch (unit.Renderer.GetRenderType())
+			{
+				case Evmera.AdUnit.RenderType.Sprite:
+					return new Evmera.Base.SpriteUnitShader(unit);
+				case Evmera.AdUnit.RenderType.UI:
+					return new Evmera.Base.UIUnitShader(unit);
+				default:
+					return new UnitShaderBase(unit);
+			}
 		}
 	}
 }
