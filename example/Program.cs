@@ -5,7 +5,9 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using Evmera;
+using Evmera.Ads.Views;
 using Evmera.AdUnit;
+using Evmera.Stubs;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -20,8 +22,12 @@ foreach (MethodInfo entry in typeof(EvmeraSettings).Assembly.GetTypes()
 Camera camera = new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
 EvmeraSettings.SetMainCamera(camera);
 
-// Configure: a key in the key's format, Base64 of "<id>$<host url>".
+// Configure: a key in the key's format, Base64 of "<id>$<host url>", with the stand-in ad server
+// registered for the host URL in it.
 const string HostUrl = "https://adserver.evmera.com/v1";
+AdServer server = new AdServer(HostUrl, "example-game$" + HostUrl).Register();
+server.Settings["adPoolCapacity"] = 3;
+server.Settings["adSessionDuration"] = 30;
 string apiKey = Convert.ToBase64String(Encoding.UTF8.GetBytes("example-game$" + HostUrl));
 EvmeraSettings.SingletonInstance.APIKeyChanged += () => Console.WriteLine("event: APIKeyChanged");
 EvmeraSettings.SingletonInstance.PublicLogsStateChanged += enabled => Console.WriteLine($"event: PublicLogsStateChanged({enabled})");
@@ -30,6 +36,11 @@ EvmeraSettings.UpdateSettings(apiKey, EvmeraSettings.Mode.Mobile, false, user);
 EvmeraSettings.EnableLogs = true;
 Console.WriteLine($"settings: APIKey={EvmeraSettings.APIKey} HostUrl={EvmeraSettings.HostUrl} Platform={EvmeraSettings.Platform}");
 Console.WriteLine($"user data: valid={UserData.IsValid(user)} child={user.IsChild} born={user.YearOfBirth}");
+
+// The start opened the session when the key was set.
+SessionHolder session = EvmeraStartHandler.Session;
+Console.WriteLine($"session: HasSession={session.HasSession} token={session.GetAccessToken()} "
+    + $"AdPoolCapacity={session.GetSettings().AdPoolCapacity} AdSessionDuration={session.GetSettings().AdSessionDuration}");
 
 // Place an ad unit of each render type, and one with a default texture.
 UnitConfiguration Config(RenderType renderType, UnitRatio ratio) => new InPlayUnitConfiguration

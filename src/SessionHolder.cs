@@ -1,6 +1,8 @@
 using System.Diagnostics;
+using Evmera.Ads.Views;
 using Evmera.Communication.Models;
 using Evmera.Core2;
+using Evmera.Downloads;
 
 namespace Evmera;
 
@@ -25,7 +27,14 @@ public class SessionHolder
 	/// <summary>
 	/// HasSession is computed on each read and is never stored.
 	/// </summary>
-	public bool HasSession => false;
+	public bool HasSession => sessionState.GetSessionInfo().IsLoaded;
+
+	public SessionHolder()
+	{
+		primarySession = new CallbackRegistry();
+		secondarySession = new CallbackRegistry();
+		sessionState = new SessionInfoProvider(primarySession, secondarySession);
+	}
 
 	internal CallbackRegistry GetPrimarySession()
 	{
@@ -43,38 +52,53 @@ public class SessionHolder
 	/// </summary>
 	public string GetAccessToken()
 	{
-		return null;
+		return sessionState.GetSessionInfo().SessionId;
 	}
 
 	internal SettingsData GetSettings()
 	{
-		return default(SettingsData);
+		return sessionState.GetSessionInfo().Settings;
 	}
 
 	internal LocalizationData GetLocalization()
 	{
-		return default(LocalizationData);
+		return sessionState.GetSessionInfo().Localization;
 	}
 
+	internal LogSettingsModel GetLogSettings()
+	{
+		return sessionState.GetSessionInfo().LogSettings;
+	}
+
+	/// <summary>
+	/// A session is active once its login has given it an access token.
+	/// </summary>
 	internal bool IsSessionActive()
 	{
-		return false;
+		return HasSession && !string.IsNullOrEmpty(GetAccessToken());
 	}
 
+	/// <summary>
+	/// Logs in with the API key in the settings; the login's outcome fills or clears the session.
+	/// </summary>
 	public void CreateSession()
 	{
+		new LoginRequestTask(primarySession).Run();
 	}
 
 	public void DestroySession()
 	{
+		ClearSessionData();
 	}
 
 	internal void UpdateSessionInfo(SessionInfo info)
 	{
+		sessionState.UpdateSessionInfo(info);
 	}
 
 	private void ClearSessionData()
 	{
+		secondarySession.Raise(SessionInfoProvider.SessionCleared);
 	}
 
 	private void RefreshSession()

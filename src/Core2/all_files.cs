@@ -16,6 +16,7 @@ internal struct SessionInfo {
 	public string SessionId;
 	public SettingsData Settings;
 	public LocalizationData Localization;
+	public LogSettingsModel LogSettings;
 	/// <summary>
 	/// Defaults to false, so a freshly defaulted SessionInfo reads as not loaded.
 	/// </summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using Evmera.Stubs;
 using UnityEngine;
 
 namespace Evmera.Tests
@@ -30,6 +31,25 @@ namespace Evmera.Tests
         internal static string Key(string id)
         {
             return Convert.ToBase64String(Encoding.UTF8.GetBytes(id + "$" + HostUrl));
+        }
+
+        /// <summary>
+        /// A stand-in server for the host URL that takes the client key of id.
+        /// </summary>
+        internal static AdServer Server(string id)
+        {
+            return new AdServer(HostUrl, id + "$" + HostUrl).Register();
+        }
+
+        /// <summary>
+        /// Starts the SDK and opens its session for a new key of id against a new server.
+        /// </summary>
+        internal static AdServer StartWithSession(string id)
+        {
+            Start();
+            AdServer server = Server(id);
+            EvmeraSettings.UpdateSettings(Key(id), EvmeraSettings.Mode.Mobile, false, new UserData(AgeSegment.Adult, Gender.Male, 1985));
+            return server;
         }
     }
 

@@ -1,4 +1,5 @@
 using Evmera.Ads.Contracts;
+using Evmera.Ads.Views;
 using Xunit;
 
 namespace Evmera.Tests
@@ -6,13 +7,15 @@ namespace Evmera.Tests
     public class StartTests
     {
         [Fact]
-        public void StartingRegistersTheStartAndAStartAgainDoesNotRecurse()
+        public void AStartAgainNeitherRecursesNorSubscribesTwice()
         {
             Host.Start();
-            Assert.True(EvmeraRegistry.HasHandler());
-
             Host.Start();
+            var server = Host.StartWithSession("start-test");
+
             Assert.True(EvmeraRegistry.HasHandler());
+            Assert.Single(server.Requests("/login"));
+            Assert.True(EvmeraStartHandler.Session.HasSession);
         }
     }
 }

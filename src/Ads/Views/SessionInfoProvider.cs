@@ -1,5 +1,7 @@
+using System;
 using Evmera.Core2;
 using Evmera.Downloads;
+using Evmera.Logging;
 
 namespace Evmera.Ads.Views;
 
@@ -17,18 +19,39 @@ internal sealed class SessionInfoProvider : ISessionState
 
 	private SessionInfo sessionInfo;
 
+	/// <summary>
+	/// Raised on the secondary registry when the session is closed.
+	/// </summary>
+	internal const string SessionCleared = "SessionCleared";
+
+	/// <summary>
+	/// The login's steps arrive through the primary registry, the session's end through the
+	/// secondary one.
+	/// </summary>
+	internal SessionInfoProvider(CallbackRegistry primarySession, CallbackRegistry secondarySession)
+	{
+		this.primarySession = primarySession;
+		this.secondarySession = secondarySession;
+		SubscribeEvents();
+	}
+
 	private CallbackRegistry GetPrimarySession()
 	{
-		return null;
+		return primarySession;
 	}
 
 	private CallbackRegistry GetSecondarySession()
 	{
-		return null;
+		return secondarySession;
 	}
 
 	private void SubscribeEvents()
 	{
+		GetPrimarySession().Add(LoginRequestTask.Started, (Action)OnLoginStarted);
+		GetPrimarySession().Add(LoginRequestTask.Completed, (Action<LoginRequestTask.LoginResult>)OnLoginCompleted);
+		GetPrimarySession().Add(LoginRequestTask.Failed, (Action)OnLoginFailed);
+		GetPrimarySession().Add(LoginRequestTask.Error, (Action<string>)OnLoginError);
+		GetSecondarySession().Add(SessionCleared, (Action)OnSessionCleared);
 	}
 
 	private void UnsubscribeEvents()
@@ -37,19 +60,25 @@ internal sealed class SessionInfoProvider : ISessionState
 
 	public SessionInfo GetSessionInfo()
 	{
-		return default(SessionInfo);
+		return sessionInfo;
 	}
 
 	public void UpdateSessionInfo(SessionInfo info)
 	{
+		sessionInfo = info;
 	}
 
 	public void ClearSession()
 	{
+		sessionInfo = default(SessionInfo);
 	}
 
+	/// <summary>
+	/// A new login replaces the session there was.
+	/// </summary>
 	private void OnLoginStarted()
 	{
+		ClearSession();
 	}
 
 	/// <summary>
@@ -57,17 +86,30 @@ internal sealed class SessionInfoProvider : ISessionState
 	/// </summary>
 	private void OnLoginCompleted(LoginRequestTask.LoginResult result)
 	{
+		UpdateSessionInfo(new SessionInfo
+		{
+			SessionId = result.AccessToken,
+			Settings = result.Settings,
+			Localization = result.Localization,
+			LogSettings = result.LogSettings,
+			IsLoaded = true
+		});
 	}
 
 	private void OnLoginFailed()
 	{
+		ClearSession();
 	}
 
 	private void OnLoginError(string message)
 	{
+		Logger.LogError(string.Format(LoginErrorMessage, message));
 	}
 
 	private void OnSessionCleared()
 	{
+		ClearSession();
 	}
+
+	private const string LoginErrorMessage = "Evmera session could not be opened: {0}";
 }

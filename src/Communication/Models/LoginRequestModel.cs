@@ -19,6 +19,19 @@ namespace Evmera.Communication.Models
         /// </summary>
         public Dictionary<string, bool> localSettings { get; private set; }
 
-        public LoginRequestModel() { }
+        /// <summary>
+        /// Filled from the settings: the key, the device, the SDK's version, the player unless
+        /// user data is restricted, and the local settings.
+        /// </summary>
+        public LoginRequestModel()
+        {
+            HardwareModel hardware = EvmeraSettings.ReadHardwareModel();
+            hardware.Update();
+            clientKey = EvmeraSettings.APIKey;
+            hardwareDescription = hardware;
+            sdkVersion = EvmeraSettings.VERSION;
+            userDescription = EvmeraSettings.RestrictUserData ? null : UserData.GetModel(EvmeraSettings.UserData);
+            localSettings = EvmeraSettings.ReadLocalSettings();
+        }
     }
 }
