@@ -59,3 +59,23 @@ foreach (GameObject unit in new[] { meshUnit, uiUnit, spriteUnit, houseAdUnit })
     string size = unit.GetComponent<RectTransform>() is RectTransform rect ? $"size={rect.sizeDelta}" : $"scale={unit.transform.localScale}";
     Console.WriteLine($"unit: {unit.name} [{string.Join(", ", unit.GetComponents<Component>().Select(c => c.GetType().Name))}] {size} texture={texture.name}");
 }
+
+// Show an ad: the engine finds two units in the camera's view and runs a frame.
+meshUnit.GetComponent<MeshRenderer>().isVisible = true;
+spriteUnit.GetComponent<SpriteRenderer>().isVisible = true;
+EngineLoop.Frame(0.1f);
+foreach (GameObject unit in new[] { meshUnit, spriteUnit })
+{
+    var ad = unit.GetComponent<BaseUnit>().Ad.GetCurrentAd();
+    Texture texture = unit.GetComponent<Renderer>().sharedMaterial.mainTexture;
+    Console.WriteLine($"ad: {unit.name} shows {ad.Id} on a {texture.width}x{texture.height} {texture.GetType().Name}, watermark "
+        + unit.GetComponent<Renderer>().sharedMaterial.GetTexture("_WatermarkTex").name);
+}
+
+// The ads expire after the session's ad duration and are replaced.
+for (int second = 0; second < 31; second++)
+{
+    EngineLoop.Frame(1f);
+}
+Console.WriteLine($"after 31 s: {meshUnit.name} shows {meshUnit.GetComponent<BaseUnit>().Ad.GetCurrentAd().Id}, "
+    + $"{spriteUnit.name} shows {spriteUnit.GetComponent<BaseUnit>().Ad.GetCurrentAd().Id}");

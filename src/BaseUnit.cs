@@ -26,7 +26,10 @@ namespace Evmera
 
         internal UnitRenderer Renderer { get; private set; }
 
-        internal UnitShaderBase UnitShader { get; private set; }
+        /// <summary>
+        /// What the unit shows while it has no ad: the default texture, or the placeholder.
+        /// </summary>
+        internal Texture DefaultTexture { get; private set; }
 
         internal AdInstance Ad { get; private set; }
 
@@ -47,8 +50,8 @@ namespace Evmera
             Renderer = renderer;
             renderer.OnOwnerAssigned(this);
             renderer.SetClickable(configuration.Behavior.AllowInteraction);
-            UnitShader = new UnitShaderFactory().Create(this);
-            UnitShader.TransitionToTexture(defaultTexture != null ? defaultTexture : PlaceholderProvider.GetPlaceholderTexture(), null, false);
+            DefaultTexture = defaultTexture != null ? defaultTexture : PlaceholderProvider.GetPlaceholderTexture();
+            renderer.GetUnitSprite().TransitionToTexture(DefaultTexture, null, false);
         }
 
         protected void OnDestroy()

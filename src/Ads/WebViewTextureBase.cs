@@ -48,6 +48,7 @@ namespace Evmera.Ads
 
         public override void Dispose()
         {
+            OnCleared();
             JavaObject?.Call(DestroyMethodName);
             JavaObject = null;
             NativeRenderTexture = null;

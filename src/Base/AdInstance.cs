@@ -1,6 +1,9 @@
 using System;
 using Evmera.Ads.Core;
+using Evmera.Ads.Views;
+using Evmera.Core2;
 using UnityEngine;
+using Logger = Evmera.Logging.Logger;
 
 namespace Evmera.Base
 {
@@ -54,106 +57,179 @@ namespace Evmera.Base
             SetBaseUnit(owner);
         }
 
+        /// <summary>
+        /// Runs each ad's expiry once its session duration has passed.
+        /// </summary>
+        private static DelayedActionQueue expirations;
+
         internal static void AddDestroyedHandler(Action<IUnitProvider> handler)
         {
+            _onDestroyed += handler;
         }
 
         internal static void RemoveDestroyedHandler(Action<IUnitProvider> handler)
         {
+            _onDestroyed -= handler;
         }
 
         internal static void AddExpiredHandler(Action<IUnitProvider> handler)
         {
+            _onExpired += handler;
         }
 
         internal static void RemoveExpiredHandler(Action<IUnitProvider> handler)
         {
+            _onExpired -= handler;
         }
 
         internal static void AddDeactivatedHandler(Action<IUnitProvider> handler)
         {
+            _onDeactivated += handler;
         }
 
         internal static void RemoveDeactivatedHandler(Action<IUnitProvider> handler)
         {
+            _onDeactivated -= handler;
         }
 
         internal static void AddActivatedHandler(Action<IUnitProvider> handler)
         {
+            _onActivated += handler;
         }
 
         internal static void RemoveActivatedHandler(Action<IUnitProvider> handler)
         {
+            _onActivated -= handler;
         }
 
         internal static void AddRefreshedHandler(Action<IUnitProvider> handler)
         {
+            _onRefreshed += handler;
         }
 
         internal static void RemoveRefreshedHandler(Action<IUnitProvider> handler)
         {
+            _onRefreshed -= handler;
         }
 
         public BaseUnit CurrentUnit()
         {
-            // This always returns null, whatever unit the instance wraps.
-            return default(BaseUnit);
+            return _owner;
         }
 
         private void SetBaseUnit(BaseUnit instance)
         {
+            _owner = instance;
         }
 
         internal bool IsDestroyed()
         {
-            // This always returns false, even after Destroy.
-            return default(bool);
+            return _hasDestroyed;
         }
 
+        /// <summary>
+        /// The ad ran out and the unit waits for the one that replaces it.
+        /// </summary>
         internal bool IsExpired()
         {
-            return default(bool);
+            return _adToRecreate != null;
         }
 
         private void SetDestroyed(bool destroyed)
         {
+            _hasDestroyed = destroyed;
         }
 
         internal bool IsDeactivated()
         {
-            return default(bool);
+            return _adData == null;
         }
 
         internal bool IsLoaded()
         {
-            return default(bool);
+            return _adData != null;
         }
 
         internal AdUnit2 GetCurrentAd()
         {
-            // This always returns null, whatever ad was loaded.
-            return default(AdUnit2);
+            return _adData;
         }
 
         private void SetCurrentAd(AdUnit2 data)
         {
+            _adData = data;
         }
 
+        /// <summary>
+        /// Shows the ad on the unit in place of what it showed, and schedules its expiry after
+        /// the session's ad duration. With supress, the ad's view is not shown yet and no handler
+        /// hears of it.
+        /// </summary>
         internal void LoadAd(AdUnit2 data, bool supress)
         {
+            if (_hasDestroyed)
+            {
+                return;
+            }
+            bool refreshed = _adData != null || _adToRecreate != null;
+            if (_adData != null)
+            {
+                Deactivate();
+            }
+            _adToRecreate = null;
+            SetCurrentAd(data);
+            UpdateData(data, supress);
+            NotifyNotDestroyedOwner(data);
+            ScheduleExpiration(EvmeraStartHandler.Session.GetSettings().AdSessionDuration);
+            if (supress)
+            {
+                return;
+            }
+            Logger.Log(string.Format(TextLoaded, GetUnitName()));
+            _onActivated?.Invoke(this);
+            if (refreshed)
+            {
+                _onRefreshed?.Invoke(this);
+            }
         }
 
         internal void Destroy()
         {
+            if (_hasDestroyed)
+            {
+                return;
+            }
+            SetDestroyed(true);
+            Release(_adData);
+            SetCurrentAd(null);
+            Logger.Log(string.Format(TextDestroyed, GetUnitName()));
+            _onDestroyed?.Invoke(this);
         }
 
         internal AdUnit2 GetPendingAd()
         {
-            return default(AdUnit2);
+            return _adToRecreate;
         }
 
+        /// <summary>
+        /// Takes the ad off the unit, which shows its default texture again.
+        /// </summary>
         protected void Deactivate()
         {
+            if (_adData == null)
+            {
+                return;
+            }
+            Release(_adData);
+            SetCurrentAd(null);
+            if (_owner != null)
+            {
+                _owner.Renderer.SetDisplayed(false);
+                _owner.Renderer.GetUnitSprite().ResetState();
+                _owner.Renderer.GetUnitSprite().TransitionToTexture(_owner.DefaultTexture, null, false);
+            }
+            Logger.Log(string.Format(TextDeactivated, GetUnitName()));
+            _onDeactivated?.Invoke(this);
         }
 
         /// <summary>
@@ -161,23 +237,60 @@ namespace Evmera.Base
         /// </summary>
         private static void UpdateData(AdUnit2 data, bool supress = false)
         {
+            data.View.Resume();
+            if (!supress)
+            {
+                data.View.Show();
+            }
+        }
+
+        private static void Release(AdUnit2 data)
+        {
+            if (data != null)
+            {
+                data.Released = true;
+                data.View.Dispose();
+            }
         }
 
         private void NotifyNotDestroyedOwner(AdUnit2 data)
         {
+            if (_owner == null)
+            {
+                return;
+            }
+            UnitShaderBase shader = _owner.Renderer.GetUnitSprite();
+            shader.TransitionToTexture(data.View.GetTexture(), null);
+            shader.Refresh();
+            ResizeUnit(_owner.Renderer.GetUnitSize());
+            _owner.Renderer.SetDisplayed(true);
         }
 
+        /// <summary>
+        /// The ad's time is up: it comes off the unit, and the unit asks for the next one.
+        /// </summary>
         private void ExpireAd()
         {
+            if (_adData == null || _hasDestroyed)
+            {
+                return;
+            }
+            AdUnit2 expired = _adData;
+            Logger.Log(string.Format(TextExpired, GetUnitName()));
+            _onExpired?.Invoke(this);
+            Deactivate();
+            _adToRecreate = expired;
+            AdLimiter.LoadUnit(_owner.Configuration);
         }
 
         private void ResizeUnit(Vector2 size)
         {
+            _owner.Renderer.GetUnitSprite().UpdateUnitLayout(size, _owner.Configuration.MatchWidthOrHeight);
         }
 
         private string GetUnitName()
         {
-            return null;
+            return _owner != null ? _owner.name : null;
         }
 
         /// <summary>
@@ -185,6 +298,18 @@ namespace Evmera.Base
         /// </summary>
         private void ScheduleExpiration(int seconds)
         {
+            if (expirations == null)
+            {
+                expirations = DelayedActionQueue.Create();
+            }
+            AdUnit2 scheduled = _adData;
+            expirations.Enqueue(seconds, () =>
+            {
+                if (_adData == scheduled)
+                {
+                    ExpireAd();
+                }
+            });
         }
 	}
 }

@@ -12,16 +12,38 @@ namespace Evmera.DebugPanel
         {
         }
 
+        private bool paused;
+
+        /// <summary>
+        /// Frees the texture the page was drawn into.
+        /// </summary>
         protected override void OnCleared()
         {
+            NativeRenderTexture?.Release();
         }
 
+        /// <summary>
+        /// Draws the page again into the unit's texture each frame, unless paused.
+        /// </summary>
         public override void Update()
         {
+            if (!Valid || paused)
+            {
+                return;
+            }
+            JavaObject.Call(UpdateMethodName);
+            ExternalTextureCopier.CopyTexture(NativeTexture, NativeRenderTexture);
         }
 
         public override void Pause()
         {
+            paused = true;
+        }
+
+        public override void Resume()
+        {
+            base.Resume();
+            paused = false;
         }
     }
 }

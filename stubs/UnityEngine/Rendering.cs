@@ -116,6 +116,7 @@ namespace UnityEngine
         public bool enabled { get; set; } = true;
         // Settable: the host decides what is on screen.
         public bool isVisible { get; set; }
+        internal bool m_SentVisible;
         public Material[] materials { get; set; } = new Material[0];
         public Material sharedMaterial { get => materials.Length > 0 ? materials[0] : null; set => materials = new[] { value }; }
         public Material material { get => sharedMaterial; set => sharedMaterial = value; }

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using Evmera.Stubs;
+using Newtonsoft.Json.Linq;
 using UnityEngine;
 
 namespace Evmera.Tests
@@ -42,12 +43,17 @@ namespace Evmera.Tests
         }
 
         /// <summary>
-        /// Starts the SDK and opens its session for a new key of id against a new server.
+        /// Starts the SDK and opens its session for a new key of id against a new server, which
+        /// hands out the given settings fields.
         /// </summary>
-        internal static AdServer StartWithSession(string id)
+        internal static AdServer StartWithSession(string id, object settings = null)
         {
             Start();
             AdServer server = Server(id);
+            if (settings != null)
+            {
+                server.Settings.Merge(JObject.FromObject(settings));
+            }
             EvmeraSettings.UpdateSettings(Key(id), EvmeraSettings.Mode.Mobile, false, new UserData(AgeSegment.Adult, Gender.Male, 1985));
             return server;
         }

@@ -4,6 +4,7 @@ using Evmera.Core;
 using Evmera.Core2;
 using Evmera.Logging;
 using UnityEngine;
+using Logger = Evmera.Logging.Logger;
 using ViewportCalculator = Evmera.Core.IRendererHost;
 
 namespace Evmera.AdUnit.Renderer
@@ -27,21 +28,21 @@ namespace Evmera.AdUnit.Renderer
         /// changes of every unit.
         /// </summary>
         private static Action<BaseUnit> visibilityChanged;
-        internal static void SubscribeUnitVisibility(Action<BaseUnit> handler) { }
+        internal static void SubscribeUnitVisibility(Action<BaseUnit> handler) { visibilityChanged += handler; }
 
-        internal static void UnsubscribeUnitVisibility(Action<BaseUnit> handler) { }
+        internal static void UnsubscribeUnitVisibility(Action<BaseUnit> handler) { visibilityChanged -= handler; }
         protected BaseUnit owner;
         private SessionFlags.PlacementKind placementKind;
         private SessionFlags.PlacementKind GetPlacementKind() { return default(SessionFlags.PlacementKind); }
         private void SetPlacementKind(SessionFlags.PlacementKind kind) { }
         protected bool isVisible;
         internal abstract RenderType GetRenderType();
-        internal bool IsDisplayed() { return default(bool); }
-        internal void SetDisplayed(bool displayed) { }
+        internal bool IsDisplayed() { return displayed; }
+        internal void SetDisplayed(bool displayed) { this.displayed = displayed; }
         internal int GetFrameCount() { return default(int); }
         internal string GetLabel()
         {
-            return null;
+            return owner != null ? owner.name : name;
         }
         internal abstract Material GetMaterial();
         internal abstract void SetMaterial(Material materialValue);
@@ -63,8 +64,18 @@ namespace Evmera.AdUnit.Renderer
         /// </summary>
         internal Bounds LocalBounds => new Bounds(Vector3.zero, GetUnitSize());
         private UnitShaderBase unitSprite;
-        internal UnitShaderBase GetUnitSprite() { return null; }
-        private void SetUnitSprite(UnitShaderBase sprite) { }
+        /// <summary>
+        /// The shader that shows the unit's texture, made for the owner on first use.
+        /// </summary>
+        internal UnitShaderBase GetUnitSprite()
+        {
+            if (unitSprite == null && owner != null)
+            {
+                SetUnitSprite(new UnitShaderFactory().Create(owner));
+            }
+            return unitSprite;
+        }
+        private void SetUnitSprite(UnitShaderBase sprite) { unitSprite = sprite; }
         private ViewportCalculator unitMesh;
         internal ViewportCalculator GetUnitMesh() { return null; }
         internal void SetUnitMesh(ViewportCalculator mesh) { }
@@ -86,6 +97,9 @@ namespace Evmera.AdUnit.Renderer
         /// </summary>
         protected void OnBecameVisible()
         {
+            isVisible = true;
+            Logger.Log(string.Format(VisibleMessage, GetLabel()));
+            visibilityChanged?.Invoke(owner);
         }
 
         /// <summary>
@@ -93,9 +107,23 @@ namespace Evmera.AdUnit.Renderer
         /// </summary>
         protected void OnBecameInvisible()
         {
+            isVisible = false;
+            Logger.Log(string.Format(InvisibleMessage, GetLabel()));
+            visibilityChanged?.Invoke(owner);
         }
 
-        protected void Update() { }
+        /// <summary>
+        /// Moves the texture fade on and lets the ad's view draw its frame.
+        /// </summary>
+        protected void Update()
+        {
+            if (owner == null)
+            {
+                return;
+            }
+            GetUnitSprite().TextureTransitionUpdate();
+            owner.Ad.GetCurrentAd()?.View.Update();
+        }
 
         /// <summary>
         /// Runs after every Update in the frame, so state set in Update is final by the time this

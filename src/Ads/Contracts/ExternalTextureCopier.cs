@@ -10,10 +10,11 @@ namespace Evmera.Ads.Contracts
     {
         private const string CopyShaderName = "Shaders/AndroidExternalTextureCopy";
 
-        private static readonly Material CopyMaterial;
+        private static readonly Material CopyMaterial = new Material(Resources.Load<Shader>(CopyShaderName));
 
         public static void CopyTexture(Texture source, Texture destination)
         {
+            Graphics.Blit(source, (RenderTexture)destination, CopyMaterial);
         }
     }
 }

@@ -1,6 +1,10 @@
+using Evmera.Ads.Views;
 using Evmera.AdUnit;
 using Evmera.Base;
+using Evmera.Communication;
+using Evmera.Communication.Models;
 using Evmera.Core;
+using Evmera.Logging;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -35,18 +39,29 @@ namespace Evmera.Ads.Core
         /// </summary>
         private static int maxActiveAds;
 
+        static AdLimiter()
+        {
+            loadedAds = new List<AdUnit2>();
+            unitFactory = new AdUnitFactory();
+        }
+
         internal static void SubscribeLimitReached(Action handler)
         {
+            limitReachedHandler += handler;
         }
 
         internal static void UnsubscribeLimitReached(Action handler)
         {
+            limitReachedHandler -= handler;
         }
 
+        /// <summary>
+        /// Ads that expired or lost their unit no longer count against the cap.
+        /// </summary>
         private static bool HasReachedLimit()
         {
-            // This always returns false, so it never reports the limit as reached.
-            return false;
+            loadedAds.RemoveAll(ad => ad.Released);
+            return loadedAds.Count >= maxActiveAds;
         }
 
         internal static AdUnit2 CreateAd(UnitConfiguration configuration, bool activate)
@@ -57,6 +72,7 @@ namespace Evmera.Ads.Core
 
         internal static void RegisterAd(AdUnit2 ad)
         {
+            loadedAds.Add(ad);
         }
 
         internal static void ClearAds()
@@ -71,8 +87,54 @@ namespace Evmera.Ads.Core
         {
         }
 
+        /// <summary>
+        /// Requests one ad for each unit of the configuration that is rendered and shows none yet,
+        /// while the session is open. At the cap, the limit-reached handlers hear of it and
+        /// nothing is requested.
+        /// </summary>
         internal static void LoadUnit(UnitConfiguration configuration)
         {
+            SessionHolder session = EvmeraStartHandler.Session;
+            if (!session.IsSessionActive())
+            {
+                return;
+            }
+            maxActiveAds = session.GetSettings().AdPoolCapacity;
+            List<BaseUnit> units = BaseUnit.Units.FindAll(unit => unit.Configuration == configuration && unit.Renderer.IsRenderable() && !unit.Ad.IsLoaded());
+            if (units.Count == 0)
+            {
+                return;
+            }
+            if (!CanCreateAd())
+            {
+                NotifyLimitReached();
+                return;
+            }
+            AdRequestModel request = new AdRequestModel(units.ConvertAll(unit => new UnitData(unit)).ToArray());
+            RequestSender.Send<AdResponseModel>(RequestSender.AdsPath, request, response => OnAdsLoaded(response.data.ads, units), Logger.LogError);
+        }
+
+        /// <summary>
+        /// Makes each served ad for its unit, registers it and loads it onto the unit, up to the cap.
+        /// </summary>
+        private static void OnAdsLoaded(AdModel[] ads, List<BaseUnit> units)
+        {
+            foreach (AdModel model in ads ?? new AdModel[0])
+            {
+                BaseUnit unit = units.Find(candidate => candidate != null && candidate.Id == model.adUnitId);
+                if (unit == null)
+                {
+                    continue;
+                }
+                if (!CanCreateAd())
+                {
+                    NotifyLimitReached();
+                    return;
+                }
+                AdUnit2 ad = unitFactory.Create(model, unit);
+                RegisterAd(ad);
+                unit.Ad.LoadAd(ad, false);
+            }
         }
 
         private static void UpdateSlots(Dictionary<UnitStatus, AdSlotDescriptor> slots)
@@ -83,11 +145,15 @@ namespace Evmera.Ads.Core
         {
         }
 
+        private static void NotifyLimitReached()
+        {
+            Logger.LogWarning(LimitReachedMessage);
+            limitReachedHandler?.Invoke();
+        }
+
         private static bool CanCreateAd()
         {
-            // This always returns false, so callers relying on it never get permission to create
-            // an ad.
-            return default(bool);
+            return !HasReachedLimit();
         }
     }
 

@@ -13,11 +13,15 @@ namespace Evmera.Communication.Models
         public string sdkVersion { get; private set; }
 
         /// <summary>
-        /// Setters are private, so only code inside this class can assign the ad units, hardware,
-        /// user data and version; until it does they stay null.
+        /// Setters are private, so only code inside this class assigns the ad units, hardware,
+        /// user data (none while it is restricted) and version.
         /// </summary>
         public AdRequestModel(UnitData[] unitModels)
         {
+            adUnits = unitModels;
+            hardwareDescription = EvmeraSettings.ReadHardwareModel();
+            userDescription = EvmeraSettings.RestrictUserData ? null : UserData.GetModel(EvmeraSettings.UserData);
+            sdkVersion = EvmeraSettings.VERSION;
         }
     }
 }

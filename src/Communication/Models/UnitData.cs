@@ -24,22 +24,27 @@ namespace Evmera.Communication.Models
 		/// </summary>
 		public UnitData(BaseUnit unit) : this()
 		{
-			
+			this = new UnitData(unit.Id, unit.Configuration);
+			adPlacementId = unit.name;
 		}
 
 		public UnitData(int adId, AdUnit.UnitConfiguration unitConfiguration) : this()
 		{
-			
+			adUnitId = adId;
+			unitType = GetUnitTypeString(unitConfiguration.GetUnitType());
+			ratioId = GetRatioId(unitConfiguration);
+			allowInteraction = unitConfiguration.Behavior.AllowInteraction;
+			allowAnimation = unitConfiguration.Behavior.AllowAnimation;
 		}
 
 		static int GetRatioId(AdUnit.UnitConfiguration unitConfiguration)
 		{
-			return 0;
+			return (int)unitConfiguration.Ratio;
 		}
 
 		static string GetUnitTypeString(AdUnit.UnitType unitType)
 		{
-            return null;
+            return unitType.ToString();
 		}
 	}
 }

@@ -1,0 +1,45 @@
+// Stand-in for the Unity engine's player loop: the host runs the frames, one call each.
+using System.Linq;
+
+namespace UnityEngine
+{
+    // Stand-in only: what the engine does in one frame.
+    public static class EngineLoop
+    {
+        // Advances the clock, sends Update and LateUpdate to every active object, sends
+        // OnBecameVisible/OnBecameInvisible where a renderer's isVisible changed and
+        // OnWillRenderObject where it is visible, then OnPreRender to each enabled camera.
+        public static void Frame(float deltaTime)
+        {
+            Time.deltaTime = deltaTime;
+            Time.time += deltaTime;
+            Time.frameCount++;
+            Send("Update");
+            Send("LateUpdate");
+            foreach (Renderer renderer in Object.FindObjectsOfType<Renderer>())
+            {
+                if (renderer.isVisible != renderer.m_SentVisible)
+                {
+                    renderer.m_SentVisible = renderer.isVisible;
+                    renderer.gameObject.SendMessage(renderer.isVisible ? "OnBecameVisible" : "OnBecameInvisible");
+                }
+                if (renderer.isVisible)
+                {
+                    renderer.gameObject.SendMessage("OnWillRenderObject");
+                }
+            }
+            foreach (Camera camera in Camera.allCameras)
+            {
+                camera.gameObject.SendMessage("OnPreRender");
+            }
+        }
+
+        private static void Send(string message)
+        {
+            foreach (GameObject gameObject in GameObject.s_Live.ToArray().Where(g => g != null && g.activeInHierarchy))
+            {
+                gameObject.SendMessage(message);
+            }
+        }
+    }
+}

@@ -1,0 +1,119 @@
+using System;
+using Evmera.AdUnit;
+using Evmera.Base;
+using UnityEngine;
+using Xunit;
+using Object = UnityEngine.Object;
+
+namespace Evmera.Tests
+{
+    public class AdTests : IDisposable
+    {
+        internal static GameObject VisibleUnit(RenderType renderType = RenderType.Mesh, UnitRatio ratio = UnitRatio.Box)
+        {
+            GameObject unit = UnitFactory.Create(UnitFactoryTests.Config(renderType, ratio));
+            unit.GetComponent<Renderer>().isVisible = true;
+            return unit;
+        }
+
+        internal static string AdId(GameObject unit)
+        {
+            return unit.GetComponent<BaseUnit>().Ad.GetCurrentAd()?.Id;
+        }
+
+        [Fact]
+        public void AVisibleUnitShowsTheAdTheServerServedForIt()
+        {
+            var server = Host.StartWithSession("ad-test");
+            int activated = 0;
+            Action<Ads.Core.IUnitProvider> onActivated = provider => activated++;
+            AdInstance.AddActivatedHandler(onActivated);
+            GameObject unit = VisibleUnit(RenderType.Sprite, UnitRatio.Portrait);
+
+            EngineLoop.Frame(0.1f);
+            AdInstance.RemoveActivatedHandler(onActivated);
+
+            var served = server.Requests("/ads")[0]["adUnits"][0];
+            Assert.Equal(unit.name, (string)served["adPlacementId"]);
+            Assert.Equal(1, (int)served["ratioId"]);
+            Assert.StartsWith("ad-", AdId(unit));
+            Texture texture = unit.GetComponent<SpriteRenderer>().sharedMaterial.mainTexture;
+            Assert.Equal((300, 600), (texture.width, texture.height));
+            Assert.Equal("Advertisement", unit.GetComponent<SpriteRenderer>().sharedMaterial.GetTexture("_WatermarkTex").name);
+            Assert.Equal(1, activated);
+        }
+
+        [Fact]
+        public void AtThePoolCapacityTheLimiterRaisesItsEventAndLoadsNoMore()
+        {
+            Host.StartWithSession("cap-test", new { adPoolCapacity = 1 });
+            int limitReached = 0;
+            Action onLimit = () => limitReached++;
+            Ads.Core.AdLimiter.SubscribeLimitReached(onLimit);
+            using var log = new LogCapture();
+
+            GameObject first = VisibleUnit();
+            EngineLoop.Frame(0.1f);
+            GameObject second = VisibleUnit();
+            EngineLoop.Frame(0.1f);
+            Ads.Core.AdLimiter.UnsubscribeLimitReached(onLimit);
+
+            Assert.NotNull(AdId(first));
+            Assert.Null(AdId(second));
+            Assert.Equal(1, limitReached);
+            Assert.Contains("Maximum amount of active ads has been reached", log.Messages);
+        }
+
+        [Fact]
+        public void AnAdExpiresAfterItsDurationAndIsReplaced()
+        {
+            Host.StartWithSession("expiry-test", new { adSessionDuration = 2 });
+            int expired = 0, refreshed = 0;
+            Action<Ads.Core.IUnitProvider> onExpired = provider => expired++, onRefreshed = provider => refreshed++;
+            AdInstance.AddExpiredHandler(onExpired);
+            AdInstance.AddRefreshedHandler(onRefreshed);
+            GameObject unit = VisibleUnit();
+            EngineLoop.Frame(0.1f);
+            string first = AdId(unit);
+
+            EngineLoop.Frame(1f);
+            EngineLoop.Frame(1.5f);
+            AdInstance.RemoveExpiredHandler(onExpired);
+            AdInstance.RemoveRefreshedHandler(onRefreshed);
+
+            Assert.NotEqual(first, AdId(unit));
+            Assert.NotNull(AdId(unit));
+            Assert.Equal(1, expired);
+            Assert.Equal(1, refreshed);
+        }
+
+        [Fact]
+        public void AUnitNeverVisibleGetsNoAdAndADestroyedUnitDestroysItsAd()
+        {
+            var server = Host.StartWithSession("hidden-test");
+            GameObject hidden = UnitFactory.Create(UnitFactoryTests.Config(RenderType.Mesh));
+            GameObject shown = VisibleUnit();
+            int destroyed = 0;
+            Action<Ads.Core.IUnitProvider> onDestroyed = provider => destroyed++;
+            AdInstance.AddDestroyedHandler(onDestroyed);
+            EngineLoop.Frame(0.1f);
+            var ad = shown.GetComponent<BaseUnit>().Ad.GetCurrentAd();
+
+            Object.Destroy(shown);
+            AdInstance.RemoveDestroyedHandler(onDestroyed);
+
+            Assert.Null(AdId(hidden));
+            Assert.Single(server.Requests("/ads"));
+            Assert.Equal(1, destroyed);
+            Assert.True(ad.Released);
+        }
+
+        public void Dispose()
+        {
+            foreach (BaseUnit unit in BaseUnit.Units.ToArray())
+            {
+                Object.Destroy(unit.gameObject);
+            }
+        }
+    }
+}
