@@ -20,6 +20,7 @@ foreach (MethodInfo entry in typeof(EvmeraSettings).Assembly.GetTypes()
     entry.Invoke(null, null);
 }
 Camera camera = new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+camera.transform.position = new Vector3(0f, 0f, -10f);
 EvmeraSettings.SetMainCamera(camera);
 
 // Configure: a key in the key's format, Base64 of "<id>$<host url>", with the stand-in ad server
@@ -70,6 +71,19 @@ foreach (GameObject unit in new[] { meshUnit, spriteUnit })
     Texture texture = unit.GetComponent<Renderer>().sharedMaterial.mainTexture;
     Console.WriteLine($"ad: {unit.name} shows {ad.Id} on a {texture.width}x{texture.height} {texture.GetType().Name}, watermark "
         + unit.GetComponent<Renderer>().sharedMaterial.GetTexture("_WatermarkTex").name);
+}
+
+// Report what was seen: the units' batches measure them at the camera's pre-render; once an ad
+// has been in view long enough its impression, stage impression and summary reach the server.
+for (int frame = 0; frame < 12; frame++)
+{
+    EngineLoop.Frame(0.1f);
+}
+var seen = meshUnit.GetComponent<BaseUnit>().Ad.GetCurrentAd().ViewData;
+Console.WriteLine($"seen: {seen.AdId} coverage={seen.Coverage}% in view {seen.ViewTime:F1} s");
+foreach (string path in new[] { "/impression", "/stage/impression", "/summary" })
+{
+    Console.WriteLine($"server {path}: " + string.Join(" ", server.Requests(path).Select(r => r.ToString(Newtonsoft.Json.Formatting.None))));
 }
 
 // The ads expire after the session's ad duration and are replaced.

@@ -37,12 +37,24 @@ internal class MonoBehaviourCameraEventsManager : MonoBehaviour
 		preRenderCallbacks -= callback;
 	}
 
+	/// <summary>
+	/// Raised on the primary session after the pre-render callbacks, and on the secondary one as
+	/// the camera goes.
+	/// </summary>
+	internal const string PreRenderEvent = "PreRender";
+
+	internal const string DestroyEvent = "Destroy";
+
 	protected void Awake()
 	{
+		SetPrimarySession(new CallbackRegistry());
+		SetSecondarySession(new CallbackRegistry());
 	}
 
 	protected void OnPreRender()
 	{
+		preRenderCallbacks?.Invoke();
+		GetPrimarySession().Raise(PreRenderEvent);
 	}
 
 	private IEnumerator CameraEventsRoutine()
@@ -52,6 +64,8 @@ internal class MonoBehaviourCameraEventsManager : MonoBehaviour
 
 	protected void OnDestroy()
 	{
+		GetSecondarySession().Raise(DestroyEvent);
+		preRenderCallbacks = null;
 	}
 
 	public CallbackRegistry GetPrimarySession()

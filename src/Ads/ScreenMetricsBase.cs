@@ -14,8 +14,27 @@ namespace Evmera.Ads
 	{
 		protected BannerView[] Slots;
 
+		/// <summary>
+		/// Gives each renderer's slot its coverage of the view in percent as its level, the
+		/// larger of the transform's and the mesh bounds' measures, and reports the slots.
+		/// </summary>
 		public override void FetchUnits(Action<IEnumerable<StateBase>> callback)
 		{
+			base.FetchUnits(callback);
+			List<UnitRenderer> list = this.Renderers();
+			if (this.Slots == null || list == null)
+			{
+				return;
+			}
+			for (int i = 0; i < this.Slots.Length; i++)
+			{
+				float coverage = Mathf.Max(this.GetTransformHeight(list[i].transform), this.GetTransformWidth(list[i].transform));
+				this.Slots[i] = new BannerView();
+				this.Slots[i].SetLevel((int)(coverage * 100f));
+				this.Slots[i].SetVisible(coverage > 0f);
+				this.Slots[i].SetPriority(i);
+			}
+			this.HandleLayoutResults(this.Slots);
 		}
 
 		public override void Prepare()

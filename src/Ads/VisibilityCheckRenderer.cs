@@ -73,10 +73,19 @@ namespace Evmera.Ads
 
 		internal VisibilityCheckRenderer()
 		{
+			VisibilityCheckRenderer.InitializeShared();
 		}
 
+		/// <summary>
+		/// Reports the gauges the last pass read back.
+		/// </summary>
 		public override void FetchUnits(Action<IEnumerable<StateBase>> callback)
 		{
+			base.FetchUnits(callback);
+			if (this.gauges != null && this.gauges[0] != null)
+			{
+				this.HandleLayoutResults(this.gauges);
+			}
 		}
 
 		public override void Prepare()
@@ -359,8 +368,26 @@ namespace Evmera.Ads
 			}
 		}
 
+		/// <summary>
+		/// Loads the shader and makes the buffers, command buffers and readback texture that
+		/// all instances share, once.
+		/// </summary>
 		private static void InitializeShared()
 		{
+			if (VisibilityCheckRenderer.visibilityShader != null)
+			{
+				return;
+			}
+			VisibilityCheckRenderer.visibilityShader = Resources.Load<ComputeShader>(ComputeShaderPath);
+			VisibilityCheckRenderer.stencilMaterial = new Material(Resources.Load<Shader>(StencilShaderPath));
+			VisibilityCheckRenderer.buffers = new ComputeBuffer[LastStageIndex + 1];
+			VisibilityCheckRenderer.commandBuffers = new CommandBuffer[LastStageIndex + 1];
+			for (int i = 0; i <= LastStageIndex; i++)
+			{
+				VisibilityCheckRenderer.buffers[i] = new ComputeBuffer(GaugeColumns * GaugeRows, sizeof(float));
+				VisibilityCheckRenderer.commandBuffers[i] = new CommandBuffer();
+			}
+			VisibilityCheckRenderer.readback = new Texture2D((int)DefaultSize, (int)DefaultSize);
 		}
 
 		private void ReadResult()

@@ -1,6 +1,9 @@
 using System;
 using Evmera.Ads.Core;
 using Evmera.Ads.Views;
+using Evmera.Communication;
+using Evmera.Communication.Models;
+using Evmera.Core;
 using Evmera.Core2;
 using UnityEngine;
 using Logger = Evmera.Logging.Logger;
@@ -11,7 +14,7 @@ namespace Evmera.Base
 	/// Ad object. Wraps the scene unit (BaseUnit) showing an ad together with its ad data,
 	/// and provides hooks to the ad lifecycle events.
 	/// </summary>
-	internal class AdInstance : IUnitProvider
+	internal class AdInstance : IUnitProvider, IAdSelectionHandler
 	{
         /// <summary>
         /// Handlers are static, so one subscription hears every AdInstance, not a single ad.
@@ -58,9 +61,10 @@ namespace Evmera.Base
         }
 
         /// <summary>
-        /// Runs each ad's expiry once its session duration has passed.
+        /// Runs each ad's expiry once its session duration has passed, and its summary once
+        /// the summary delay has.
         /// </summary>
-        private static DelayedActionQueue expirations;
+        private static DelayedActionQueue delayedActions;
 
         internal static void AddDestroyedHandler(Action<IUnitProvider> handler)
         {
@@ -293,17 +297,44 @@ namespace Evmera.Base
             return _owner != null ? _owner.name : null;
         }
 
+        private static DelayedActionQueue GetDelayedActions()
+        {
+            if (delayedActions == null)
+            {
+                delayedActions = DelayedActionQueue.Create();
+            }
+            return delayedActions;
+        }
+
+        /// <summary>
+        /// A batch measured the ad's unit; the state's level is its coverage of the screen. Once
+        /// the ad has been in view for the settings' best-case duration, its impression is sent,
+        /// then its stage impression, then its summary after the post-impression delay.
+        /// </summary>
+        public void HandleSelection(AdViewBase adView, StateBase state)
+        {
+            adView.AddSample(state.GetLevel(), Time.deltaTime);
+            SettingsData settings = EvmeraStartHandler.Session.GetSettings();
+            if (adView.ImpressionSent || adView.ViewTime < settings.DurationBestCase)
+            {
+                return;
+            }
+            adView.ImpressionSent = true;
+            RequestSender.Send<DefaultResponseModel>(RequestSender.ImpressionPath, new ImpressionRequestModel(adView), impression =>
+                RequestSender.Send<DefaultResponseModel>(RequestSender.StageImpressionPath, new StageImpressionRequestModel(adView.AdId), stage =>
+                    GetDelayedActions().Enqueue(settings.PostImpressionSummaryDelay, () =>
+                        RequestSender.Send<DefaultResponseModel>(RequestSender.SummaryPath, new SummaryRequestModel(new[] { new SummaryData(adView) }), summary => { }, Logger.LogError)),
+                    Logger.LogError),
+                Logger.LogError);
+        }
+
         /// <summary>
         /// The delay is given in seconds.
         /// </summary>
         private void ScheduleExpiration(int seconds)
         {
-            if (expirations == null)
-            {
-                expirations = DelayedActionQueue.Create();
-            }
             AdUnit2 scheduled = _adData;
-            expirations.Enqueue(seconds, () =>
+            GetDelayedActions().Enqueue(seconds, () =>
             {
                 if (_adData == scheduled)
                 {

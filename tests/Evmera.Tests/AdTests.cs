@@ -7,20 +7,8 @@ using Object = UnityEngine.Object;
 
 namespace Evmera.Tests
 {
-    public class AdTests : IDisposable
+    public class AdTests : SceneTests
     {
-        internal static GameObject VisibleUnit(RenderType renderType = RenderType.Mesh, UnitRatio ratio = UnitRatio.Box)
-        {
-            GameObject unit = UnitFactory.Create(UnitFactoryTests.Config(renderType, ratio));
-            unit.GetComponent<Renderer>().isVisible = true;
-            return unit;
-        }
-
-        internal static string AdId(GameObject unit)
-        {
-            return unit.GetComponent<BaseUnit>().Ad.GetCurrentAd()?.Id;
-        }
-
         [Fact]
         public void AVisibleUnitShowsTheAdTheServerServedForIt()
         {
@@ -106,14 +94,6 @@ namespace Evmera.Tests
             Assert.Single(server.Requests("/ads"));
             Assert.Equal(1, destroyed);
             Assert.True(ad.Released);
-        }
-
-        public void Dispose()
-        {
-            foreach (BaseUnit unit in BaseUnit.Units.ToArray())
-            {
-                Object.Destroy(unit.gameObject);
-            }
         }
     }
 }

@@ -3,9 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using Evmera.AdUnit;
 using Evmera.Stubs;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
+using Object = UnityEngine.Object;
 
 namespace Evmera.Tests
 {
@@ -29,6 +31,18 @@ namespace Evmera.Tests
             }
         }
 
+        /// <summary>
+        /// The main camera, ten units in front of the origin and looking at it.
+        /// </summary>
+        internal static Camera MainCamera()
+        {
+            if (Camera.main == null)
+            {
+                new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>().transform.position = new Vector3(0f, 0f, -10f);
+            }
+            return Camera.main;
+        }
+
         internal static string Key(string id)
         {
             return Convert.ToBase64String(Encoding.UTF8.GetBytes(id + "$" + HostUrl));
@@ -49,6 +63,7 @@ namespace Evmera.Tests
         internal static AdServer StartWithSession(string id, object settings = null)
         {
             Start();
+            MainCamera();
             AdServer server = Server(id);
             if (settings != null)
             {
@@ -79,6 +94,32 @@ namespace Evmera.Tests
         public void Dispose()
         {
             Application.logMessageReceived -= OnLog;
+        }
+    }
+
+    /// <summary>
+    /// Tests with units in the scene; each test's units are destroyed after it.
+    /// </summary>
+    public abstract class SceneTests : IDisposable
+    {
+        internal static GameObject VisibleUnit(RenderType renderType = RenderType.Mesh, UnitRatio ratio = UnitRatio.Box)
+        {
+            GameObject unit = UnitFactory.Create(UnitFactoryTests.Config(renderType, ratio));
+            unit.GetComponent<Renderer>().isVisible = true;
+            return unit;
+        }
+
+        internal static string AdId(GameObject unit)
+        {
+            return unit.GetComponent<BaseUnit>().Ad.GetCurrentAd()?.Id;
+        }
+
+        public void Dispose()
+        {
+            foreach (BaseUnit unit in BaseUnit.Units.ToArray())
+            {
+                Object.Destroy(unit.gameObject);
+            }
         }
     }
 }

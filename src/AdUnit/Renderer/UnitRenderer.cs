@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using Evmera.Ads.Views;
+using Evmera.Base;
 using Evmera.Ads.Core;
 using Evmera.Core;
 using Evmera.Core2;
@@ -46,7 +49,7 @@ namespace Evmera.AdUnit.Renderer
         }
         internal abstract Material GetMaterial();
         internal abstract void SetMaterial(Material materialValue);
-        internal bool IsUpdatePending() { return default(bool); }
+        internal bool IsUpdatePending() { return renderingPending; }
         bool displayed;
         internal bool CanRefresh() { return default(bool); }
         internal abstract bool IsRenderable();
@@ -77,8 +80,9 @@ namespace Evmera.AdUnit.Renderer
         }
         private void SetUnitSprite(UnitShaderBase sprite) { unitSprite = sprite; }
         private ViewportCalculator unitMesh;
-        internal ViewportCalculator GetUnitMesh() { return null; }
-        internal void SetUnitMesh(ViewportCalculator mesh) { }
+        internal ViewportCalculator GetUnitMesh() { return unitMesh; }
+        internal void SetUnitMesh(ViewportCalculator mesh) { unitMesh = mesh; }
+        private MonoBehaviourCameraEventsManager cameraEvents;
         internal virtual void OnOwnerAssigned(BaseUnit newOwner) { owner = newOwner; }
         internal abstract void SetClickable(bool value);
         internal abstract bool IsClickable();
@@ -89,7 +93,7 @@ namespace Evmera.AdUnit.Renderer
         /// Unity calls this once per camera that will render the object, so it can run several
         /// times in one frame.
         /// </summary>
-        protected void OnWillRenderObject() {}
+        protected void OnWillRenderObject() { HandleRenderingStart(); }
 
         /// <summary>
         /// Unity callback raised when any camera, including the scene view camera, starts seeing a
@@ -107,6 +111,7 @@ namespace Evmera.AdUnit.Renderer
         /// </summary>
         protected void OnBecameInvisible()
         {
+            HandleRenderingOnDisable();
             isVisible = false;
             Logger.Log(string.Format(InvisibleMessage, GetLabel()));
             visibilityChanged?.Invoke(owner);
@@ -133,10 +138,71 @@ namespace Evmera.AdUnit.Renderer
         {
         }
 
-        void HandleRenderingStart() { }
-        void ProcessPendingRendering()  { }
+        /// <summary>
+        /// A camera will render the unit's ad: its batch measures it at the main camera's
+        /// pre-render, once per frame.
+        /// </summary>
+        void HandleRenderingStart()
+        {
+            Camera camera = EvmeraSettings.SingletonInstance.MainCamera != null ? EvmeraSettings.SingletonInstance.MainCamera : Camera.main;
+            if (renderingPending || owner == null || !owner.Ad.IsLoaded() || camera == null)
+            {
+                return;
+            }
+            if (GetUnitMesh() == null)
+            {
+                SetUnitMesh(BatchFactory.CreateBatch(GetRenderType()));
+                GetUnitMesh().RenderWith(new List<UnitRenderer> { this }, camera);
+            }
+            cameraEvents = camera.GetComponent<MonoBehaviourCameraEventsManager>();
+            if (cameraEvents == null)
+            {
+                cameraEvents = camera.gameObject.AddComponent<MonoBehaviourCameraEventsManager>();
+            }
+            cameraEvents.AddPreRenderCallback(ProcessPendingRendering);
+            renderingPending = true;
+        }
 
-        internal void HandleRenderingOnDisable() { }
+        /// <summary>
+        /// Measures the unit, and hands each state its batch reports to the unit's ad through
+        /// the selector for that kind of state.
+        /// </summary>
+        void ProcessPendingRendering()
+        {
+            HandleRenderingOnDisable();
+            if (owner == null || !owner.Ad.IsLoaded())
+            {
+                return;
+            }
+            ViewportCalculator batch = GetUnitMesh();
+            batch.Prepare();
+            batch.FetchUnits(states =>
+            {
+                foreach (StateBase state in states)
+                {
+                    AdSelectorBase selector = state is GaugeState ? new DefaultSource()
+                        : state is Evmera.Ads.VideoView ? (AdSelectorBase)new ViewSource<Evmera.Ads.VideoView>()
+                        : new FallbackSource();
+                    if (selector.SelectAd(state).Selected && owner.Ad.IsLoaded())
+                    {
+                        owner.Ad.HandleSelection(owner.Ad.GetCurrentAd().ViewData, state);
+                    }
+                }
+            });
+            batch.Flush();
+        }
+
+        /// <summary>
+        /// Drops the measure that was waiting for the camera.
+        /// </summary>
+        internal void HandleRenderingOnDisable()
+        {
+            if (cameraEvents != null)
+            {
+                cameraEvents.RemovePreRenderCallback(ProcessPendingRendering);
+            }
+            renderingPending = false;
+        }
 
         /// <summary>
         /// Generic constraint limits removal to Unity components.

@@ -22,6 +22,9 @@ namespace Evmera.Communication.Models
 		/// </summary>
 		public ImpressionRequestModel(AdViewBase sessionData) : base(sessionData.ax8)
 		{
+			adId = sessionData.AdId;
+			fovCoverage = sessionData.AverageCoverage;
+			adPlacementId = sessionData.PlacementId;
 		}
 	}
 }

@@ -16,7 +16,7 @@ namespace Evmera.Communication.Models
 
         public StageImpressionRequestModel(string id)
 		{
-			
+			adId = id;
 		}
     }
 }

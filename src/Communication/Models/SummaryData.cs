@@ -25,9 +25,20 @@ namespace Evmera.Communication.Models
         /// Chaining to this() sets every property to its default first, which a struct constructor
         /// needs before it can assign them.
         /// </summary>
+        /// <summary>
+        /// Times are in milliseconds; the web view has shown the ad for as long as it has lived.
+        /// </summary>
         public SummaryData(AdViewBase sessionData) : this()
 		{
-			
+			adId = sessionData.AdId;
+			totalViewTime = (long)(sessionData.ViewTime * 1000f);
+			totalLiveTime = (long)(sessionData.LiveTime * 1000f);
+			totalRenderedOnScreenTime = (long)(sessionData.RenderedTime * 1000f);
+			lengthOfRegisteredViewSegment = (long)(sessionData.LongestViewSegment * 1000f);
+			totalTimeInWebView = totalLiveTime;
+			averageFOV = sessionData.AverageCoverage;
+			maxFOV = sessionData.MaxCoverage;
+			bounceBack = sessionData.BounceBacks;
 		}
     }
 }

@@ -17,7 +17,7 @@ namespace Evmera.Communication.Models
 
         public SummaryRequestModel(SummaryData[] dataList)
 		{
-			
+			impressions = dataList;
 		}
 	}
 }

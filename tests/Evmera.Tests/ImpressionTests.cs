@@ -1,0 +1,92 @@
+using System.Collections.Generic;
+using System.Linq;
+using Evmera.Ads;
+using Evmera.AdUnit;
+using Evmera.AdUnit.Renderer;
+using Evmera.Core;
+using UnityEngine;
+using Xunit;
+
+namespace Evmera.Tests
+{
+    public class ImpressionTests : SceneTests
+    {
+        /// <summary>
+        /// What the render type's batch reports for the unit, in the main camera's view.
+        /// </summary>
+        private static List<StateBase> Measure(GameObject unit)
+        {
+            var states = new List<StateBase>();
+            UnitRenderer renderer = unit.GetComponent<BaseUnit>().Renderer;
+            IRendererHost batch = BatchFactory.CreateBatch(renderer.GetRenderType());
+            batch.RenderWith(new List<UnitRenderer> { renderer }, Host.MainCamera());
+            batch.Prepare();
+            batch.FetchUnits(results => states.AddRange(results));
+            return states;
+        }
+
+        [Fact]
+        public void AnAdSeenLongEnoughIsReportedThenItsSummaryAfterTheDelay()
+        {
+            var server = Host.StartWithSession("impression-test", new { postImpressionSummaryDelay = 2 });
+            GameObject unit = VisibleUnit();
+
+            for (int frame = 0; frame < 12; frame++)
+            {
+                EngineLoop.Frame(0.1f);
+            }
+            Assert.Empty(server.Requests("/summary"));
+            EngineLoop.Frame(2.5f);
+
+            var impression = Assert.Single(server.Requests("/impression"));
+            Assert.Equal(AdId(unit), (string)impression["adId"]);
+            Assert.Equal(unit.name, (string)impression["adPlacementId"]);
+            Assert.True((int)impression["fovCoverage"] > 0);
+            Assert.Equal(AdId(unit), (string)Assert.Single(server.Requests("/stage/impression"))["adId"]);
+            var summary = Assert.Single(server.Requests("/summary"))["impressions"][0];
+            Assert.True((long)summary["totalViewTime"] >= 1000);
+        }
+
+        [Fact]
+        public void AMeshFacingAwayFromTheCameraCoversNothing()
+        {
+            Host.MainCamera();
+            GameObject unit = UnitFactory.Create(UnitFactoryTests.Config(RenderType.Mesh));
+            Assert.True(Measure(unit).Single().GetLevel() > 0);
+
+            unit.transform.rotation = Quaternion.Euler(0f, 180f, 0f);
+
+            var slot = (BannerView)Measure(unit).Single();
+            Assert.Equal(0, slot.GetLevel());
+            Assert.False(slot.GetVisible());
+        }
+
+        [Fact]
+        public void AUiCellHasTheAreaAndRectOfTheUnitsQuad()
+        {
+            GameObject unit = UnitFactory.Create(UnitFactoryTests.Config(RenderType.UI, size: 1f));
+            unit.transform.position = new Vector3(960f, 540f, 0f);
+
+            var cell = (VideoView)Measure(unit).Single();
+
+            Assert.Equal(100 * 300 * 250 / (1920 * 1080), cell.GetLevel());
+            Assert.Equal((810f, 415f, 300, 250), (cell.X, cell.Y, cell.Width, cell.Height));
+        }
+
+        [Fact]
+        public void SpriteCellsCarryTheirFlipsAsBits()
+        {
+            var sprite = Sprite.Create(new Texture2D(300, 600), new Rect(0, 0, 300, 600), new Vector2(0.5f, 0.5f), 100f);
+            GameObject unit = UnitFactory.Create(UnitFactoryTests.Config(RenderType.Sprite, UnitRatio.Portrait, 0.5f), sprite);
+            unit.GetComponent<SpriteRenderer>().flipY = true;
+            Assert.Equal(2, ((InterstitialView)Measure(unit).Single()).Flip);
+
+            unit.GetComponent<SpriteRenderer>().flipX = true;
+
+            var cell = (InterstitialView)Measure(unit).Single();
+            Assert.Equal(3, cell.Flip);
+            Assert.True(cell.GetLevel() > 0);
+            Assert.Equal(0.5f, cell.Pivot.X);
+        }
+    }
+}
