@@ -47,7 +47,8 @@ Console.WriteLine($"session: HasSession={session.HasSession} token={session.GetA
 UnitConfiguration Config(RenderType renderType, UnitRatio ratio) => new InPlayUnitConfiguration
 {
     RenderType = renderType,
-    ViewData = new ViewData { Size = 2f, Ratio = ratio, MatchWidthOrHeight = WidthHeight.Width }
+    ViewData = new ViewData { Size = 2f, Ratio = ratio, MatchWidthOrHeight = WidthHeight.Width },
+    Behavior = new UnitBehavior { AllowInteraction = true }
 };
 GameObject meshUnit = UnitFactory.Create(Config(RenderType.Mesh, UnitRatio.Box));
 GameObject uiUnit = UnitFactory.Create(Config(RenderType.UI, UnitRatio.Landscape), "Menu unit");
@@ -85,6 +86,11 @@ foreach (string path in new[] { "/impression", "/stage/impression", "/summary" }
 {
     Console.WriteLine($"server {path}: " + string.Join(" ", server.Requests(path).Select(r => r.ToString(Newtonsoft.Json.Formatting.None))));
 }
+
+// Click an ad: the engine reports a click on the unit.
+meshUnit.SendMessage("OnMouseUpAsButton");
+Console.WriteLine($"click: opened {Application.lastOpenedUrl}");
+Console.WriteLine("server /stage/action: " + server.Requests("/stage/action")[0].ToString(Newtonsoft.Json.Formatting.None));
 
 // The ads expire after the session's ad duration and are replaced.
 for (int second = 0; second < 31; second++)

@@ -54,6 +54,21 @@ namespace Evmera
             renderer.GetUnitSprite().TransitionToTexture(DefaultTexture, null, false);
         }
 
+        /// <summary>
+        /// The engine reports a click on the unit: a clickable unit hands it to its ad's input,
+        /// as a touch at the unit's centre, then submits it.
+        /// </summary>
+        protected void OnMouseUpAsButton()
+        {
+            IInputController input = Ad.GetCurrentAd()?.Input;
+            if (input == null || !Renderer.IsClickable())
+            {
+                return;
+            }
+            input.Move(new Vector2(0.5f, 0.5f));
+            input.Submit();
+        }
+
         protected void OnDestroy()
         {
             Ad.Destroy();

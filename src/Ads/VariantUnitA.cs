@@ -11,11 +11,30 @@ namespace Evmera.Ads
     {
         IWebViewEvents webViewEvents;
 
-        public override void Reset() { }
+        /// <summary>
+        /// A click inside the page opens the destination as a click on the unit does.
+        /// </summary>
+        internal VariantUnitA(BaseUnit unit, IWebViewEvents webViewEvents) : base(unit)
+        {
+            this.webViewEvents = webViewEvents;
+            webViewEvents.SubscribeClicked(Submit);
+        }
 
-        public override void Submit() { }
+        public override void Reset()
+        {
+            base.Reset();
+            webViewEvents.UnsubscribeClicked(Submit);
+        }
 
-        public override void Move(Vector2 position) {}
+        public override void Submit()
+        {
+            base.Submit();
+        }
+
+        public override void Move(Vector2 position)
+        {
+            webViewEvents.SimulateTouch(position);
+        }
     }
 
 }

@@ -10,12 +10,34 @@ namespace Evmera.Ads
     /// </summary>
     class VariantUnitB : ClickableUnitBase
     {
-        public override void Reset() {}
+        public override void Reset()
+        {
+            base.Reset();
+            webViewTexture.UnsubscribeClicked(Submit);
+        }
 
         WebViewTexture webViewTexture;
 
-        public override void Submit() { }
+        /// <summary>
+        /// A click inside the page opens the destination as a click on the unit does.
+        /// </summary>
+        internal VariantUnitB(BaseUnit unit, WebViewTexture webViewTexture) : base(unit)
+        {
+            this.webViewTexture = webViewTexture;
+            webViewTexture.SubscribeClicked(Submit);
+        }
 
-        public override void Move(Vector2 position) { }
+        public override void Submit()
+        {
+            base.Submit();
+        }
+
+        /// <summary>
+        /// The touch goes to the page at the same point of the texture.
+        /// </summary>
+        public override void Move(Vector2 position)
+        {
+            webViewTexture.SimulateTouch(position);
+        }
     }
 }

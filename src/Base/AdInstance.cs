@@ -253,6 +253,7 @@ namespace Evmera.Base
             if (data != null)
             {
                 data.Released = true;
+                data.Input.Reset();
                 data.View.Dispose();
             }
         }

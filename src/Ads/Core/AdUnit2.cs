@@ -9,8 +9,9 @@ namespace Evmera.Ads.Core
     /// </summary>
     internal class AdUnit2
     {
-        internal AdUnit2(AdModel model, IWebViewEvents view, AdViewBase viewData)
+        internal AdUnit2(AdModel model, IWebViewEvents view, AdViewBase viewData, IInputController input)
         {
+            Input = input;
             Id = model.id;
             UnitId = model.adUnitId;
             DestinationUrl = model.adStage.url;
@@ -27,6 +28,11 @@ namespace Evmera.Ads.Core
         internal IWebViewEvents View { get; }
 
         internal AdViewBase ViewData { get; }
+
+        /// <summary>
+        /// Takes the clicks on the unit while it shows this ad.
+        /// </summary>
+        internal IInputController Input { get; }
 
         /// <summary>
         /// Set once the ad has expired or its unit is gone; it then no longer counts as active.

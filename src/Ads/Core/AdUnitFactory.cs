@@ -16,7 +16,8 @@ namespace Evmera.Ads.Core
             UnitRatioValue ratio = (UnitRatioValue)unit.Configuration.Ratio;
             IWebViewEvents view = new BannerFactory().Create(ratio) ?? new AdViewFactory().Create(ratio);
             ((EvmeraBase)view).Load(model.adStage.url, model.adStage.AdMarkup);
-            return new AdUnit2(model, view, new AdViewBase(model.id, unit.name, Views.EvmeraStartHandler.Session.GetAccessToken()));
+            IInputController input = view is WebViewTextureBase texture ? new VariantUnitB(unit, texture) : (IInputController)new VariantUnitA(unit, view);
+            return new AdUnit2(model, view, new AdViewBase(model.id, unit.name, Views.EvmeraStartHandler.Session.GetAccessToken()), input);
         }
     }
 }

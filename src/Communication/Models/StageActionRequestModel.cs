@@ -17,7 +17,9 @@ namespace Evmera.Communication.Models
 
         public StageActionRequestModel(string id, string url, Enums.StageActionType stageAction)
 		{
-			
+			adId = id;
+			destinationUrl = url;
+			this.stageAction = stageAction.ToString();
 		}
     }
 }
