@@ -99,3 +99,12 @@ for (int second = 0; second < 31; second++)
 }
 Console.WriteLine($"after 31 s: {meshUnit.name} shows {meshUnit.GetComponent<BaseUnit>().Ad.GetCurrentAd().Id}, "
     + $"{spriteUnit.name} shows {spriteUnit.GetComponent<BaseUnit>().Ad.GetCurrentAd().Id}");
+
+// Forward logs: with logs on, what the game logs reaches the server after the flush interval.
+Debug.LogWarning("game: low fuel");
+Debug.LogError("game: engine stalled");
+EngineLoop.Frame(61f);
+foreach (var entry in server.Requests("/logs").SelectMany(request => request["logs"]).Where(entry => ((string)entry["value"]).Contains("game: ")))
+{
+    Console.WriteLine($"server /logs: {entry["level"]} {((string)entry["value"]).Split('\n')[0]}");
+}

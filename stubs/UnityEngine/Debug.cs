@@ -33,7 +33,8 @@ namespace UnityEngine
         {
             string text = message == null ? "Null" : message.ToString();
             Console.Out.WriteLine(text);
-            Application.Raise(text, new System.Diagnostics.StackTrace(2, false).ToString(), type);
+            // The stand-in reports the calling frame only.
+            Application.Raise(text, new System.Diagnostics.StackTrace(2, false).GetFrame(0)?.ToString() ?? "", type);
         }
     }
 

@@ -34,7 +34,7 @@ namespace Evmera.Tests
         [Fact]
         public void AtThePoolCapacityTheLimiterRaisesItsEventAndLoadsNoMore()
         {
-            Host.StartWithSession("cap-test", new { adPoolCapacity = 1 });
+            Host.StartWithSession("cap-test", configured => configured.Settings["adPoolCapacity"] = 1);
             int limitReached = 0;
             Action onLimit = () => limitReached++;
             Ads.Core.AdLimiter.SubscribeLimitReached(onLimit);
@@ -55,7 +55,7 @@ namespace Evmera.Tests
         [Fact]
         public void AnAdExpiresAfterItsDurationAndIsReplaced()
         {
-            Host.StartWithSession("expiry-test", new { adSessionDuration = 2 });
+            Host.StartWithSession("expiry-test", configured => configured.Settings["adSessionDuration"] = 2);
             int expired = 0, refreshed = 0;
             Action<Ads.Core.IUnitProvider> onExpired = provider => expired++, onRefreshed = provider => refreshed++;
             AdInstance.AddExpiredHandler(onExpired);

@@ -45,12 +45,12 @@ namespace Evmera.Tests
         {
             using var log = new LogCapture();
             string opened = Application.lastOpenedUrl;
-            var server = Host.StartWithSession("blacklist-test", new { destinationUrlBlackList = "advertiser\\.example" });
+            var server = Host.StartWithSession("blacklist-test", configured => configured.Settings["destinationUrlBlackList"] = "advertiser\\.example");
             GameObject unit = ClickableUnitWithAd();
             string destination = unit.GetComponent<BaseUnit>().Ad.GetCurrentAd().DestinationUrl;
             unit.SendMessage("OnMouseUpAsButton");
 
-            Host.StartWithSession("corrupted-test", new { destinationUrlBlackList = "([" });
+            Host.StartWithSession("corrupted-test", configured => configured.Settings["destinationUrlBlackList"] = "([");
             ClickableUnitWithAd().SendMessage("OnMouseUpAsButton");
 
             Assert.Contains(destination + " is in black list", log.Messages);

@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Text;
 using Evmera.AdUnit;
 using Evmera.Stubs;
-using Newtonsoft.Json.Linq;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
@@ -57,18 +56,15 @@ namespace Evmera.Tests
         }
 
         /// <summary>
-        /// Starts the SDK and opens its session for a new key of id against a new server, which
-        /// hands out the given settings fields.
+        /// Starts the SDK and opens its session for a new key of id against a new server, set up
+        /// by configure before the login.
         /// </summary>
-        internal static AdServer StartWithSession(string id, object settings = null)
+        internal static AdServer StartWithSession(string id, Action<AdServer> configure = null)
         {
             Start();
             MainCamera();
             AdServer server = Server(id);
-            if (settings != null)
-            {
-                server.Settings.Merge(JObject.FromObject(settings));
-            }
+            configure?.Invoke(server);
             EvmeraSettings.UpdateSettings(Key(id), EvmeraSettings.Mode.Mobile, false, new UserData(AgeSegment.Adult, Gender.Male, 1985));
             return server;
         }

@@ -28,7 +28,7 @@ namespace Evmera.Tests
         [Fact]
         public void AnAdSeenLongEnoughIsReportedThenItsSummaryAfterTheDelay()
         {
-            var server = Host.StartWithSession("impression-test", new { postImpressionSummaryDelay = 2 });
+            var server = Host.StartWithSession("impression-test", configured => configured.Settings["postImpressionSummaryDelay"] = 2);
             GameObject unit = VisibleUnit();
 
             for (int frame = 0; frame < 12; frame++)

@@ -1,7 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Text;
 using Evmera.AdDebug;
+using Evmera.Communication;
+using Evmera.Communication.Models;
 using Evmera.Core2;
+using Newtonsoft.Json;
 using UnityEngine;
 
 namespace Evmera.Ads.Views
@@ -34,13 +38,34 @@ namespace Evmera.Ads.Views
 
         private static Func<bool> readyCheck;
         private static string[] pendingEntries;
+        private static int retries;
 
         #endregion
 
         #region Methods
 
+        /// <summary>
+        /// Follows the public log setting: with logs enabled the engine's log messages are taken,
+        /// and sent while the session allows sending logs; disabled, nothing is taken and what
+        /// was pending is dropped.
+        /// </summary>
         internal static void Initialize()
         {
+            isEnabled = EvmeraSettings.EnableLogs;
+            readyCheck = () => EvmeraStartHandler.Session.IsSessionActive() && EvmeraStartHandler.Session.GetLogSettings().allowSendingLogs;
+            if (delayedQueue == null)
+            {
+                delayedQueue = DelayedActionQueue.Create();
+            }
+            if (isEnabled && !isSubscribed)
+            {
+                Subscribe();
+            }
+            else if (!isEnabled)
+            {
+                Shutdown();
+                ClearPending();
+            }
         }
 
         /// <summary>
@@ -50,6 +75,7 @@ namespace Evmera.Ads.Views
         internal static void Shutdown()
         {
             Application.logMessageReceived -= OnLogMessageReceived;
+            isSubscribed = false;
         }
 
         private static void OnLogMessageReceived(string logString, string stackTrace, LogType type)
@@ -96,36 +122,100 @@ namespace Evmera.Ads.Views
 
             // Calling Subscribe twice would add the handler twice and log every message twice.
             Application.logMessageReceived += OnLogMessageReceived;
+            isSubscribed = true;
         }
 
+        /// <summary>
+        /// Sends what is pending as one log request; the entries leave the buffer as they go.
+        /// </summary>
         private static void Flush()
         {
+            if (string.IsNullOrEmpty(pendingLog) || !IsReady())
+            {
+                return;
+            }
+            pendingEntries = pendingLog.Split(EntrySeparator);
+            List<Evmera.AdDebug.Log> logList = JsonConvert.DeserializeObject<List<Evmera.AdDebug.Log>>("[" + pendingLog + "]");
+            pendingLog = null;
+            var request = new LogRequestModel { accessToken = EvmeraStartHandler.Session.GetAccessToken(), logs = logList };
+            RequestSender.Send<LogResponseModel>(RequestSender.LogsPath, request,
+                response => OnLogsSent(logList),
+                error => OnLogsSent(logList, false));
         }
 
         private static void LoadSdkVersion()
         {
+            sdkVersion = EvmeraSettings.VERSION;
         }
 
+        /// <summary>
+        /// Buffers the entry: the package and version, the message and its stack trace. Text with
+        /// a NUL, or that would take the buffer past the session's size limit, is dropped.
+        /// </summary>
         private static void LogWithStackTrace(string message, string stackTrace, string logType, LogLevel severity)
         {
+            string text = logType + " " + sdkVersion + ": " + message;
+            if (!string.IsNullOrEmpty(stackTrace))
+            {
+                text += StacktraceSeparator + stackTrace;
+            }
+            string payload = BuildPayload(severity, text);
+            string buffered = string.IsNullOrEmpty(pendingLog) ? payload : pendingLog + "," + payload;
+            if (!IsValidText(text) || !IsWithinSizeLimit(buffered))
+            {
+                return;
+            }
+            bool first = string.IsNullOrEmpty(pendingLog);
+            pendingLog = buffered;
+            if (first)
+            {
+                ScheduleFlush();
+            }
         }
 
+        /// <summary>
+        /// Takes entries at or above the server level while logging is possible.
+        /// </summary>
         internal static void Log(string message, string logType, string stackTrace, LogLevel severity)
         {
+            if (severity < minimumServerLevel || !CanLog())
+            {
+                return;
+            }
+            LogWithStackTrace(message, stackTrace, logType, severity);
         }
 
         private static bool IsReady()
         {
-            return false;
+            return readyCheck != null && readyCheck();
         }
 
         private static bool IsWithinSizeLimit(string text, bool enableChecking = true)
         {
-            return false;
+            return !enableChecking || Encoding.UTF8.GetByteCount(text) <= EvmeraStartHandler.Session.GetLogSettings().maxSizeBytes;
         }
 
+        /// <summary>
+        /// A failed send puts the entries back and tries again, up to RetryLimit times.
+        /// </summary>
         private static bool OnLogsSent(List<Evmera.AdDebug.Log> logList, bool succeeded = true)
         {
+            if (succeeded)
+            {
+                retries = 0;
+                pendingEntries = null;
+                return true;
+            }
+            string unsent = string.Join(EntrySeparator, pendingEntries);
+            pendingLog = string.IsNullOrEmpty(pendingLog) ? unsent : unsent + "," + pendingLog;
+            if (++retries <= RetryLimit)
+            {
+                ScheduleFlush();
+            }
+            else
+            {
+                ClearPending();
+            }
             return false;
         }
 
@@ -149,21 +239,34 @@ namespace Evmera.Ads.Views
 
         private static bool ClearPending()
         {
-            return false;
+            pendingLog = null;
+            pendingEntries = null;
+            retries = 0;
+            return true;
         }
 
         private static bool CanLog()
         {
-            return false;
+            return isEnabled && IsReady();
         }
 
         private static void ScheduleFlush()
         {
+            delayedQueue.Enqueue(FlushInterval, Flush);
         }
 
+        /// <summary>
+        /// One entry, as the JSON of a Log.
+        /// </summary>
         private static string BuildPayload(LogLevel severity, string message)
         {
-            return null;
+            return JsonConvert.SerializeObject(new Evmera.AdDebug.Log
+            {
+                level = severity.ToString(),
+                logger = LogTag,
+                value = message,
+                createdAt = DateTime.UtcNow.ToString("o")
+            });
         }
 
         #endregion

@@ -70,6 +70,8 @@ namespace Evmera.Ads.Views
             {
                 started = true;
                 EvmeraSettings.SingletonInstance.APIKeyChanged += OnAPIKeyChanged;
+                EvmeraSettings.SingletonInstance.PublicLogsStateChanged += enabled => DebugLogger.Initialize();
+                DebugLogger.Initialize();
                 UnitRenderer.SubscribeUnitVisibility(OnUnitVisibilityChanged);
                 CameraPositionRegistry.ResetAll();
                 if (EvmeraSettings.IsAPIKeyValid)
