@@ -108,3 +108,15 @@ foreach (var entry in server.Requests("/logs").SelectMany(request => request["lo
 {
     Console.WriteLine($"server /logs: {entry["level"]} {((string)entry["value"]).Split('\n')[0]}");
 }
+
+// Lazy loading: a unit far from the camera waits for it to come near.
+EvmeraSettings.IsLazyLoadAllowed = true;
+GameObject farUnit = UnitFactory.Create(Config(RenderType.Mesh, UnitRatio.Box), "Far unit");
+farUnit.transform.position = new Vector3(0f, 0f, 500f);
+farUnit.GetComponent<MeshRenderer>().isVisible = true;
+EngineLoop.Frame(0.1f);
+Console.WriteLine($"lazy: {farUnit.name} 510 units away shows {farUnit.GetComponent<BaseUnit>().Ad.GetCurrentAd()?.Id ?? "no ad"}");
+camera.transform.position = new Vector3(0f, 0f, 400f);
+EngineLoop.Frame(1f);
+EngineLoop.Frame(1f);
+Console.WriteLine($"lazy: with the camera 100 units away it shows {farUnit.GetComponent<BaseUnit>().Ad.GetCurrentAd()?.Id ?? "no ad"}");

@@ -132,6 +132,13 @@ namespace Evmera
             SingletonInstance.renderPipelineVersion = version;
         }
 
+        /// <summary>
+        /// The camera set with SetMainCamera, else the engine's main camera.
+        /// </summary>
+        internal static Camera ReadMainCamera() {
+            return SingletonInstance.MainCamera != null ? SingletonInstance.MainCamera : Camera.main;
+        }
+
         internal static string ReadHostUrl() {
             return SingletonInstance.hostUrl;
         }

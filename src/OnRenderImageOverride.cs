@@ -9,5 +9,6 @@ internal class OnRenderImageOverride : MonoBehaviour
 	/// </summary>
 	protected virtual void OnRenderImage(RenderTexture src, RenderTexture dst)
 	{
+		Graphics.Blit(src, dst);
 	}
 }

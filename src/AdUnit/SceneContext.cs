@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using UnityEngine;
 
@@ -31,15 +32,28 @@ namespace Evmera.AdUnit
         
         public void AddLocation(Location location)
         {
+            Locations |= location;
         }
 
         public void RemoveLocation(Location location)
         {
+            Locations &= ~location;
         }
 
+        /// <summary>
+        /// The names of the set location flags, lowest first.
+        /// </summary>
         public string[] LocationToStringArray()
         {
-            return null;
+            List<string> names = new List<string>();
+            foreach (Location location in Enum.GetValues(typeof(Location)))
+            {
+                if (location != Location.None && (Locations & location) == location)
+                {
+                    names.Add(location.ToString());
+                }
+            }
+            return names.ToArray();
         }
 
         [Obsolete("Deprecated")]

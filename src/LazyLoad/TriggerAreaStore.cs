@@ -12,11 +12,6 @@ namespace Evmera.LazyLoad
     {
         private readonly Dictionary<BaseUnit, KeyValuePair<float, Action>> waiting = new Dictionary<BaseUnit, KeyValuePair<float, Action>>();
 
-        internal bool IsWaiting(BaseUnit unit)
-        {
-            return waiting.ContainsKey(unit);
-        }
-
         internal void Add(BaseUnit unit, float radius, Action onEnter)
         {
             waiting[unit] = new KeyValuePair<float, Action>(radius, onEnter);

@@ -56,7 +56,7 @@ namespace Evmera.AdUnit.Renderer {
     /// </summary>
     internal Rect WorldRect {
       get {
-        Camera camera = EvmeraSettings.SingletonInstance.MainCamera != null ? EvmeraSettings.SingletonInstance.MainCamera : Camera.main;
+        Camera camera = EvmeraSettings.ReadMainCamera();
         if (camera == null) {
           return default(Rect);
         }

@@ -144,7 +144,7 @@ namespace Evmera.AdUnit.Renderer
         /// </summary>
         void HandleRenderingStart()
         {
-            Camera camera = EvmeraSettings.SingletonInstance.MainCamera != null ? EvmeraSettings.SingletonInstance.MainCamera : Camera.main;
+            Camera camera = EvmeraSettings.ReadMainCamera();
             if (renderingPending || owner == null || !owner.Ad.IsLoaded() || camera == null)
             {
                 return;

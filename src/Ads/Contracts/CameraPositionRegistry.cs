@@ -16,6 +16,9 @@ namespace Evmera.Ads.Contracts
         /// </summary>
         internal static void ResetAll()
         {
+            RenderState = new TriggerAreaStore();
+            PositionHolder = new CameraPositionHolder();
+            PositionHolder.PositionChanged += RenderState.Check;
         }
     }
 }

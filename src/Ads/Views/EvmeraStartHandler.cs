@@ -89,13 +89,25 @@ namespace Evmera.Ads.Views
         }
 
         /// <summary>
-        /// A unit that became visible gets its ad; with lazy loading, once the camera is near.
+        /// A unit that became visible gets its ad. With lazy loading, unless the unit disables
+        /// it, the ad waits until the camera is inside the unit's trigger area: the unit's size
+        /// divided by the session's MinTriggerSphereUnitSize, around it.
         /// </summary>
         private static void OnUnitVisibilityChanged(BaseUnit unit)
         {
             if (!unit.Renderer.IsRenderable())
             {
                 return;
+            }
+            if (EvmeraSettings.IsLazyLoadAllowed && !unit.Configuration.Behavior.LazyLoadDisabled)
+            {
+                Vector2 size = unit.Renderer.GetUnitSize();
+                float radius = Mathf.Max(size.x, size.y) / Session.GetSettings().MinTriggerSphereUnitSize;
+                if (!CameraPositionHolder.IsObjectInTriggerArea(unit.transform.position, radius))
+                {
+                    CameraPositionRegistry.RenderState.Add(unit, radius, () => OnUnitVisibilityChanged(unit));
+                    return;
+                }
             }
             AdLimiter.LoadUnit(unit.Configuration);
         }
