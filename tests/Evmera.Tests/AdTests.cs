@@ -76,6 +76,20 @@ namespace Evmera.Tests
         }
 
         [Fact]
+        public void AUnitVisibleBeforeTheSessionOpensGetsItsAdOnceItHas()
+        {
+            Host.Start();
+            Evmera.Ads.Views.EvmeraStartHandler.Session.DestroySession();
+            GameObject unit = VisibleUnit();
+            EngineLoop.Frame(0.1f);
+            Assert.Null(AdId(unit));
+
+            Host.StartWithSession("late-session-test");
+
+            Assert.NotNull(AdId(unit));
+        }
+
+        [Fact]
         public void AUnitNeverVisibleGetsNoAdAndADestroyedUnitDestroysItsAd()
         {
             var server = Host.StartWithSession("hidden-test");

@@ -1,6 +1,8 @@
+using System;
 using Evmera.Ads.Contracts;
 using Evmera.Ads.Core;
 using Evmera.AdUnit.Renderer;
+using Evmera.Downloads;
 using Evmera.LazyLoad;
 using UnityEngine;
 
@@ -73,6 +75,8 @@ namespace Evmera.Ads.Views
                 EvmeraSettings.SingletonInstance.PublicLogsStateChanged += enabled => DebugLogger.Initialize();
                 DebugLogger.Initialize();
                 UnitRenderer.SubscribeUnitVisibility(OnUnitVisibilityChanged);
+                // Units that became visible before the session opened get their ads once it has.
+                Session.GetPrimarySession().Add(LoginRequestTask.Completed, (Action<LoginRequestTask.LoginResult>)(result => BaseUnit.Units.ForEach(OnUnitVisibilityChanged)));
                 CameraPositionRegistry.ResetAll();
                 if (EvmeraSettings.IsAPIKeyValid)
                 {
