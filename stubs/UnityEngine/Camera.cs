@@ -4,9 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum RenderingPath { UsePlayerSettings = -1, VertexLit = 0, Forward = 1, DeferredLighting = 2, DeferredShading = 3 }
-
-    public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
+    public enum RenderingPath { UsePlayerSettings = -1, DeferredShading = 3 }
 
     public sealed class Camera : Behaviour
     {
@@ -17,12 +15,9 @@ namespace UnityEngine
 
         public RenderingPath renderingPath { get; set; } = RenderingPath.UsePlayerSettings;
         public float fieldOfView { get; set; } = 60f;
-        public float nearClipPlane { get; set; } = 0.3f;
-        public float farClipPlane { get; set; } = 1000f;
         public int pixelWidth => Screen.width;
         public int pixelHeight => Screen.height;
         public float aspect => pixelHeight == 0 ? 1f : (float)pixelWidth / pixelHeight;
-        public Rect pixelRect => new Rect(0, 0, pixelWidth, pixelHeight);
 
         internal override void OnAttached() => s_Cameras.Add(this);
         internal override void OnDetached() => s_Cameras.Remove(this);
@@ -45,7 +40,5 @@ namespace UnityEngine
     public sealed class Canvas : Behaviour
     {
         public Rect pixelRect => new Rect(0, 0, Screen.width, Screen.height);
-        public RenderMode renderMode { get; set; }
-        public Camera worldCamera { get; set; }
     }
 }

@@ -13,7 +13,6 @@ namespace UnityEngine
         {
             Time.deltaTime = deltaTime;
             Time.time += deltaTime;
-            Time.frameCount++;
             Send("Update");
             Send("LateUpdate");
             foreach (Renderer renderer in Object.FindObjectsOfType<Renderer>())

@@ -10,54 +10,28 @@ namespace UnityEngine.EventSystems
         {
         }
 
-        protected virtual void OnEnable()
-        {
-        }
-
         protected virtual void Start()
-        {
-        }
-
-        protected virtual void OnDisable()
         {
         }
 
         protected virtual void OnDestroy()
         {
         }
-
-        public virtual bool IsActive() => isActiveAndEnabled;
     }
 
     public struct RaycastResult
     {
         public GameObject gameObject { get; set; }
-        public float distance;
-        public int index;
-        public int depth;
-        public Vector2 screenPosition;
-        public bool isValid => gameObject != null;
     }
 
-    public class BaseEventData
+    public class PointerEventData
     {
-        public BaseEventData(EventSystem eventSystem)
-        {
-            this.eventSystem = eventSystem;
-        }
-
-        protected EventSystem eventSystem { get; }
-    }
-
-    public class PointerEventData : BaseEventData
-    {
-        public PointerEventData(EventSystem eventSystem) : base(eventSystem)
+        public PointerEventData(EventSystem eventSystem)
         {
         }
 
         public Vector2 position { get; set; }
         public RaycastResult pointerCurrentRaycast { get; set; }
-        public RaycastResult pointerPressRaycast { get; set; }
     }
 
     public class EventSystem : UIBehaviour
@@ -92,7 +66,7 @@ namespace UnityEngine.EventSystems
                 var size = new Vector2(rt.sizeDelta.x * scale.x, rt.sizeDelta.y * scale.y);
                 if (graphic != null && new Rect((Vector2)centre - size / 2f, size).Contains(eventData.position))
                 {
-                    raycastResults.Add(new RaycastResult { gameObject = go, index = raycastResults.Count, depth = i, screenPosition = eventData.position });
+                    raycastResults.Add(new RaycastResult { gameObject = go });
                 }
             }
         }

@@ -35,15 +35,10 @@ namespace UnityEngine
         }
 
         public Transform transform => m_Transform;
-        public GameObject gameObject => this;
         public string tag { get; set; } = "Untagged";
-        public int layer { get; set; }
-        public bool activeSelf => m_Active;
         public bool activeInHierarchy => m_Active && (m_Transform.parent == null || m_Transform.parent.gameObject.activeInHierarchy);
 
         public void SetActive(bool value) => m_Active = value;
-
-        public static GameObject Find(string name) => s_Live.Find(g => g.name == name && g.activeInHierarchy);
 
         private void Bind(Component c)
         {
@@ -63,18 +58,12 @@ namespace UnityEngine
             {
                 return existing;
             }
-            if (type.IsDefined(typeof(DisallowMultipleComponent), true) && GetComponent(type) != null)
-            {
-                return null;
-            }
             foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
             {
-                foreach (Type req in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
+                Type req = rc.m_Type0;
+                if (req != null && !req.IsAbstract && GetComponent(req) == null)
                 {
-                    if (req != null && !req.IsAbstract && GetComponent(req) == null)
-                    {
-                        AddComponent(req);
-                    }
+                    AddComponent(req);
                 }
             }
             var c = (Component)Activator.CreateInstance(type, true);
@@ -153,8 +142,6 @@ namespace UnityEngine
 
         public void SendMessage(string methodName) => Send(methodName, null, false);
 
-        public void SendMessage(string methodName, object value) => Send(methodName, value, true);
-
         private void Send(string methodName, object value, bool hasValue)
         {
             foreach (Component c in m_Components.ToArray())
@@ -192,7 +179,7 @@ namespace UnityEngine
         // Copies this GameObject, its components (shallow) and its children; map records original -> copy.
         internal static GameObject CloneTree(GameObject original, Dictionary<Object, Object> map)
         {
-            var go = new GameObject(original.name, false) { tag = original.tag, layer = original.layer, m_Active = original.m_Active };
+            var go = new GameObject(original.name, false) { tag = original.tag, m_Active = original.m_Active };
             map[original] = go;
             foreach (Component c in original.m_Components)
             {

@@ -32,7 +32,6 @@ namespace UnityEngine.Networking
     {
         public byte[] data { get; internal set; }
         public string text => data == null ? null : Encoding.UTF8.GetString(data);
-        public bool isDone { get; internal set; }
         public void Dispose()
         {
         }
@@ -44,36 +43,12 @@ namespace UnityEngine.Networking
 
     public class UnityWebRequestAsyncOperation : AsyncOperation
     {
-        internal UnityWebRequestAsyncOperation(UnityWebRequest request)
-        {
-            webRequest = request;
-        }
-
-        public UnityWebRequest webRequest { get; }
     }
 
     public class UnityWebRequest : IDisposable
     {
-        public enum Result { InProgress, Success, ConnectionError, ProtocolError, DataProcessingError }
-
-        public const string kHttpVerbGET = "GET";
-        public const string kHttpVerbPOST = "POST";
-
         private static readonly Dictionary<string, IWebTransport> s_Transports = new Dictionary<string, IWebTransport>();
-        private readonly Dictionary<string, string> m_Headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
         private bool m_Sent;
-
-        public UnityWebRequest()
-        {
-        }
-
-        public UnityWebRequest(string url) : this(url, kHttpVerbGET)
-        {
-        }
-
-        public UnityWebRequest(string url, string method) : this(url, method, null, null)
-        {
-        }
 
         public UnityWebRequest(string url, string method, DownloadHandler downloadHandler, UploadHandler uploadHandler)
         {
@@ -84,21 +59,15 @@ namespace UnityEngine.Networking
         }
 
         public string url { get; set; }
-        public string method { get; set; } = kHttpVerbGET;
+        public string method { get; set; }
         public UploadHandler uploadHandler { get; set; }
         public DownloadHandler downloadHandler { get; set; }
-        public int timeout { get; set; }
-        public long responseCode { get; private set; }
         public string error { get; private set; }
-        public Result result { get; private set; } = Result.InProgress;
-        public bool isDone { get; private set; }
-
-        public static UnityWebRequest Get(string uri) => new UnityWebRequest(uri, kHttpVerbGET, new DownloadHandlerBuffer(), null);
 
         public static UnityWebRequest Post(string uri, string postData, string contentType)
         {
             var upload = new UploadHandlerRaw(Encoding.UTF8.GetBytes(postData ?? "")) { contentType = contentType };
-            return new UnityWebRequest(uri, kHttpVerbPOST, new DownloadHandlerBuffer(), upload);
+            return new UnityWebRequest(uri, "POST", new DownloadHandlerBuffer(), upload);
         }
 
         // Stand-in only: route requests whose URL starts with baseUrl to the transport.
@@ -107,34 +76,6 @@ namespace UnityEngine.Networking
             lock (s_Transports)
             {
                 s_Transports[baseUrl] = transport;
-            }
-        }
-
-        public static void UnregisterTransport(string baseUrl)
-        {
-            lock (s_Transports)
-            {
-                s_Transports.Remove(baseUrl);
-            }
-        }
-
-        public static void ClearTransports()
-        {
-            lock (s_Transports)
-            {
-                s_Transports.Clear();
-            }
-        }
-
-        public void SetRequestHeader(string name, string value) => m_Headers[name] = value;
-        public string GetRequestHeader(string name) => m_Headers.TryGetValue(name, out string v) ? v : null;
-        public string GetResponseHeader(string name) => null;
-
-        public void Abort()
-        {
-            if (!isDone)
-            {
-                Finish(Result.ConnectionError, 0, "Request aborted");
             }
         }
 
@@ -152,20 +93,16 @@ namespace UnityEngine.Networking
                 throw new InvalidOperationException("UnityWebRequest has already been sent; its properties cannot be changed");
             }
             m_Sent = true;
-            var operation = new UnityWebRequestAsyncOperation(this);
+            var operation = new UnityWebRequestAsyncOperation();
             IWebTransport transport = FindTransport(url);
-            if (isDone)
+            if (transport == null)
             {
-                // Aborted before it was sent.
-            }
-            else if (transport == null)
-            {
-                Finish(Result.ConnectionError, 0, "Cannot resolve destination host");
+                error = "Cannot resolve destination host";
             }
             else
             {
-                var headers = new Dictionary<string, string>(m_Headers, StringComparer.OrdinalIgnoreCase);
-                if (uploadHandler?.contentType != null && !headers.ContainsKey("Content-Type"))
+                var headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+                if (uploadHandler?.contentType != null)
                 {
                     headers["Content-Type"] = uploadHandler.contentType;
                 }
@@ -175,13 +112,12 @@ namespace UnityEngine.Networking
                     long code = transport.Send(method, url, body, headers, out string response);
                     downloadHandler ??= new DownloadHandlerBuffer();
                     downloadHandler.data = Encoding.UTF8.GetBytes(response ?? "");
-                    downloadHandler.isDone = true;
                     bool ok = code >= 200 && code < 300;
-                    Finish(ok ? Result.Success : Result.ProtocolError, code, ok ? null : "HTTP/1.1 " + code);
+                    error = ok ? null : "HTTP/1.1 " + code;
                 }
                 catch (Exception e)
                 {
-                    Finish(Result.ConnectionError, 0, e.Message);
+                    error = e.Message;
                 }
             }
             operation.Complete();
@@ -204,14 +140,6 @@ namespace UnityEngine.Networking
                 }
             }
             return transport;
-        }
-
-        private void Finish(Result outcome, long code, string message)
-        {
-            result = outcome;
-            responseCode = code;
-            error = message;
-            isDone = true;
         }
     }
 }

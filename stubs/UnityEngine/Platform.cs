@@ -4,7 +4,7 @@ using UnityEngine.Rendering;
 
 namespace UnityEngine
 {
-    public enum DeviceType { Unknown, Handheld, Console, Desktop }
+    public enum DeviceType { Desktop }
 
     public struct Resolution
     {
@@ -20,7 +20,6 @@ namespace UnityEngine
         // Settable: the host decides the screen size.
         public static int width { get; set; } = 1920;
         public static int height { get; set; } = 1080;
-        public static float dpi { get; set; } = 96f;
         public static Resolution currentResolution => new Resolution { width = width, height = height, refreshRate = 60 };
     }
 
@@ -29,8 +28,6 @@ namespace UnityEngine
         // Settable: the host advances the clock.
         public static float deltaTime { get; set; } = 0.02f;
         public static float time { get; set; }
-        public static float realtimeSinceStartup => time;
-        public static int frameCount { get; set; }
     }
 
     public static class SystemInfo

@@ -1,20 +1,13 @@
 // Stand-in for the Unity engine (shaders, materials, meshes, renderers, GPU compute): inert, keeps assigned values, so the SDK runs outside Unity.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public enum MeshTopology { Triangles = 0, Quads = 2, Lines = 3, LineStrip = 4, Points = 5 }
-
-    public enum SpriteDrawMode { Simple, Sliced, Tiled }
-
     public sealed class Shader : Object
     {
         private Shader()
         {
         }
-
-        public static Shader Find(string name) => new Shader { name = name };
     }
 
     public class Material : Object
@@ -34,7 +27,6 @@ namespace UnityEngine
         public Material(Material source)
         {
             shader = source.shader;
-            renderQueue = source.renderQueue;
             name = source.name;
             m_Values = new Dictionary<string, object>(source.m_Values);
             m_Keywords = new HashSet<string>(source.m_Keywords);
@@ -43,25 +35,15 @@ namespace UnityEngine
         internal override Object CloneObject() => new Material(this);
 
         public Shader shader { get; set; }
-        public int renderQueue { get; set; } = 2000;
         public Texture mainTexture { get => GetTexture("_MainTex"); set => SetTexture("_MainTex", value); }
-        public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
 
         private T Get<T>(string name) => m_Values.TryGetValue(name, out object v) && v is T t ? t : default;
-        public bool HasProperty(string name) => true;
         public void SetTexture(string name, Texture value) => m_Values[name] = value;
         public Texture GetTexture(string name) => Get<Texture>(name);
         public void SetFloat(string name, float value) => m_Values[name] = value;
-        public float GetFloat(string name) => Get<float>(name);
-        public void SetInt(string name, int value) => m_Values[name] = value;
-        public int GetInt(string name) => Get<int>(name);
         public void SetVector(string name, Vector4 value) => m_Values[name] = value;
-        public Vector4 GetVector(string name) => Get<Vector4>(name);
-        public void SetColor(string name, Color value) => m_Values[name] = value;
-        public Color GetColor(string name) => Get<Color>(name);
         public void EnableKeyword(string keyword) => m_Keywords.Add(keyword);
         public void DisableKeyword(string keyword) => m_Keywords.Remove(keyword);
-        public bool IsKeywordEnabled(string keyword) => m_Keywords.Contains(keyword);
     }
 
     public sealed class Mesh : Object
@@ -72,43 +54,18 @@ namespace UnityEngine
         public Vector3[] vertices
         {
             get => (Vector3[])m_Vertices.Clone();
-            set
-            {
-                m_Vertices = (Vector3[])(value ?? new Vector3[0]).Clone();
-                RecalculateBounds();
-            }
+            set => m_Vertices = (Vector3[])(value ?? new Vector3[0]).Clone();
         }
 
         public int[] triangles { get => (int[])m_Triangles.Clone(); set => m_Triangles = (int[])(value ?? new int[0]).Clone(); }
-        public Vector2[] uv { get; set; } = new Vector2[0];
-        public Vector3[] normals { get; set; } = new Vector3[0];
-        public Bounds bounds { get; set; }
         public int vertexCount => m_Vertices.Length;
-        public int subMeshCount => 1;
 
         public int[] GetIndices(int submesh) => triangles;
-        public void SetIndices(int[] indices, MeshTopology topology, int submesh) => triangles = indices;
-
-        public void RecalculateBounds()
-        {
-            if (m_Vertices.Length == 0)
-            {
-                bounds = default;
-                return;
-            }
-            var b = new Bounds(m_Vertices[0], Vector3.zero);
-            foreach (Vector3 v in m_Vertices)
-            {
-                b.Encapsulate(v);
-            }
-            bounds = b;
-        }
     }
 
     public sealed class MeshFilter : Component
     {
         public Mesh sharedMesh { get; set; }
-        public Mesh mesh { get => sharedMesh; set => sharedMesh = value; }
     }
 
     public class Renderer : Component
@@ -119,30 +76,6 @@ namespace UnityEngine
         internal bool m_SentVisible;
         public Material[] materials { get; set; } = new Material[0];
         public Material sharedMaterial { get => materials.Length > 0 ? materials[0] : null; set => materials = new[] { value }; }
-        public Material material { get => sharedMaterial; set => sharedMaterial = value; }
-        public int sortingOrder { get; set; }
-
-        internal virtual Bounds? localBounds => GetComponent<MeshFilter>()?.sharedMesh?.bounds;
-
-        // World-space box around the local bounds (mesh or sprite), or a zero-size box at the position.
-        public Bounds bounds
-        {
-            get
-            {
-                Bounds? local = localBounds;
-                if (local == null)
-                {
-                    return new Bounds(transform.position, Vector3.zero);
-                }
-                Vector3 min = local.Value.min, max = local.Value.max;
-                var world = new Bounds(transform.TransformPoint(min), Vector3.zero);
-                for (int i = 1; i < 8; i++)
-                {
-                    world.Encapsulate(transform.TransformPoint(new Vector3((i & 1) == 0 ? min.x : max.x, (i & 2) == 0 ? min.y : max.y, (i & 4) == 0 ? min.z : max.z)));
-                }
-                return world;
-            }
-        }
     }
 
     public class MeshRenderer : Renderer
@@ -154,11 +87,6 @@ namespace UnityEngine
         public Sprite sprite { get; set; }
         public bool flipX { get; set; }
         public bool flipY { get; set; }
-        public Color color { get; set; } = Color.white;
-        public Vector2 size { get; set; }
-        public SpriteDrawMode drawMode { get; set; }
-
-        internal override Bounds? localBounds => sprite == null ? (Bounds?)null : sprite.bounds;
     }
 
     public sealed class ComputeShader : Object
@@ -167,13 +95,7 @@ namespace UnityEngine
         {
         }
 
-        public int FindKernel(string name) => 0;
-
         public void SetFloat(string name, float value)
-        {
-        }
-
-        public void SetInt(string name, int value)
         {
         }
 
@@ -197,33 +119,14 @@ namespace UnityEngine
         }
     }
 
-    public sealed class ComputeBuffer : IDisposable
+    public sealed class ComputeBuffer
     {
-        private Array m_Data;
-        private bool m_Released;
-
         public ComputeBuffer(int count, int stride)
         {
             this.count = count;
-            this.stride = stride;
         }
 
         public int count { get; }
-        public int stride { get; }
-        public bool IsValid() => !m_Released;
-
-        public void SetData(Array data) => m_Data = (Array)data.Clone();
-
-        public void GetData(Array data)
-        {
-            if (m_Data != null && data.GetType() == m_Data.GetType())
-            {
-                Array.Copy(m_Data, data, Math.Min(m_Data.Length, data.Length));
-            }
-        }
-
-        public void Release() => m_Released = true;
-        public void Dispose() => Release();
     }
 
     public static class Graphics
@@ -240,16 +143,7 @@ namespace UnityEngine
 
 namespace UnityEngine.Rendering
 {
-    public enum GraphicsDeviceType { Null = 4, Direct3D11 = 2, OpenGLES3 = 11, Metal = 16, Vulkan = 21 }
-
-    public class RenderPipelineAsset : ScriptableObject
-    {
-    }
-
-    public static class GraphicsSettings
-    {
-        public static RenderPipelineAsset currentRenderPipeline => null;
-    }
+    public enum GraphicsDeviceType { Null = 4 }
 
     public struct RenderTargetIdentifier
     {
@@ -263,10 +157,8 @@ namespace UnityEngine.Rendering
         public static implicit operator RenderTargetIdentifier(Texture texture) => new RenderTargetIdentifier(texture);
     }
 
-    public class CommandBuffer : IDisposable
+    public class CommandBuffer
     {
-        public string name { get; set; } = "";
-
         public void Clear()
         {
         }
@@ -283,22 +175,8 @@ namespace UnityEngine.Rendering
         {
         }
 
-        public void SetComputeFloatParam(ComputeShader computeShader, string name, float val)
-        {
-        }
-
         public void DispatchCompute(ComputeShader computeShader, int kernelIndex, int threadGroupsX, int threadGroupsY, int threadGroupsZ)
         {
         }
-
-        public void Blit(Texture source, RenderTexture dest)
-        {
-        }
-
-        public void Release()
-        {
-        }
-
-        public void Dispose() => Release();
     }
 }

@@ -10,8 +10,6 @@ namespace UnityEngine
         // A resource exists when a file <path>.<any extension> lies under <app folder>/Resources; it loads as a blank object.
         public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
 
-        public static Object Load(string path) => Load(path, typeof(Object));
-
         public static Object Load(string path, Type systemTypeInstance)
         {
             string full = Path.Combine(AppContext.BaseDirectory, "Resources", path);
@@ -36,7 +34,6 @@ namespace UnityEngine
         private Action<AsyncOperation> m_Completed;
 
         public bool isDone { get; private set; }
-        public float progress => isDone ? 1f : 0f;
 
         // Handlers added after completion run at once.
         public event Action<AsyncOperation> completed

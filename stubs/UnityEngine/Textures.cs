@@ -3,15 +3,15 @@ using System;
 
 namespace UnityEngine
 {
-    public enum TextureFormat { RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
+    public enum TextureFormat { RGBA32 = 4 }
 
     public enum RenderTextureFormat { ARGB32 = 0, Default = 7 }
 
-    public enum RenderTextureReadWrite { Default, Linear, sRGB }
+    public enum RenderTextureReadWrite { Default, Linear }
 
-    public enum FilterMode { Point, Bilinear, Trilinear }
+    public enum FilterMode { Bilinear }
 
-    public enum TextureWrapMode { Repeat, Clamp }
+    public enum TextureWrapMode { Clamp }
 
     public enum SpriteMeshType { FullRect, Tight }
 
@@ -23,13 +23,10 @@ namespace UnityEngine
         public virtual int height { get => m_Height; set => m_Height = value; }
         public FilterMode filterMode { get; set; } = FilterMode.Bilinear;
         public TextureWrapMode wrapMode { get; set; }
-        public IntPtr GetNativeTexturePtr() => IntPtr.Zero;
     }
 
     public sealed class Texture2D : Texture
     {
-        private static Texture2D s_White, s_Black;
-
         private Texture2D()
         {
         }
@@ -42,12 +39,7 @@ namespace UnityEngine
         {
             this.width = width;
             this.height = height;
-            format = textureFormat;
         }
-
-        public TextureFormat format { get; private set; } = TextureFormat.RGBA32;
-        public static Texture2D whiteTexture => s_White ??= new Texture2D(4, 4) { name = "UnityWhite" };
-        public static Texture2D blackTexture => s_Black ??= new Texture2D(4, 4) { name = "UnityBlack" };
 
         public static Texture2D CreateExternalTexture(int width, int height, TextureFormat format, bool mipChain, bool linear, IntPtr nativeTex) => new Texture2D(width, height, format, mipChain);
 
@@ -57,27 +49,13 @@ namespace UnityEngine
 
         public Color GetPixel(int x, int y) => Color.clear;
 
-        public void SetPixel(int x, int y, Color color)
-        {
-        }
-
         public void Apply()
-        {
-        }
-
-        public void Apply(bool updateMipmaps)
-        {
-        }
-
-        public void UpdateExternalTexture(IntPtr nativeTex)
         {
         }
     }
 
     public class RenderTexture : Texture
     {
-        private bool m_Created;
-
         private RenderTexture()
         {
         }
@@ -90,19 +68,13 @@ namespace UnityEngine
         {
             this.width = width;
             this.height = height;
-            this.depth = depth;
-            this.format = format;
         }
 
-        public static RenderTexture active { get; set; }
-        public int depth { get; set; }
-        public RenderTextureFormat format { get; set; }
         public bool isPowerOfTwo { get; set; }
-        public bool IsCreated() => m_Created;
 
-        public bool Create() => m_Created = true;
-
-        public void Release() => m_Created = false;
+        public void Release()
+        {
+        }
     }
 
     public sealed class Sprite : Object
