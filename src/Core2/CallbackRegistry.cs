@@ -16,14 +16,6 @@ internal class CallbackRegistry
 		callbacks[eventName] = Delegate.Combine(current, callback);
 	}
 
-	internal void Remove(string eventName, Delegate callback)
-	{
-		if (callbacks.TryGetValue(eventName, out Delegate current))
-		{
-			callbacks[eventName] = Delegate.Remove(current, callback);
-		}
-	}
-
 	internal void Raise(string eventName)
 	{
 		if (callbacks.TryGetValue(eventName, out Delegate current))

@@ -13,15 +13,12 @@ namespace Evmera.Ads.Core
         {
             Input = input;
             Id = model.id;
-            UnitId = model.adUnitId;
             DestinationUrl = model.adStage.url;
             View = view;
             ViewData = viewData;
         }
 
         internal string Id { get; }
-
-        internal int UnitId { get; }
 
         internal string DestinationUrl { get; }
 
