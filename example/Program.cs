@@ -27,7 +27,7 @@ EvmeraSettings.SetMainCamera(camera);
 // registered for the host URL in it.
 const string HostUrl = "https://adserver.evmera.com/v1";
 AdServer server = new AdServer(HostUrl, "example-game$" + HostUrl).Register();
-server.Settings["adPoolCapacity"] = 3;
+server.Settings["adPoolCapacity"] = 5;
 server.Settings["adSessionDuration"] = 30;
 string apiKey = Convert.ToBase64String(Encoding.UTF8.GetBytes("example-game$" + HostUrl));
 EvmeraSettings.SingletonInstance.APIKeyChanged += () => Console.WriteLine("event: APIKeyChanged");
@@ -62,16 +62,18 @@ foreach (GameObject unit in new[] { meshUnit, uiUnit, spriteUnit, houseAdUnit })
     Console.WriteLine($"unit: {unit.name} [{string.Join(", ", unit.GetComponents<Component>().Select(c => c.GetType().Name))}] {size} texture={texture.name}");
 }
 
-// Show an ad: the engine finds two units in the camera's view and runs a frame.
+// Show an ad: the engine finds two renderers in the camera's view and runs a frame; the UI unit is
+// on the screen from the start, and gets no visibility message.
 meshUnit.GetComponent<MeshRenderer>().isVisible = true;
 spriteUnit.GetComponent<SpriteRenderer>().isVisible = true;
 EngineLoop.Frame(0.1f);
-foreach (GameObject unit in new[] { meshUnit, spriteUnit })
+foreach (GameObject unit in new[] { meshUnit, uiUnit, spriteUnit })
 {
     var ad = unit.GetComponent<BaseUnit>().Ad.GetCurrentAd();
-    Texture texture = unit.GetComponent<Renderer>().sharedMaterial.mainTexture;
+    Material material = unit.GetComponent<Renderer>()?.sharedMaterial ?? unit.GetComponent<RawImage>().material;
+    Texture texture = material.mainTexture;
     Console.WriteLine($"ad: {unit.name} shows {ad.Id} on a {texture.width}x{texture.height} {texture.GetType().Name}, watermark "
-        + unit.GetComponent<Renderer>().sharedMaterial.GetTexture("_WatermarkTex").name);
+        + material.GetTexture("_WatermarkTex").name);
 }
 
 // Report what was seen: the units' batches measure them at the camera's pre-render; once an ad
@@ -80,17 +82,34 @@ for (int frame = 0; frame < 12; frame++)
 {
     EngineLoop.Frame(0.1f);
 }
-var seen = meshUnit.GetComponent<BaseUnit>().Ad.GetCurrentAd().ViewData;
-Console.WriteLine($"seen: {seen.AdId} coverage={seen.Coverage}% in view {seen.ViewTime:F1} s");
+foreach (GameObject unit in new[] { meshUnit, uiUnit, spriteUnit })
+{
+    var seen = unit.GetComponent<BaseUnit>().Ad.GetCurrentAd().ViewData;
+    Console.WriteLine($"seen: {unit.name} {seen.AdId} coverage={seen.Coverage}% in view {seen.ViewTime:F1} s");
+}
 foreach (string path in new[] { "/impression", "/stage/impression", "/summary" })
 {
     Console.WriteLine($"server {path}: " + string.Join(" ", server.Requests(path).Select(r => r.ToString(Newtonsoft.Json.Formatting.None))));
 }
 
-// Click an ad: the engine reports a click on the unit.
-meshUnit.SendMessage("OnMouseUpAsButton");
-Console.WriteLine($"click: opened {Application.lastOpenedUrl}");
-Console.WriteLine("server /stage/action: " + server.Requests("/stage/action")[0].ToString(Newtonsoft.Json.Formatting.None));
+// Click an ad: the engine reports a click through the mesh unit's collider, and one on the UI unit,
+// a second later, through the event system; a unit placed without AllowInteraction takes none.
+EngineLoop.Click(meshUnit);
+Console.WriteLine($"click: {meshUnit.name} opened {Application.lastOpenedUrl}");
+System.Threading.Thread.Sleep(1000);
+EngineLoop.Click(uiUnit);
+Console.WriteLine($"click: {uiUnit.name} opened {Application.lastOpenedUrl}");
+UnitConfiguration still = Config(RenderType.Mesh, UnitRatio.Box);
+still.Behavior.AllowInteraction = false;
+GameObject stillUnit = UnitFactory.Create(still, "Still unit");
+stillUnit.GetComponent<MeshRenderer>().isVisible = true;
+EngineLoop.Frame(1f);
+EngineLoop.Click(stillUnit);
+Console.WriteLine($"click: {stillUnit.name} shows {stillUnit.GetComponent<BaseUnit>().Ad.GetCurrentAd().Id}, last opened {Application.lastOpenedUrl}");
+foreach (var action in server.Requests("/stage/action"))
+{
+    Console.WriteLine("server /stage/action: " + action.ToString(Newtonsoft.Json.Formatting.None));
+}
 
 // The ads expire after the session's ad duration and are replaced.
 for (int second = 0; second < 31; second++)

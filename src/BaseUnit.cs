@@ -4,6 +4,7 @@ using Evmera.AdUnit;
 using Evmera.AdUnit.Renderer;
 using Evmera.Base;
 using UnityEngine;
+using UnityEngine.EventSystems;
 
 namespace Evmera
 {
@@ -11,7 +12,7 @@ namespace Evmera
     /// The ad unit component. It holds the unit's configuration, the renderer and shader that
     /// show its texture, and the ad placed on it.
     /// </summary>
-    public class BaseUnit : MonoBehaviour
+    public class BaseUnit : MonoBehaviour, IPointerClickHandler
     {
         private static int unitCount;
 
@@ -67,6 +68,14 @@ namespace Evmera
             }
             input.Move(new Vector2(0.5f, 0.5f));
             input.Submit();
+        }
+
+        /// <summary>
+        /// The event system reports a click on a UI unit's image: it counts as the engine's click.
+        /// </summary>
+        public void OnPointerClick(PointerEventData eventData)
+        {
+            OnMouseUpAsButton();
         }
 
         protected void OnDestroy()

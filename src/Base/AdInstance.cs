@@ -228,7 +228,6 @@ namespace Evmera.Base
             SetCurrentAd(null);
             if (_owner != null)
             {
-                _owner.Renderer.SetDisplayed(false);
                 _owner.Renderer.GetUnitSprite().ResetState();
                 _owner.Renderer.GetUnitSprite().TransitionToTexture(_owner.DefaultTexture, null, false);
             }
@@ -268,7 +267,6 @@ namespace Evmera.Base
             shader.TransitionToTexture(data.View.GetTexture(), null);
             shader.Refresh();
             ResizeUnit(_owner.Renderer.GetUnitSize());
-            _owner.Renderer.SetDisplayed(true);
         }
 
         /// <summary>

@@ -29,10 +29,11 @@ namespace Evmera.Communication
             {
                 string text = webRequest.downloadHandler.text;
                 T response = string.IsNullOrEmpty(text) ? null : JsonConvert.DeserializeObject<T>(text);
+                string error = webRequest.error;
                 webRequest.Dispose();
                 if (response == null)
                 {
-                    onError(webRequest.error);
+                    onError(error);
                 }
                 else if (response.errors != null && response.errors.Length > 0)
                 {

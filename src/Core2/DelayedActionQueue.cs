@@ -13,7 +13,10 @@ internal class DelayedActionQueue : MonoBehaviour
 
 	internal static DelayedActionQueue Create()
 	{
-		return new GameObjectFactory().Create().AddComponent<DelayedActionQueue>();
+		// The queue's timers last for the SDK's life, across the game's scene loads.
+		GameObject host = new GameObjectFactory().Create();
+		DontDestroyOnLoad(host);
+		return host.AddComponent<DelayedActionQueue>();
 	}
 
 	internal void Enqueue(float delay, Action action)

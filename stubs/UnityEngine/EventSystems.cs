@@ -24,6 +24,11 @@ namespace UnityEngine.EventSystems
         public GameObject gameObject { get; set; }
     }
 
+    public interface IPointerClickHandler
+    {
+        void OnPointerClick(PointerEventData eventData);
+    }
+
     public class PointerEventData
     {
         public PointerEventData(EventSystem eventSystem)

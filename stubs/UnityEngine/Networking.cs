@@ -62,7 +62,15 @@ namespace UnityEngine.Networking
         public string method { get; set; }
         public UploadHandler uploadHandler { get; set; }
         public DownloadHandler downloadHandler { get; set; }
-        public string error { get; private set; }
+        private string m_Error;
+        private bool m_Disposed;
+
+        // A disposed request refuses to be read, as the engine's does.
+        public string error
+        {
+            get => m_Disposed ? throw new ObjectDisposedException(nameof(UnityWebRequest)) : m_Error;
+            private set => m_Error = value;
+        }
 
         public static UnityWebRequest Post(string uri, string postData, string contentType)
         {
@@ -81,6 +89,7 @@ namespace UnityEngine.Networking
 
         public void Dispose()
         {
+            m_Disposed = true;
             uploadHandler?.Dispose();
             downloadHandler?.Dispose();
         }

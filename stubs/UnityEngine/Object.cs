@@ -42,6 +42,11 @@ namespace UnityEngine
             }
         }
 
+        // Inert: no scenes load here.
+        public static void DontDestroyOnLoad(Object target)
+        {
+        }
+
         public static T Instantiate<T>(T original, Transform parent) where T : Object
         {
             if (IsNull(original))

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine.Resources, AsyncOperation): plain behaviour that lets the SDK run outside Unity.
 using System;
+using System.Buffers.Binary;
 using System.IO;
 using System.Linq;
 
@@ -7,19 +8,27 @@ namespace UnityEngine
 {
     public static class Resources
     {
-        // A resource exists when a file <path>.<any extension> lies under <app folder>/Resources; it loads as a blank object.
+        // A resource exists when a file <path>.<any extension> lies under <app folder>/Resources; it loads as a blank object,
+        // a texture with the width and height a PNG file's header gives.
         public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
 
         public static Object Load(string path, Type systemTypeInstance)
         {
             string full = Path.Combine(AppContext.BaseDirectory, "Resources", path);
             string folder = Path.GetDirectoryName(full), file = Path.GetFileName(full);
-            if (string.IsNullOrEmpty(file) || !Directory.Exists(folder)
-                || !Directory.GetFiles(folder, file + ".*").Any(f => !f.EndsWith(".meta", StringComparison.Ordinal)))
+            string found = string.IsNullOrEmpty(file) || !Directory.Exists(folder) ? null
+                : Directory.GetFiles(folder, file + ".*").FirstOrDefault(f => !f.EndsWith(".meta", StringComparison.Ordinal));
+            if (found == null)
             {
                 return null;
             }
             var asset = (Object)Activator.CreateInstance(systemTypeInstance, true);
+            if (asset is Texture texture && found.EndsWith(".png", StringComparison.Ordinal))
+            {
+                byte[] png = File.ReadAllBytes(found);
+                texture.width = BinaryPrimitives.ReadInt32BigEndian(png.AsSpan(16));
+                texture.height = BinaryPrimitives.ReadInt32BigEndian(png.AsSpan(20));
+            }
             if (asset is GameObject prefab)
             {
                 GameObject.s_Live.Remove(prefab);

@@ -2,6 +2,7 @@ using System;
 using Evmera.AdUnit;
 using Evmera.Base;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
@@ -29,6 +30,23 @@ namespace Evmera.Tests
             Assert.Equal((300, 600), (texture.width, texture.height));
             Assert.Equal("Advertisement", unit.GetComponent<SpriteRenderer>().sharedMaterial.GetTexture("_WatermarkTex").name);
             Assert.Equal(1, activated);
+        }
+
+        [Fact]
+        public void AUiUnitOnTheScreenGetsItsAdAndImpressionWithNoVisibilityMessage()
+        {
+            var server = Host.StartWithSession("ui-ad-test");
+            GameObject unit = UnitFactory.Create(UnitFactoryTests.Config(RenderType.UI));
+            for (int frame = 0; frame < 12; frame++)
+            {
+                EngineLoop.Frame(0.1f);
+            }
+            Assert.Equal(AdId(unit), (string)Assert.Single(server.Requests("/impression"))["adId"]);
+
+            unit.GetComponent<RawImage>().enabled = false;
+            EngineLoop.Frame(0.1f);
+
+            Assert.False(unit.GetComponent<BaseUnit>().Renderer.IsRenderable());
         }
 
         [Fact]

@@ -8,12 +8,15 @@ namespace Evmera.Tests
 {
     public class ClickTests : SceneTests
     {
-        private static GameObject ClickableUnitWithAd()
+        private static GameObject UnitWithAd(RenderType renderType = RenderType.Mesh, bool allowInteraction = true)
         {
-            UnitConfiguration config = UnitFactoryTests.Config(RenderType.Mesh);
-            config.Behavior = new UnitBehavior { AllowInteraction = true };
+            UnitConfiguration config = UnitFactoryTests.Config(renderType);
+            config.Behavior = new UnitBehavior { AllowInteraction = allowInteraction };
             GameObject unit = UnitFactory.Create(config);
-            unit.GetComponent<Renderer>().isVisible = true;
+            if (unit.GetComponent<Renderer>() is Renderer renderer)
+            {
+                renderer.isVisible = true;
+            }
             EngineLoop.Frame(0.1f);
             return unit;
         }
@@ -22,15 +25,15 @@ namespace Evmera.Tests
         public void AClickOpensTheAdsDestinationOnceAndReportsTheAction()
         {
             var server = Host.StartWithSession("click-test");
-            GameObject unit = ClickableUnitWithAd();
+            GameObject unit = UnitWithAd(RenderType.UI);
             string destination = unit.GetComponent<BaseUnit>().Ad.GetCurrentAd().DestinationUrl;
             int clicked = 0, closed = 0;
             Action<BaseUnit> onClicked = clickedUnit => clicked++, onClosed = closedUnit => closed++;
             ClickableUnitBase.SubscribeClicked(onClicked);
             ClickableUnitBase.SubscribeClosed(onClosed);
 
-            unit.SendMessage("OnMouseUpAsButton");
-            unit.SendMessage("OnMouseUpAsButton");
+            EngineLoop.Click(unit);
+            EngineLoop.Click(unit);
             ClickableUnitBase.UnsubscribeClicked(onClicked);
             ClickableUnitBase.UnsubscribeClosed(onClosed);
 
@@ -46,17 +49,31 @@ namespace Evmera.Tests
             using var log = new LogCapture();
             string opened = Application.lastOpenedUrl;
             var server = Host.StartWithSession("blacklist-test", configured => configured.Settings["destinationUrlBlackList"] = "advertiser\\.example");
-            GameObject unit = ClickableUnitWithAd();
+            GameObject unit = UnitWithAd();
             string destination = unit.GetComponent<BaseUnit>().Ad.GetCurrentAd().DestinationUrl;
-            unit.SendMessage("OnMouseUpAsButton");
+            EngineLoop.Click(unit);
 
             Host.StartWithSession("corrupted-test", configured => configured.Settings["destinationUrlBlackList"] = "([");
-            ClickableUnitWithAd().SendMessage("OnMouseUpAsButton");
+            EngineLoop.Click(UnitWithAd(RenderType.Sprite));
 
             Assert.Contains(destination + " is in black list", log.Messages);
             Assert.Contains("Destination Url black list pattern is corrupted: ([", log.Messages);
             Assert.Empty(server.Requests("/stage/action"));
             Assert.Equal(opened, Application.lastOpenedUrl);
+        }
+
+        [Fact]
+        public void AClickOnAUnitPlacedWithoutInteractionOpensNothingAndReportsNothing()
+        {
+            var server = Host.StartWithSession("still-test");
+            string opened = Application.lastOpenedUrl;
+            GameObject unit = UnitWithAd(allowInteraction: false);
+
+            EngineLoop.Click(unit);
+
+            Assert.NotNull(AdId(unit));
+            Assert.Equal(opened, Application.lastOpenedUrl);
+            Assert.Empty(server.Requests("/stage/action"));
         }
     }
 }

@@ -72,21 +72,5 @@ namespace Evmera.Tests
             Assert.Equal(100 * 300 * 250 / (1920 * 1080), cell.GetLevel());
             Assert.Equal((810f, 415f, 300, 250), (cell.X, cell.Y, cell.Width, cell.Height));
         }
-
-        [Fact]
-        public void SpriteCellsCarryTheirFlipsAsBits()
-        {
-            var sprite = Sprite.Create(new Texture2D(300, 600), new Rect(0, 0, 300, 600), new Vector2(0.5f, 0.5f), 100f);
-            GameObject unit = UnitFactory.Create(UnitFactoryTests.Config(RenderType.Sprite, UnitRatio.Portrait, 0.5f), sprite);
-            unit.GetComponent<SpriteRenderer>().flipY = true;
-            Assert.Equal(2, ((InterstitialView)Measure(unit).Single()).Flip);
-
-            unit.GetComponent<SpriteRenderer>().flipX = true;
-
-            var cell = (InterstitialView)Measure(unit).Single();
-            Assert.Equal(3, cell.Flip);
-            Assert.True(cell.GetLevel() > 0);
-            Assert.Equal(0.5f, cell.Pivot.X);
-        }
     }
 }

@@ -1,3 +1,5 @@
+using System;
+using System.Text;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -27,7 +29,7 @@ namespace Evmera.Tests
         }
 
         [Fact]
-        public void ARefusedKeyLeavesNoSessionAndIsLoggedAndDestroyClosesTheSession()
+        public void ARefusedOrUnansweredLoginLeavesNoSessionAndIsLoggedAndDestroyClosesTheSession()
         {
             var server = Host.Server("other-game");
             EvmeraSettings.UpdateSettings(Host.Key("refused-test"), EvmeraSettings.Mode.Mobile, true);
@@ -40,6 +42,10 @@ namespace Evmera.Tests
             Assert.Null(session.GetAccessToken());
             Assert.Contains("Evmera session could not be opened: Invalid client key", log.Messages);
             Assert.Equal(JTokenType.Null, server.Requests("/login")[^1]["userDescription"].Type);
+
+            EvmeraSettings.UpdateSettings(Convert.ToBase64String(Encoding.UTF8.GetBytes("lost$https://adserver.evmera.internal")), EvmeraSettings.Mode.Mobile, false);
+            session.CreateSession();
+            Assert.Contains("Evmera session could not be opened: Cannot resolve destination host", log.Messages);
 
             EvmeraSettings.UpdateSettings(Host.Key("other-game"), EvmeraSettings.Mode.Mobile, false);
             session.CreateSession();

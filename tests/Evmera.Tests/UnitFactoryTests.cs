@@ -32,7 +32,8 @@ namespace Evmera.Tests
             Assert.IsType<SpriteUnitRenderer>(sprite.GetComponent<BaseUnit>().Renderer);
             Assert.Equal(new Vector3(2f, 4f, 1f), mesh.transform.localScale);
             Assert.Equal(new Vector2(600f, 500f), ui.GetComponent<RectTransform>().sizeDelta);
-            Assert.Equal(2f / 3.88f, sprite.transform.localScale.y, 4);
+            Vector2 spriteSize = sprite.GetComponent<BaseUnit>().Renderer.GetUnitSize();
+            Assert.Equal((2f, 0.5155f), (spriteSize.x, (float)Math.Round(spriteSize.y, 4)));
             Assert.Equal("ad_placeholder", ui.GetComponent<RawImage>().texture.name);
         }
 

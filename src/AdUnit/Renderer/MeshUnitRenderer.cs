@@ -7,7 +7,7 @@ namespace Evmera.AdUnit.Renderer {
   public class MeshUnitRenderer : UnitRenderer {
     private MeshRenderer meshRenderer;
     private MeshFilter meshFilter;
-    private bool clickable;
+    private BoxCollider clickableArea;
     /// <summary>
     /// Getters are internal while setters are private, so only this class replaces its components.
     /// </summary>
@@ -50,14 +50,15 @@ namespace Evmera.AdUnit.Renderer {
       base.OnOwnerAssigned(unit);
       SetMeshRenderer(GetComponent<MeshRenderer>());
       SetMeshFilter(GetComponent<MeshFilter>());
+      clickableArea = GetComponent<BoxCollider>();
     }
 
     internal override void SetClickable(bool clickable) {
-      this.clickable = clickable;
+      clickableArea.enabled = clickable;
     }
 
     internal override bool IsClickable() {
-      return clickable;
+      return clickableArea.enabled;
     }
 
     /// <summary>
@@ -65,7 +66,6 @@ namespace Evmera.AdUnit.Renderer {
     /// </summary>
     internal override void ClearState() {
       isVisible = false;
-      clickable = false;
     }
 
     /// <summary>

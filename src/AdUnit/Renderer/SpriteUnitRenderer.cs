@@ -6,7 +6,7 @@ namespace Evmera.AdUnit.Renderer {
   /// </summary>
   public class SpriteUnitRenderer : UnitRenderer {
     private SpriteRenderer spriteRenderer;
-    private bool clickable;
+    private BoxCollider2D clickableArea;
 
     /// <summary>
     /// The extent of the space a masked sprite is laid out in: its horizontal length, the angles
@@ -121,14 +121,15 @@ namespace Evmera.AdUnit.Renderer {
     internal override void OnOwnerAssigned(BaseUnit unit) {
       base.OnOwnerAssigned(unit);
       SetSpriteRenderer(GetComponent<SpriteRenderer>());
+      clickableArea = GetComponent<BoxCollider2D>();
     }
 
     internal override void SetClickable(bool clickable) {
-      this.clickable = clickable;
+      clickableArea.enabled = clickable;
     }
 
     internal override bool IsClickable() {
-      return clickable;
+      return clickableArea.enabled;
     }
 
     /// <summary>
@@ -136,7 +137,6 @@ namespace Evmera.AdUnit.Renderer {
     /// </summary>
     internal override void ClearState() {
       isVisible = false;
-      clickable = false;
     }
 
     /// <summary>

@@ -7,6 +7,7 @@ using Evmera.Core;
 using Evmera.Core2;
 using Evmera.Logging;
 using UnityEngine;
+using UnityEngine.UI;
 using Logger = Evmera.Logging.Logger;
 using ViewportCalculator = Evmera.Core.IRendererHost;
 
@@ -87,7 +88,36 @@ namespace Evmera.AdUnit.Renderer
         internal abstract void SetClickable(bool value);
         internal abstract bool IsClickable();
         internal abstract void ClearState();
-        internal void UpdateHandleRendering() { }
+        /// <summary>
+        /// The engine sends a UI element no visibility or render messages: a UI unit counts as
+        /// displayed while its image is enabled and active, and gets each frame what a renderer
+        /// would.
+        /// </summary>
+        internal void UpdateHandleRendering()
+        {
+            if (GetRenderType() != RenderType.UI)
+            {
+                return;
+            }
+            RawImage image = GetComponent<RawImage>();
+            bool shown = image != null && image.isActiveAndEnabled;
+            if (shown != IsDisplayed())
+            {
+                SetDisplayed(shown);
+                if (shown)
+                {
+                    OnBecameVisible();
+                }
+                else
+                {
+                    OnBecameInvisible();
+                }
+            }
+            if (shown)
+            {
+                OnWillRenderObject();
+            }
+        }
         bool renderingPending;
         /// <summary>
         /// Unity calls this once per camera that will render the object, so it can run several
@@ -136,6 +166,7 @@ namespace Evmera.AdUnit.Renderer
         /// </summary>
         protected void LateUpdate()
         {
+            UpdateHandleRendering();
         }
 
         /// <summary>
@@ -176,6 +207,7 @@ namespace Evmera.AdUnit.Renderer
             }
             ViewportCalculator batch = GetUnitMesh();
             batch.Prepare();
+            batch.Flush();
             batch.FetchUnits(states =>
             {
                 foreach (StateBase state in states)
@@ -189,7 +221,6 @@ namespace Evmera.AdUnit.Renderer
                     }
                 }
             });
-            batch.Flush();
         }
 
         /// <summary>

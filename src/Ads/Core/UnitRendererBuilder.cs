@@ -48,6 +48,7 @@ namespace Evmera.Ads.Core
         {
             GetOrAddComponent<MeshFilter>(gameObject).sharedMesh = mesh;
             GetOrAddComponent<MeshRenderer>(gameObject).sharedMaterial = new Material(Resources.Load<Material>(GetMaterialPath(viewData.Ratio, shaderType)));
+            GetOrAddComponent<BoxCollider>(gameObject);
             return GetOrAddComponent<MeshUnitRenderer>(gameObject);
         }
 
@@ -59,6 +60,7 @@ namespace Evmera.Ads.Core
         static UnitRenderer CreateSpriteRenderer(GameObject gameObject, ViewData viewData, ShaderType shaderType)
         {
             GetOrAddComponent<SpriteRenderer>(gameObject).sharedMaterial = new Material(Resources.Load<Material>(GetShaderPath(shaderType, SpriteMaterialName)));
+            GetOrAddComponent<BoxCollider2D>(gameObject);
             return GetOrAddComponent<SpriteUnitRenderer>(gameObject);
         }
 
