@@ -29,6 +29,10 @@ const string HostUrl = "https://adserver.evmera.com/v1";
 AdServer server = new AdServer(HostUrl, "example-game$" + HostUrl).Register();
 server.Settings["adPoolCapacity"] = 5;
 server.Settings["adSessionDuration"] = 30;
+server.Settings["watermarkFontName"] = "Arial";
+server.Settings["watermarkFontSize"] = 24;
+server.Settings["watermarkHeightRatio"] = 0.08;
+server.Settings["watermarkTextPadding"] = 4;
 string apiKey = Convert.ToBase64String(Encoding.UTF8.GetBytes("example-game$" + HostUrl));
 EvmeraSettings.SingletonInstance.APIKeyChanged += () => Console.WriteLine("event: APIKeyChanged");
 EvmeraSettings.SingletonInstance.PublicLogsStateChanged += enabled => Console.WriteLine($"event: PublicLogsStateChanged({enabled})");
@@ -71,9 +75,10 @@ foreach (GameObject unit in new[] { meshUnit, uiUnit, spriteUnit })
 {
     var ad = unit.GetComponent<BaseUnit>().Ad.GetCurrentAd();
     Material material = unit.GetComponent<Renderer>()?.sharedMaterial ?? unit.GetComponent<RawImage>().material;
-    Texture texture = material.mainTexture;
-    Console.WriteLine($"ad: {unit.name} shows {ad.Id} on a {texture.width}x{texture.height} {texture.GetType().Name}, watermark "
-        + material.GetTexture("_WatermarkTex").name);
+    Texture texture = material.mainTexture, watermark = material.GetTexture("_WatermarkTex");
+    Console.WriteLine($"ad: {unit.name} shows {ad.Id} on a {texture.width}x{texture.height} {texture.GetType().Name}, "
+        + $"watermark \"{watermark.name}\" in {session.GetSettings().watermarkFontName} {session.GetSettings().watermarkFontSize} "
+        + $"with padding {session.GetSettings().watermarkTextPadding} on a {watermark.width}x{watermark.height} texture");
 }
 
 // Report what was seen: the units' batches measure them at the camera's pre-render; once an ad

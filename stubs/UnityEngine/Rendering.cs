@@ -41,6 +41,7 @@ namespace UnityEngine
         public void SetTexture(string name, Texture value) => m_Values[name] = value;
         public Texture GetTexture(string name) => Get<Texture>(name);
         public void SetFloat(string name, float value) => m_Values[name] = value;
+        public float GetFloat(string name) => Get<float>(name);
         public void SetVector(string name, Vector4 value) => m_Values[name] = value;
         public void EnableKeyword(string keyword) => m_Keywords.Add(keyword);
         public void DisableKeyword(string keyword) => m_Keywords.Remove(keyword);
@@ -132,6 +133,10 @@ namespace UnityEngine
     public static class Graphics
     {
         public static void Blit(Texture source, RenderTexture dest)
+        {
+        }
+
+        public static void CopyTexture(Texture src, int srcElement, int srcMip, int srcX, int srcY, int srcWidth, int srcHeight, Texture dst, int dstElement, int dstMip, int dstX, int dstY)
         {
         }
 

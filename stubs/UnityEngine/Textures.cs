@@ -3,7 +3,7 @@ using System;
 
 namespace UnityEngine
 {
-    public enum TextureFormat { RGBA32 = 4 }
+    public enum TextureFormat { Alpha8 = 1, RGBA32 = 4 }
 
     public enum RenderTextureFormat { ARGB32 = 0, Default = 7 }
 

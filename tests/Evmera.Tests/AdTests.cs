@@ -50,6 +50,29 @@ namespace Evmera.Tests
         }
 
         [Fact]
+        public void TheWatermarkWidensWithItsTextAndFontSizeAndAnEmptyOneIsHidden()
+        {
+            Material Watermarked(string text, int fontSize)
+            {
+                Host.StartWithSession("watermark-test-" + text + fontSize, configured =>
+                {
+                    configured.Watermark = text;
+                    configured.Settings["watermarkFontName"] = "Arial";
+                    configured.Settings["watermarkFontSize"] = fontSize;
+                });
+                GameObject unit = VisibleUnit();
+                EngineLoop.Frame(0.1f);
+                return unit.GetComponent<Renderer>().sharedMaterial;
+            }
+
+            int shortText = Watermarked("Ad", 20).GetTexture("_WatermarkTex").width;
+
+            Assert.True(Watermarked("Advertisement", 20).GetTexture("_WatermarkTex").width > shortText);
+            Assert.True(Watermarked("Ad", 40).GetTexture("_WatermarkTex").width > shortText);
+            Assert.Equal(0f, Watermarked("", 20).GetFloat("_WatermarkIsVisible"));
+        }
+
+        [Fact]
         public void AtThePoolCapacityTheLimiterRaisesItsEventAndLoadsNoMore()
         {
             Host.StartWithSession("cap-test", configured => configured.Settings["adPoolCapacity"] = 1);

@@ -1,5 +1,6 @@
 using Evmera.Ads.Views;
 using Evmera.AdUnit;
+using Evmera.Communication.Models;
 using Evmera.Utility.RenderPipeline;
 using UnityEngine;
 
@@ -12,12 +13,6 @@ namespace Evmera.Ads.Core
 		internal const string UnlitShaderPath = "Shaders/AdUnlitShader";
 
 		private const float TransitionSpeed = 1.5f;
-
-		private const float WatermarkMargin = 0.1f;
-
-		private const float HalfFactor = 0.5f;
-
-		private const float WatermarkScale = 1.2f;
 
 		private const string WatermarkTextureProperty = "_WatermarkTex";
 
@@ -36,6 +31,11 @@ namespace Evmera.Ads.Core
 		private const string UrpCompatKeyword = "EVMERA_URP_COMPAT";
 
 		private static float sharedTransitionTime;
+
+		/// <summary>
+		/// The dynamic font the watermark is drawn with, made once for the session's font name.
+		/// </summary>
+		private static Font watermarkFont;
 
 		private bool isTransitioning;
 
@@ -134,8 +134,8 @@ namespace Evmera.Ads.Core
 		}
 
 		/// <summary>
-		/// Puts the session's localized watermark text in a texture of its own, half as wide per
-		/// character as it is high, at a tenth of the unit's height scaled by 1.2.
+		/// Draws the session's localized watermark text into a texture of its own, which takes the
+		/// session's height share of the unit and keeps its aspect.
 		/// </summary>
 		private void ApplyWatermark()
 		{
@@ -145,9 +145,49 @@ namespace Evmera.Ads.Core
 			{
 				return;
 			}
-			this.UnitMaterial.SetTexture(WatermarkTextureProperty, new Texture2D(watermark.Length * 8, 16) { name = watermark });
-			float height = WatermarkMargin * WatermarkScale;
-			this.UnitMaterial.SetVector(WatermarkUvSizeProperty, new Vector4(height * watermark.Length * HalfFactor, height, 0f, 0f));
+			SettingsData settings = EvmeraStartHandler.Session.GetSettings();
+			Texture2D texture = DrawWatermark(watermark, settings);
+			this.UnitMaterial.SetTexture(WatermarkTextureProperty, texture);
+			Vector2 unitSize = this.Renderer.GetUnitSize();
+			float height = (float)settings.watermarkHeightRatio;
+			this.UnitMaterial.SetVector(WatermarkUvSizeProperty, new Vector4(height * texture.width / texture.height * unitSize.y / unitSize.x, height, 0f, 0f));
+		}
+
+		/// <summary>
+		/// Lays the text's glyphs along one baseline, inside the padding on each side, and copies
+		/// each from the font's texture into the watermark texture on the GPU.
+		/// </summary>
+		private static Texture2D DrawWatermark(string watermark, SettingsData settings)
+		{
+			int fontSize = settings.watermarkFontSize;
+			int padding = (int)settings.watermarkTextPadding;
+			if (watermarkFont == null || watermarkFont.name != settings.watermarkFontName)
+			{
+				watermarkFont = Font.CreateDynamicFontFromOSFont(settings.watermarkFontName, fontSize);
+			}
+			watermarkFont.RequestCharactersInTexture(watermark, fontSize, FontStyle.Normal);
+			CharacterInfo[] glyphs = new CharacterInfo[watermark.Length];
+			int width = 0, top = 0, bottom = 0;
+			for (int i = 0; i < watermark.Length; i++)
+			{
+				watermarkFont.GetCharacterInfo(watermark[i], out glyphs[i], fontSize, FontStyle.Normal);
+				width += glyphs[i].advance;
+				top = Mathf.Max(top, glyphs[i].maxY);
+				bottom = Mathf.Min(bottom, glyphs[i].minY);
+			}
+			Texture2D texture = new Texture2D(width + 2 * padding, top - bottom + 2 * padding, TextureFormat.Alpha8, false) { name = watermark };
+			Texture atlas = watermarkFont.material.mainTexture;
+			int x = padding;
+			foreach (CharacterInfo glyph in glyphs)
+			{
+				if (glyph.glyphWidth > 0 && glyph.glyphHeight > 0)
+				{
+					Graphics.CopyTexture(atlas, 0, 0, (int)(glyph.uvBottomLeft.x * atlas.width), (int)(glyph.uvBottomLeft.y * atlas.height), glyph.glyphWidth, glyph.glyphHeight,
+						texture, 0, 0, x + glyph.minX, padding + glyph.minY - bottom);
+				}
+				x += glyph.advance;
+			}
+			return texture;
 		}
 
 		/// <summary>
