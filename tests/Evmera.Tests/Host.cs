@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Text;
 using Evmera.AdUnit;
 using Evmera.Stubs;
@@ -16,6 +17,20 @@ namespace Evmera.Tests
     internal static class Host
     {
         internal const string HostUrl = "https://adserver.evmera.com/v1";
+
+        /// <summary>
+        /// The server of the game the engine loads before any test, whose key is set before the
+        /// engine starts the SDK.
+        /// </summary>
+        internal static AdServer GameServer { get; private set; }
+
+        [ModuleInitializer]
+        internal static void LoadGame()
+        {
+            GameServer = Server("preset-game");
+            EvmeraSettings.UpdateSettings(Key("preset-game"), EvmeraSettings.Mode.Mobile, false);
+            Start();
+        }
 
         /// <summary>
         /// Calls the SDK's [RuntimeInitializeOnLoadMethod] entries, as the engine does.

@@ -26,7 +26,7 @@ namespace Evmera.Tests
         }
 
         [Fact]
-        public void AnAdSeenLongEnoughIsReportedThenItsSummaryAfterTheDelay()
+        public void AnAdIsReportedOnlyOnceSeenLongEnoughThenItsSummaryAfterTheDelay()
         {
             var server = Host.StartWithSession("impression-test", configured => configured.Settings["postImpressionSummaryDelay"] = 2);
             GameObject unit = VisibleUnit();
@@ -34,6 +34,7 @@ namespace Evmera.Tests
             for (int frame = 0; frame < 12; frame++)
             {
                 EngineLoop.Frame(0.1f);
+                Assert.Equal(frame < 9 ? 0 : 1, server.Requests("/impression").Count);
             }
             Assert.Empty(server.Requests("/summary"));
             EngineLoop.Frame(2.5f);

@@ -7,6 +7,12 @@ namespace Evmera.Tests
     public class StartTests
     {
         [Fact]
+        public void AKeySetBeforeTheStartGetsItsSessionAtTheStart()
+        {
+            Assert.Equal("preset-game$" + Host.HostUrl, (string)Host.GameServer.Requests("/login")[0]["clientKey"]);
+        }
+
+        [Fact]
         public void AStartAgainNeitherRecursesNorSubscribesTwice()
         {
             Host.Start();

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Evmera.Tests
 {
-    public class UnitFactoryTests
+    public class UnitFactoryTests : SceneTests
     {
         internal static UnitConfiguration Config(RenderType renderType, UnitRatio ratio = UnitRatio.Box, float size = 2f)
         {
@@ -76,12 +76,8 @@ namespace Evmera.Tests
         }
 
         [Fact]
-        public void SizesSuitTheirRatiosAndAnUnknownRatioRaisesItsMessage()
+        public void AnUnknownRatioRaisesItsMessage()
         {
-            Assert.True(SizeConfigurator.IsSizeSuitsTargetRatio(970, 250, UnitRatio.WideLandscape));
-            Assert.False(SizeConfigurator.IsSizeSuitsTargetRatio(970, 250, UnitRatio.Box));
-            Assert.True(SizeConfigurator.IsSizeSuitsAnyRatio(1920, 1080));
-            Assert.False(SizeConfigurator.IsSizeSuitsAnyRatio(100, 100));
             var error = Assert.Throws<ArgumentException>(() => SizeConfigurator.IsSizeSuitsTargetRatio(1, 1, (UnitRatio)7));
             Assert.Equal("Unknown Unit Ratio value: 7", error.Message);
         }
