@@ -13,6 +13,7 @@ namespace Evmera.Stubs
     public class AdServer : IWebTransport
     {
         private static readonly int[,] AdSizes = { { 300, 250 }, { 300, 600 }, { 640, 360 }, { 970, 250 } };
+        private static readonly HashSet<string> ServedPaths = new HashSet<string> { "/ads", "/impression", "/stage/impression", "/stage/action", "/summary", "/logs" };
 
         private readonly HashSet<string> tokens = new HashSet<string>();
         private int adCount;
@@ -33,8 +34,6 @@ namespace Evmera.Stubs
         public JObject Settings { get; } = new JObject();
 
         public string Watermark { get; set; } = "Advertisement";
-
-        public bool AllowSendingLogs { get; set; } = true;
 
         public int MaxLogSizeBytes { get; set; } = 4096;
 
@@ -65,6 +64,10 @@ namespace Evmera.Stubs
             {
                 return Login(request, out responseBody);
             }
+            if (!ServedPaths.Contains(path))
+            {
+                return Error(404, "Not found: " + path, out responseBody);
+            }
             if (!tokens.Contains((string)request["accessToken"] ?? ""))
             {
                 return Error(401, "Unknown access token", out responseBody);
@@ -81,7 +84,7 @@ namespace Evmera.Stubs
             }
             else if (path == "/logs")
             {
-                data["allowSendingLogs"] = AllowSendingLogs;
+                data["allowSendingLogs"] = true;
             }
             responseBody = new JObject { ["data"] = data }.ToString();
             return 200;
@@ -103,7 +106,7 @@ namespace Evmera.Stubs
                     ["accessToken"] = token,
                     ["localization"] = new JObject { ["adWatermark"] = Watermark },
                     ["settings"] = new JObject { ["version"] = 1, ["fields"] = Settings },
-                    ["logSettings"] = new JObject { ["allowSendingLogs"] = AllowSendingLogs, ["maxSizeBytes"] = MaxLogSizeBytes }
+                    ["logSettings"] = new JObject { ["allowSendingLogs"] = true, ["maxSizeBytes"] = MaxLogSizeBytes }
                 }
             }.ToString();
             return 200;

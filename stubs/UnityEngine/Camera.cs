@@ -13,8 +13,8 @@ namespace UnityEngine
         public static Camera main => s_Cameras.Find(c => c.isActiveAndEnabled && c.gameObject.tag == "MainCamera");
         public static Camera[] allCameras => s_Cameras.FindAll(c => c.isActiveAndEnabled).ToArray();
 
-        public RenderingPath renderingPath { get; set; } = RenderingPath.UsePlayerSettings;
-        public float fieldOfView { get; set; } = 60f;
+        public RenderingPath renderingPath { get; } = RenderingPath.UsePlayerSettings;
+        public float fieldOfView { get; } = 60f;
         public int pixelWidth => Screen.width;
         public int pixelHeight => Screen.height;
         public float aspect => pixelHeight == 0 ? 1f : (float)pixelWidth / pixelHeight;

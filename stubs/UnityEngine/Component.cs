@@ -7,7 +7,7 @@ namespace UnityEngine
 
         public GameObject gameObject => m_GameObject;
         public Transform transform => m_GameObject?.transform;
-        public override string name { get => m_GameObject?.name; set => m_GameObject.name = value; }
+        public override string name => m_GameObject?.name;
 
         public T GetComponent<T>() => m_GameObject.GetComponent<T>();
         public T GetComponentInChildren<T>(bool includeInactive = false) => m_GameObject.GetComponentInChildren<T>(includeInactive);
@@ -31,7 +31,7 @@ namespace UnityEngine
             }
             if (this is MonoBehaviour)
             {
-                SendTo(this, "OnDestroy", null, false);
+                SendTo(this, "OnDestroy");
             }
             m_GameObject.m_Components.Remove(this);
             m_Destroyed = true;

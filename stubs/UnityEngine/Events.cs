@@ -10,7 +10,5 @@ namespace UnityEngine.Events
         private readonly List<UnityAction> m_Listeners = new List<UnityAction>();
 
         public void AddListener(UnityAction call) => m_Listeners.Add(call);
-
-        public void Invoke() => m_Listeners.ForEach(call => call());
     }
 }

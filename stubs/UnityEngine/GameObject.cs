@@ -38,8 +38,6 @@ namespace UnityEngine
         public string tag { get; set; } = "Untagged";
         public bool activeInHierarchy => m_Active && (m_Transform.parent == null || m_Transform.parent.gameObject.activeInHierarchy);
 
-        public void SetActive(bool value) => m_Active = value;
-
         private void Bind(Component c)
         {
             c.m_GameObject = this;
@@ -82,7 +80,7 @@ namespace UnityEngine
             c.OnAttached();
             if (c is MonoBehaviour)
             {
-                SendTo(c, "Awake", null, false);
+                SendTo(c, "Awake");
             }
             return c;
         }
@@ -140,15 +138,13 @@ namespace UnityEngine
             }
         }
 
-        public void SendMessage(string methodName) => Send(methodName, null, false);
-
-        private void Send(string methodName, object value, bool hasValue)
+        public void SendMessage(string methodName)
         {
             foreach (Component c in m_Components.ToArray())
             {
                 if (c is MonoBehaviour mb && mb.enabled && !mb.m_Destroyed)
                 {
-                    SendTo(mb, methodName, value, hasValue);
+                    SendTo(mb, methodName);
                 }
             }
         }
@@ -159,7 +155,7 @@ namespace UnityEngine
             {
                 if (c is MonoBehaviour)
                 {
-                    SendTo(c, "OnDestroy", null, false);
+                    SendTo(c, "OnDestroy");
                 }
             }
             for (int i = m_Transform.childCount - 1; i >= 0; i--)

@@ -54,12 +54,6 @@ namespace UnityEngine
                 throw new ArgumentException("The Object you want to instantiate is null.");
             }
             GameObject source = original as GameObject ?? (original as Component)?.gameObject;
-            if (source == null)
-            {
-                Object copy = original.CloneObject();
-                copy.name = original.name + "(Clone)";
-                return (T)copy;
-            }
             var map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
             GameObject clone = GameObject.CloneTree(source, map);
             clone.name = source.name + "(Clone)";
@@ -71,7 +65,6 @@ namespace UnityEngine
             {
                 if (pair.Value is Component c)
                 {
-                    RemapFields(c, map);
                     c.OnAttached();
                 }
             }
@@ -79,24 +72,10 @@ namespace UnityEngine
             {
                 if (o is MonoBehaviour mb)
                 {
-                    SendTo(mb, "Awake", null, false);
+                    SendTo(mb, "Awake");
                 }
             }
             return (T)map[original];
-        }
-
-        private static void RemapFields(Component c, Dictionary<Object, Object> map)
-        {
-            for (Type t = c.GetType(); t != null; t = t.BaseType)
-            {
-                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                {
-                    if (typeof(Object).IsAssignableFrom(f.FieldType) && f.GetValue(c) is Object v && map.TryGetValue(v, out Object nv))
-                    {
-                        f.SetValue(c, nv);
-                    }
-                }
-            }
         }
 
         public static T[] FindObjectsOfType<T>() where T : Object
@@ -119,35 +98,18 @@ namespace UnityEngine
             return found.ToArray();
         }
 
-        // Calls the named method (any access level, declared on the type or a base) once; false when it has none.
-        internal static bool SendTo(object target, string methodName, object value, bool hasValue)
+        // Calls the named method without parameters (any access level, declared on the type or a base) once; false when it has none.
+        internal static bool SendTo(object target, string methodName)
         {
             const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
             for (Type t = target.GetType(); t != null; t = t.BaseType)
             {
-                MethodInfo best = null;
-                foreach (MethodInfo m in t.GetMethods(flags))
-                {
-                    if (m.Name != methodName || m.ContainsGenericParameters)
-                    {
-                        continue;
-                    }
-                    ParameterInfo[] ps = m.GetParameters();
-                    if (ps.Length == 0 && best == null)
-                    {
-                        best = m;
-                    }
-                    else if (ps.Length == 1 && hasValue && (value == null ? !ps[0].ParameterType.IsValueType : ps[0].ParameterType.IsInstanceOfType(value)))
-                    {
-                        best = m;
-                        break;
-                    }
-                }
+                MethodInfo best = Array.Find(t.GetMethods(flags), m => m.Name == methodName && !m.ContainsGenericParameters && m.GetParameters().Length == 0);
                 if (best != null)
                 {
                     try
                     {
-                        best.Invoke(target, best.GetParameters().Length == 0 ? null : new[] { value });
+                        best.Invoke(target, null);
                     }
                     catch (TargetInvocationException e) when (e.InnerException != null)
                     {

@@ -11,15 +11,12 @@ namespace UnityEngine
         public int width;
         public int height;
         public int refreshRate;
-
-        public override string ToString() => width + " x " + height + " @ " + refreshRate + "Hz";
     }
 
     public static class Screen
     {
-        // Settable: the host decides the screen size.
-        public static int width { get; set; } = 1920;
-        public static int height { get; set; } = 1080;
+        public static int width { get; } = 1920;
+        public static int height { get; } = 1080;
         public static Resolution currentResolution => new Resolution { width = width, height = height, refreshRate = 60 };
     }
 

@@ -32,8 +32,6 @@ namespace UnityEngine
             m_Keywords = new HashSet<string>(source.m_Keywords);
         }
 
-        internal override Object CloneObject() => new Material(this);
-
         public Shader shader { get; set; }
         public Texture mainTexture { get => GetTexture("_MainTex"); set => SetTexture("_MainTex", value); }
 
@@ -71,7 +69,7 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
-        public bool enabled { get; set; } = true;
+        public bool enabled { get; } = true;
         // Settable: the host decides what is on screen.
         public bool isVisible { get; set; }
         internal bool m_SentVisible;

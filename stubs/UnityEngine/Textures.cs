@@ -56,10 +56,6 @@ namespace UnityEngine
 
     public class RenderTexture : Texture
     {
-        private RenderTexture()
-        {
-        }
-
         public RenderTexture(int width, int height, int depth) : this(width, height, depth, RenderTextureFormat.Default, RenderTextureReadWrite.Default)
         {
         }
