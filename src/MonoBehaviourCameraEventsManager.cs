@@ -25,6 +25,14 @@ internal class MonoBehaviourCameraEventsManager : MonoBehaviour
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 	private CallbackRegistry secondarySession;
 
+	/// <summary>
+	/// Raised on the primary session after the pre-render callbacks, and on the secondary one as
+	/// the camera goes.
+	/// </summary>
+	internal const string PreRenderEvent = "PreRender";
+
+	internal const string DestroyEvent = "Destroy";
+
 	public void AddPreRenderCallback(Action callback)
 	{
 		// Adding the same delegate twice makes it run twice; each removal takes out one copy.
@@ -36,14 +44,6 @@ internal class MonoBehaviourCameraEventsManager : MonoBehaviour
 		// Removing a callback that was never added leaves the list unchanged.
 		preRenderCallbacks -= callback;
 	}
-
-	/// <summary>
-	/// Raised on the primary session after the pre-render callbacks, and on the secondary one as
-	/// the camera goes.
-	/// </summary>
-	internal const string PreRenderEvent = "PreRender";
-
-	internal const string DestroyEvent = "Destroy";
 
 	protected void Awake()
 	{

@@ -24,9 +24,6 @@ namespace Evmera.AdUnit {
     }
 
     public static bool IsValidMesh(Mesh mesh) {
-      if (mesh == null) {
-        return false;
-      }
       int vertexCount = mesh.vertexCount;
       return vertexCount == BASE_UNIT_VERTEX_COUNT || vertexCount == BEND_UNIT_VERTEX_COUNT || vertexCount == ONE_SIDED_UNIT_VERTEX_COUNT;
     }

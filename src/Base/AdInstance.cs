@@ -14,7 +14,7 @@ namespace Evmera.Base
 	/// Ad object. Wraps the scene unit (BaseUnit) showing an ad together with its ad data,
 	/// and provides hooks to the ad lifecycle events.
 	/// </summary>
-	internal class AdInstance : IUnitProvider, IAdSelectionHandler
+	internal class AdInstance : IUnitProvider
 	{
         /// <summary>
         /// Handlers are static, so one subscription hears every AdInstance, not a single ad.
@@ -55,16 +55,16 @@ namespace Evmera.Base
         /// </summary>
         private AdUnit2 _adToRecreate;
 
-        internal AdInstance(BaseUnit owner)
-        {
-            SetBaseUnit(owner);
-        }
-
         /// <summary>
         /// Runs each ad's expiry once its session duration has passed, and its summary once
         /// the summary delay has.
         /// </summary>
         private static DelayedActionQueue delayedActions;
+
+        internal AdInstance(BaseUnit owner)
+        {
+            SetBaseUnit(owner);
+        }
 
         internal static void AddDestroyedHandler(Action<IUnitProvider> handler)
         {
@@ -226,11 +226,8 @@ namespace Evmera.Base
             }
             Release(_adData);
             SetCurrentAd(null);
-            if (_owner != null)
-            {
-                _owner.Renderer.GetUnitSprite().ResetState();
-                _owner.Renderer.GetUnitSprite().TransitionToTexture(_owner.DefaultTexture, null, false);
-            }
+            _owner.Renderer.GetUnitSprite().ResetState();
+            _owner.Renderer.GetUnitSprite().TransitionToTexture(_owner.DefaultTexture, null, false);
             Logger.Log(string.Format(TextDeactivated, GetUnitName()));
             _onDeactivated?.Invoke(this);
         }
@@ -259,10 +256,6 @@ namespace Evmera.Base
 
         private void NotifyNotDestroyedOwner(AdUnit2 data)
         {
-            if (_owner == null)
-            {
-                return;
-            }
             UnitShaderBase shader = _owner.Renderer.GetUnitSprite();
             shader.TransitionToTexture(data.View.GetTexture(), null);
             shader.Refresh();
@@ -293,7 +286,7 @@ namespace Evmera.Base
 
         private string GetUnitName()
         {
-            return _owner != null ? _owner.name : null;
+            return _owner.name;
         }
 
         private static DelayedActionQueue GetDelayedActions()

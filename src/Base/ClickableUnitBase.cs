@@ -200,7 +200,7 @@ namespace Evmera.Base
                 progressListeners?.Invoke(1f);
                 AdUnit2 ad = pendingUnit.Ad.GetCurrentAd();
                 RequestSender.Send<DefaultResponseModel>(RequestSender.StageActionPath,
-                    new StageActionRequestModel(ad?.Id, pendingUrl, Enums.StageActionType.AdInteracted), response => { }, Logger.LogError);
+                    new StageActionRequestModel(ad?.Id, pendingUrl, StageActionType.AdInteracted), response => { }, Logger.LogError);
             }
             closedHandlers?.Invoke(pendingUnit);
         }

@@ -23,7 +23,7 @@ namespace Evmera.Core
 			jX.Clear();
 			foreach (UnitRenderer renderer in Renderers())
 			{
-				if (renderer != null && renderer is TRenderer cellRenderer)
+				if (renderer is TRenderer cellRenderer)
 				{
 					jX.Add(cellRenderer);
 				}

@@ -24,11 +24,6 @@ internal class DelayedActionQueue : MonoBehaviour
 		pending.Add(new KeyValuePair<float, Action>(Time.time + delay, action));
 	}
 
-	internal void Clear()
-	{
-		pending.Clear();
-	}
-
 	protected void Update()
 	{
 		// Due actions are taken out before they run, so one that queues itself again waits a

@@ -12,8 +12,6 @@ namespace Evmera.DebugPanel
         {
         }
 
-        private bool paused;
-
         /// <summary>
         /// Frees the texture the page was drawn into.
         /// </summary>
@@ -23,11 +21,11 @@ namespace Evmera.DebugPanel
         }
 
         /// <summary>
-        /// Draws the page again into the unit's texture each frame, unless paused.
+        /// Draws the page again into the unit's texture each frame.
         /// </summary>
         public override void Update()
         {
-            if (!Valid || paused)
+            if (!Valid)
             {
                 return;
             }
@@ -37,13 +35,6 @@ namespace Evmera.DebugPanel
 
         public override void Pause()
         {
-            paused = true;
-        }
-
-        public override void Resume()
-        {
-            base.Resume();
-            paused = false;
         }
     }
 }

@@ -3,8 +3,8 @@ using System;
 namespace Evmera.Native
 {
     /// <summary>
-    /// Android native utilities that NativeUtilityBridge binds. No job reaches them; outside an
-    /// Android device they have nothing to ask.
+    /// Android native utilities that NativeUtilityBridge binds. The advertising id and IAB data
+    /// come from the SDK's Android plugin; without it these requests return nothing.
     /// </summary>
     internal class AndroidNativeUtils : IAndroidNativeUtils
     {

@@ -64,7 +64,9 @@ namespace Evmera.Ads.Views
         }
 
         /// <summary>
-        /// Wires the SDK's jobs on the first start only, then registers this start in the registry.
+        /// On the first start only, connects the SDK's parts: the session follows the API key, the
+        /// log forwarding follows the log switch, and a unit that becomes visible asks for its ad.
+        /// Every start then registers itself in the registry.
         /// </summary>
         private static void wb()
         {

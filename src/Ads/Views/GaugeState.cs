@@ -14,7 +14,6 @@ namespace Evmera.Ads.Views
         private int count;
         private int index;
         private float delay;
-
         /// <summary>
         /// GPU pass state: the cache texture of columns by rows pixels, and the renderer it measures.
         /// </summary>
@@ -24,24 +23,22 @@ namespace Evmera.Ads.Views
         public Texture cacheTextureWorld;
         public int firstPixel;
         public int pixelsCount;
-
         public GaugeState(int columns, int rows)
-        {
+		{
             pixelsCount = columns * rows;
             cacheData = new RenderTexture(columns, rows, 0, RenderTextureFormat.ARGB32, RenderTextureReadWrite.Linear);
             cacheTextureWorld = cacheData;
-        }
-
+		}
         /// <summary>
         /// Records a visibility read back for the camera, from 0 to 1, as the gauge's scale and
         /// as its level in percent.
         /// </summary>
         public void AddCustomValue(Camera camera, float value)
-        {
+		{
             SetScale(value);
             SetCount(count + 1);
             SetLevel((int)(value * 100f));
-        }
+		}
         public float GetScale()
 		{
             return scale;

@@ -13,12 +13,11 @@ namespace Evmera.Ads.Views
         private int size;
         private float[] samples;
         private float weight;
-
         public SampleState(int columns, int rows)
-        {
+		{
             SetSize(columns * rows);
             SetSamples(new float[columns * rows]);
-        }
+		}
         public float[] GetSamples()
 		{
             return samples;

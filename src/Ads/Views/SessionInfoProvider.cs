@@ -24,6 +24,8 @@ internal sealed class SessionInfoProvider : ISessionState
 	/// </summary>
 	internal const string SessionCleared = "SessionCleared";
 
+	private const string LoginErrorMessage = "Evmera session could not be opened: {0}";
+
 	/// <summary>
 	/// The login's steps arrive through the primary registry, the session's end through the
 	/// secondary one.
@@ -110,6 +112,4 @@ internal sealed class SessionInfoProvider : ISessionState
 	{
 		ClearSession();
 	}
-
-	private const string LoginErrorMessage = "Evmera session could not be opened: {0}";
 }

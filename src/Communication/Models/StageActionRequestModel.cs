@@ -15,7 +15,7 @@ namespace Evmera.Communication.Models
         public string stageAction { get; set; }
         public string destinationUrl { get; set; }
 
-        public StageActionRequestModel(string id, string url, Enums.StageActionType stageAction)
+        public StageActionRequestModel(string id, string url, StageActionType stageAction)
 		{
 			adId = id;
 			destinationUrl = url;

@@ -24,8 +24,6 @@ namespace Evmera.Communication.Models
         /// <summary>
         /// Chaining to this() sets every property to its default first, which a struct constructor
         /// needs before it can assign them.
-        /// </summary>
-        /// <summary>
         /// Times are in milliseconds; the web view has shown the ad for as long as it has lived.
         /// </summary>
         public SummaryData(AdViewBase sessionData) : this()

@@ -1,7 +1,6 @@
 using System;
 using Evmera.AdsManagement;
 using UnityEngine;
-using Evmera.Enums;
 
 namespace Evmera.Communication.Models
 {
