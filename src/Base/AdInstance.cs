@@ -303,7 +303,7 @@ namespace Evmera.Base
         /// the ad has been in view for the settings' best-case duration, its impression is sent,
         /// then its stage impression, then its summary after the post-impression delay.
         /// </summary>
-        public void HandleSelection(AdViewBase adView, StateBase state)
+        internal void HandleSelection(AdViewBase adView, StateBase state)
         {
             adView.AddSample(state.GetLevel(), Time.deltaTime);
             SettingsData settings = EvmeraStartHandler.Session.GetSettings();

@@ -98,8 +98,8 @@ namespace UnityEngine
             return found.ToArray();
         }
 
-        // Calls the named method without parameters (any access level, declared on the type or a base) once; false when it has none.
-        internal static bool SendTo(object target, string methodName)
+        // Calls the named method without parameters (any access level, declared on the type or a base) once, if there is one.
+        internal static void SendTo(object target, string methodName)
         {
             const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
             for (Type t = target.GetType(); t != null; t = t.BaseType)
@@ -115,10 +115,9 @@ namespace UnityEngine
                     {
                         ExceptionDispatchInfo.Capture(e.InnerException).Throw();
                     }
-                    return true;
+                    return;
                 }
             }
-            return false;
         }
     }
 

@@ -95,11 +95,11 @@ namespace Evmera.AdUnit.Renderer
         /// </summary>
         internal void UpdateHandleRendering()
         {
-            if (GetRenderType() != RenderType.UI)
+            if (!(this is UIUnitRenderer uiRenderer))
             {
                 return;
             }
-            RawImage image = GetComponent<RawImage>();
+            RawImage image = uiRenderer.GetRawImage();
             bool shown = image != null && image.isActiveAndEnabled;
             if (shown != IsDisplayed())
             {
