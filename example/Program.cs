@@ -29,6 +29,7 @@ const string HostUrl = "https://adserver.evmera.com/v1";
 AdServer server = new AdServer(HostUrl, "example-game$" + HostUrl).Register();
 server.Settings["adPoolCapacity"] = 5;
 server.Settings["adSessionDuration"] = 30;
+server.Settings["postImpressionSummaryDelay"] = 1;
 server.Settings["watermarkFontName"] = "Arial";
 server.Settings["watermarkFontSize"] = 24;
 server.Settings["watermarkHeightRatio"] = 0.08;
@@ -83,7 +84,7 @@ foreach (GameObject unit in new[] { meshUnit, uiUnit, spriteUnit })
 
 // Report what was seen: the units' batches measure them at the camera's pre-render; once an ad
 // has been in view long enough its impression, stage impression and summary reach the server.
-for (int frame = 0; frame < 12; frame++)
+for (int frame = 0; frame < 22; frame++)
 {
     EngineLoop.Frame(0.1f);
 }

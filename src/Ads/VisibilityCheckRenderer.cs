@@ -219,6 +219,10 @@ namespace Evmera.Ads
 						VisibilityCheckRenderer.visibilityShader.SetBuffer(2, "bufferOut", VisibilityCheckRenderer.buffers[(int)inputStage]);
 					}
 					VisibilityCheckRenderer.commandBuffers[(int)inputStage].SetComputeTextureParam(VisibilityCheckRenderer.visibilityShader, 2, "bufferIn", this.gauges[0].cacheData);
+					if (!isActiveAndEnabled)
+					{
+						VisibilityCheckRenderer.visibilityShader.SetTexture(2, "bufferIn", this.gauges[0].cacheData);
+					}
 					VisibilityCheckRenderer.visibilityShader.SetTexture(2, "textureWorld", this.gauges[0].cacheTextureWorld);
 					if (isActiveAndEnabled)
 					{
@@ -257,6 +261,11 @@ namespace Evmera.Ads
 					}
 					VisibilityCheckRenderer.commandBuffers[(int)resultStage].SetComputeIntParam(VisibilityCheckRenderer.visibilityShader, "firstPixel", this.gauges[0].firstPixel);
 					VisibilityCheckRenderer.commandBuffers[(int)resultStage].SetComputeIntParam(VisibilityCheckRenderer.visibilityShader, "totalPixels", this.gauges[0].pixelsCount);
+					if (!isActiveAndEnabled)
+					{
+						VisibilityCheckRenderer.visibilityShader.SetInt("firstPixel", this.gauges[0].firstPixel);
+						VisibilityCheckRenderer.visibilityShader.SetInt("totalPixels", this.gauges[0].pixelsCount);
+					}
 					if (isActiveAndEnabled)
 					{
 						VisibilityCheckRenderer.commandBuffers[(int)resultStage].SetComputeBufferParam(VisibilityCheckRenderer.visibilityShader, 0, "bufferIn", VisibilityCheckRenderer.buffers[(int)outputStage]);
@@ -268,11 +277,11 @@ namespace Evmera.Ads
 					VisibilityCheckRenderer.visibilityShader.SetTexture(0, "textureWorld", VisibilityCheckRenderer.buffers[(int)outputStage].lT<RenderTexture>());
 					if (isActiveAndEnabled)
 					{
-						VisibilityCheckRenderer.commandBuffers[(int)resultStage].DispatchCompute(VisibilityCheckRenderer.visibilityShader, 2, 3, 1, 1);
+						VisibilityCheckRenderer.commandBuffers[(int)resultStage].DispatchCompute(VisibilityCheckRenderer.visibilityShader, 0, 3, 1, 1);
 					}
 					else
 					{
-						VisibilityCheckRenderer.visibilityShader.Dispatch(2, 3, 1, 1);
+						VisibilityCheckRenderer.visibilityShader.Dispatch(0, 3, 1, 1);
 					}
 				}
 				// The result is read back only while the camera is active.
@@ -309,7 +318,8 @@ namespace Evmera.Ads
 		}
 
 		/// <summary>
-		/// Only the first call creates gauges[0]. Later calls only make sure it is enabled.
+		/// Each call creates the next empty gauge, one for each renderer. Every call makes sure
+		/// gauges[0] is enabled.
 		/// </summary>
 		private void AddBounds(float[] bounds, bool flipXY)
 		{
@@ -317,7 +327,8 @@ namespace Evmera.Ads
 			{
 				this.gauges = new GaugeState[1];
 			}
-			if (this.gauges[0] == null)
+			int slot = Array.IndexOf(this.gauges, null);
+			if (slot >= 0)
 			{
 				float minZ = bounds[4];
 				float maxZ = bounds[5];
@@ -332,7 +343,7 @@ namespace Evmera.Ads
 					bounds[7] = minZ;
 					bounds[4] = swap;
 				}
-				this.gauges[0] = new GaugeState(4, 8);
+				this.gauges[slot] = new GaugeState(4, 8);
 			}
 			if (!this.gauges[0].enabled)
 			{

@@ -161,7 +161,7 @@ namespace Evmera.Core
 			float left = screenRect.x;
 			float yMax = screenRect.yMax;
 			UnityEngine.Rect result = new UnityEngine.Rect(screenRect.position.x + extents.y, screenRect.position.y + extents.z, extents.x - extents.y, extents.w - extents.z);
-			// Rects off screen are shifted by one screen width or height. The edges are tested
+			// Rects off screen are shifted back by one screen width or height. The edges are tested
 			// against 0 and 1.
 			if (left < 0f)
 			{
@@ -170,8 +170,8 @@ namespace Evmera.Core
 			}
 			if (result.xMax > 1f)
 			{
-				result.xMax += screenRect.width;
-				result.xMin = Mathf.Min(1f, result.xMin + screenRect.width);
+				result.xMax -= screenRect.width;
+				result.xMin = Mathf.Min(1f, result.xMin - screenRect.width);
 			}
 			if (yMax < 0f)
 			{
@@ -180,8 +180,8 @@ namespace Evmera.Core
 			}
 			if (result.yMax > 1f)
 			{
-				result.yMax += screenRect.height;
-				result.yMin = Mathf.Min(1f, result.yMin + screenRect.height);
+				result.yMax -= screenRect.height;
+				result.yMin = Mathf.Min(1f, result.yMin - screenRect.height);
 			}
 			return result;
 		}

@@ -98,6 +98,10 @@ namespace UnityEngine
         {
         }
 
+        public void SetInt(string name, int value)
+        {
+        }
+
         public void SetBuffer(int kernelIndex, string name, ComputeBuffer buffer)
         {
         }

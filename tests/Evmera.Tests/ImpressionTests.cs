@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Evmera.Ads;
+using Evmera.Ads.Views;
 using Evmera.AdUnit;
 using Evmera.AdUnit.Renderer;
 using Evmera.Core;
@@ -28,6 +29,8 @@ namespace Evmera.Tests
         [Fact]
         public void AnAdIsReportedOnlyOnceSeenLongEnoughThenItsSummaryAfterTheDelay()
         {
+            // The summaries of earlier tests' ads come due first, within the default delay of 10 s.
+            EngineLoop.Frame(11f);
             var server = Host.StartWithSession("impression-test", configured => configured.Settings["postImpressionSummaryDelay"] = 2);
             GameObject unit = VisibleUnit();
 
@@ -60,6 +63,24 @@ namespace Evmera.Tests
             var slot = (BannerView)Measure(unit).Single();
             Assert.Equal(0, slot.GetLevel());
             Assert.False(slot.GetVisible());
+        }
+
+        [Fact]
+        public void TheGpuPassGivesEachRendererOfItsBatchAGauge()
+        {
+            var renderers = new List<UnitRenderer>();
+            for (int i = 0; i < 2; i++)
+            {
+                renderers.Add(UnitFactory.Create(UnitFactoryTests.Config(RenderType.Mesh)).GetComponent<BaseUnit>().Renderer);
+            }
+            var batch = new VisibilityCheckRenderer();
+            batch.RenderWith(renderers, Host.MainCamera());
+            batch.Prepare();
+            batch.Flush();
+
+            var states = new List<StateBase>();
+            batch.FetchUnits(results => states.AddRange(results));
+            Assert.Equal(2, states.OfType<GaugeState>().Count());
         }
 
         [Fact]

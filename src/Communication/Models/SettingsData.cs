@@ -162,7 +162,7 @@ namespace Evmera.Communication.Models
 
         public int PostImpressionSummaryDelay
         {
-            get { return postImpressionSummaryDelay; }
+            get { return postImpressionSummaryDelay > 0 ? postImpressionSummaryDelay : DEFAULT_POST_IMPRESSION_SUMMARY_DELAY; }
         }
 
         public float StaticHtmlUpdateInterval
