@@ -161,8 +161,8 @@ namespace Evmera.Core
 			float left = screenRect.x;
 			float yMax = screenRect.yMax;
 			UnityEngine.Rect result = new UnityEngine.Rect(screenRect.position.x + extents.y, screenRect.position.y + extents.z, extents.x - extents.y, extents.w - extents.z);
-			// Rects off screen are shifted back by one screen width or height. The edges are
-			// tested against 0 and 1.
+			// Rects off screen are shifted by one screen width or height. The edges are tested
+			// against 0 and 1.
 			if (left < 0f)
 			{
 				result.xMin += screenRect.width;
