@@ -46,7 +46,7 @@ namespace Evmera.Ads
 			// InvalidCastException.
 			this.uiRenderer = (UIUnitRenderer)processor;
 			this.uiRenderer.CreateBuffer();
-			this.uiRenderer.f10tBool = true;
+			this.uiRenderer.IsSampling = true;
 			Mesh mesh = this.uiRenderer.Mesh;
 			// On an early return, the three-slot arrays from ResetSamples stay in place.
 			if (mesh == null)

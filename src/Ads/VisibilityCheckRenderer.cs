@@ -241,7 +241,7 @@ namespace Evmera.Ads
 						VisibilityCheckRenderer.visibilityShader.SetBuffer(1, "bufferOut", VisibilityCheckRenderer.buffers[(int)outputStage]);
 					}
 					VisibilityCheckRenderer.visibilityShader.SetBuffer(1, "bufferIn", VisibilityCheckRenderer.buffers[(int)inputStage]);
-					VisibilityCheckRenderer.visibilityShader.SetTexture(1, "bufferWorld", VisibilityCheckRenderer.buffers[(int)inputStage].lT<RenderTexture>());
+					VisibilityCheckRenderer.visibilityShader.SetTexture(1, "bufferWorld", VisibilityCheckRenderer.buffers[(int)inputStage].ToTexture<RenderTexture>());
 					VisibilityCheckRenderer.visibilityShader.SetTexture(1, "textureWorld", this.gauges[0].cacheTextureWorld);
 					if (isActiveAndEnabled)
 					{
@@ -274,7 +274,7 @@ namespace Evmera.Ads
 					{
 						VisibilityCheckRenderer.visibilityShader.SetBuffer(0, "bufferIn", VisibilityCheckRenderer.buffers[(int)outputStage]);
 					}
-					VisibilityCheckRenderer.visibilityShader.SetTexture(0, "textureWorld", VisibilityCheckRenderer.buffers[(int)outputStage].lT<RenderTexture>());
+					VisibilityCheckRenderer.visibilityShader.SetTexture(0, "textureWorld", VisibilityCheckRenderer.buffers[(int)outputStage].ToTexture<RenderTexture>());
 					if (isActiveAndEnabled)
 					{
 						VisibilityCheckRenderer.commandBuffers[(int)resultStage].DispatchCompute(VisibilityCheckRenderer.visibilityShader, 0, 3, 1, 1);

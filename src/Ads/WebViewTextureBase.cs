@@ -38,7 +38,7 @@ namespace Evmera.Ads
         protected WebViewTextureBase(UnitRatioValue ratio, int size) : base(ratio, size)
         {
             JavaObject = new AndroidJavaObject(WebViewClassName);
-            JavaObject.Call(InitializeMethodName, value.Width, value.Height);
+            JavaObject.Call(InitializeMethodName, WebViewData.Width, WebViewData.Height);
         }
 
         public override Texture GetTexture()
@@ -58,7 +58,7 @@ namespace Evmera.Ads
         /// Copies the Java view's texture into the one the unit shows, then loads the ad's page:
         /// its markup when it has one, else its URL.
         /// </summary>
-        private RenderTexture AC(RenderTexture target)
+        private RenderTexture CopyTextureAndLoadPage(RenderTexture target)
         {
             ExternalTextureCopier.CopyTexture(NativeTexture, target);
             SetTexture(target);
@@ -82,14 +82,14 @@ namespace Evmera.Ads
                 return;
             }
 
-            RenderTexture renderTexture = new RenderTexture(value.Width, value.Height, 0, RenderTextureFormat.ARGB32, RenderTextureReadWrite.Linear)
+            RenderTexture renderTexture = new RenderTexture(WebViewData.Width, WebViewData.Height, 0, RenderTextureFormat.ARGB32, RenderTextureReadWrite.Linear)
             {
                 isPowerOfTwo = true,
                 filterMode = FilterMode.Bilinear,
                 wrapMode = TextureWrapMode.Clamp
             };
             // Only sources with LoadFile set are refreshed on Resume.
-            canUpdate = value.LoadFile;
+            canUpdate = WebViewData.LoadFile;
 
             // draw runs before getTextureId so the Java side has produced the texture whose id is
             // read next.
@@ -101,14 +101,14 @@ namespace Evmera.Ads
             // Uses the same width and height as the render texture, so the copy between them needs
             // no scaling.
             NativeTexture = Texture2D.CreateExternalTexture(
-                value.Width,
-                value.Height,
+                WebViewData.Width,
+                WebViewData.Height,
                 TextureFormat.RGBA32,
                 false,
                 true,
                 textureId);
             NativeRenderTexture = renderTexture;
-            AC(renderTexture);
+            CopyTextureAndLoadPage(renderTexture);
         }
 
         public override void Resume()
@@ -126,7 +126,7 @@ namespace Evmera.Ads
             {
                 // Turns the 0..1 position into pixels. For example, 0.5 on a width of 640 becomes
                 // x 320.
-                JavaObject.Call(TouchMethodName,(value.Width * normalizedPosition.x),(value.Height * normalizedPosition.y));
+                JavaObject.Call(TouchMethodName,(WebViewData.Width * normalizedPosition.x),(WebViewData.Height * normalizedPosition.y));
             }
         }
     }

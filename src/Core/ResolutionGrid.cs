@@ -16,16 +16,16 @@ namespace Evmera.Core
 		where TRenderer : UnitRenderer
 		where TCell : ViewBase, new()
 	{
-		protected readonly List<TRenderer> jX = new List<TRenderer>();
+		protected readonly List<TRenderer> cellRenderers = new List<TRenderer>();
 
 		public override void Prepare()
 		{
-			jX.Clear();
+			cellRenderers.Clear();
 			foreach (UnitRenderer renderer in Renderers())
 			{
 				if (renderer is TRenderer cellRenderer)
 				{
-					jX.Add(cellRenderer);
+					cellRenderers.Add(cellRenderer);
 				}
 			}
 		}
@@ -33,17 +33,17 @@ namespace Evmera.Core
 		public override void FetchUnits(Action<IEnumerable<StateBase>> callback)
 		{
 			base.FetchUnits(callback);
-			int count = jX.Count;
+			int count = cellRenderers.Count;
 			Rect[] areas = new Rect[count];
 			TCell[] cells = new TCell[count];
 			float screenArea = Screen.width * Screen.height;
 			for (int i = 0; i < count; i++)
 			{
-				float scale = GetCellScale(jX[i]);
-				areas[i] = GetCellRect(jX[i]);
+				float scale = GetCellScale(cellRenderers[i]);
+				areas[i] = GetCellRect(cellRenderers[i]);
 				cells[i] = new TCell();
 				cells[i].SetVisible(scale > 0f);
-				cells[i].SetPriority(GetCellIndex(jX[i]));
+				cells[i].SetPriority(GetCellIndex(cellRenderers[i]));
 				cells[i].SetLevel((int)(100f * Mathf.Clamp01(scale / screenArea)));
 			}
 			LayoutCells(areas, cells);

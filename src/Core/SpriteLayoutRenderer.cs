@@ -10,7 +10,7 @@ namespace Evmera.Core
 	{
 		protected override void LayoutCells(Rect[] areas, InterstitialView[] cells)
 		{
-			int count = this.jX.Count;
+			int count = this.cellRenderers.Count;
 			for (int i = 0; i < count; i++)
 			{
 				Rect rect = areas[i];
@@ -20,15 +20,15 @@ namespace Evmera.Core
 				cells[i].Width = (int)Mathf.Clamp(rect.width / 2.5f, 0f, 512f);
 				cells[i].Y = (int)(rect.yMin / 2.5f);
 				cells[i].Height = (int)Mathf.Clamp(rect.height / 2.5f, 0f, 512f);
-				cells[i].Index = this.jX[i].MeshIndex;
-				cells[i].Rotation = (int)this.jX[i].WorldRotation.eulerAngles.z;
+				cells[i].Index = this.cellRenderers[i].MeshIndex;
+				cells[i].Rotation = (int)this.cellRenderers[i].WorldRotation.eulerAngles.z;
 				// Flip is a bit set: 1 for X and 2 for Y, so both together give 3.
-				cells[i].Flip = (this.jX[i].FlipX ? 1 : 0);
-				cells[i].Flip |= (this.jX[i].FlipY ? 2 : 0);
-				cells[i].Pivot.X = this.jX[i].Pivot.x;
-				cells[i].Pivot.Y = this.jX[i].Pivot.y;
-				cells[i].Size.X = this.jX[i].Size.x;
-				cells[i].Size.Y = this.jX[i].Size.y;
+				cells[i].Flip = (this.cellRenderers[i].FlipX ? 1 : 0);
+				cells[i].Flip |= (this.cellRenderers[i].FlipY ? 2 : 0);
+				cells[i].Pivot.X = this.cellRenderers[i].Pivot.x;
+				cells[i].Pivot.Y = this.cellRenderers[i].Pivot.y;
+				cells[i].Size.X = this.cellRenderers[i].Size.x;
+				cells[i].Size.Y = this.cellRenderers[i].Size.y;
 			}
 		}
 

@@ -14,15 +14,15 @@ namespace Evmera.Core
 		/// </summary>
 		protected override void LayoutCells(Rect[] areas, VideoView[] cells)
 		{
-			int count = this.jX.Count;
+			int count = this.cellRenderers.Count;
 			for (int i = 0; i < count; i++)
 			{
-				Rect screenRect = this.jX[i].ScreenRect;
-				cells[i].X = screenRect.x - this.jX[i].LocalBounds.size.x * 0.5f;
-				cells[i].Y = screenRect.y - this.jX[i].LocalBounds.size.y * 0.5f;
+				Rect screenRect = this.cellRenderers[i].ScreenRect;
+				cells[i].X = screenRect.x - this.cellRenderers[i].LocalBounds.size.x * 0.5f;
+				cells[i].Y = screenRect.y - this.cellRenderers[i].LocalBounds.size.y * 0.5f;
 				cells[i].Width = (int)Mathf.Clamp(screenRect.width, 0f, 512f);
 				cells[i].Height = (int)Mathf.Clamp(screenRect.height, 0f, 512f);
-				cells[i].Index = this.jX[i].MeshIndex;
+				cells[i].Index = this.cellRenderers[i].MeshIndex;
 				cells[i].Flip = 0;
 			}
 		}

@@ -7,7 +7,7 @@ namespace Evmera.Extensions
         /// <summary>
         /// A texture of one pixel per element of the buffer, for the passes that sample it.
         /// </summary>
-        internal static T lT<T>(this ComputeBuffer buffer) where T : Texture
+        internal static T ToTexture<T>(this ComputeBuffer buffer) where T : Texture
         {
             return new RenderTexture(buffer.count, 1, 0) as T;
         }

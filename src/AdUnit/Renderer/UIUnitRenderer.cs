@@ -13,7 +13,7 @@ namespace Evmera.AdUnit.Renderer {
     /// <summary>
     /// Set while a screen sample pass reads the buffer.
     /// </summary>
-    internal bool f10tBool { get; set; }
+    internal bool IsSampling { get; set; }
 
     /// <summary>
     /// The unit's quad in screen pixels, around its pivot; built on first use.

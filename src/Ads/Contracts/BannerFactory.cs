@@ -13,16 +13,16 @@ namespace Evmera.Ads.Contracts
             switch (size)
             {
                 case UnitRatioValue.LargeBanner:
-                    return BannerFactory.RB(UnitRatioValue.LargeBanner);
+                    return BannerFactory.CreateBanner(UnitRatioValue.LargeBanner);
                 case UnitRatioValue.Leaderboard:
-                    return BannerFactory.RB(UnitRatioValue.Leaderboard);
+                    return BannerFactory.CreateBanner(UnitRatioValue.Leaderboard);
                 case UnitRatioValue.LargeLeaderboard:
-                    return BannerFactory.RB(UnitRatioValue.LargeLeaderboard);
+                    return BannerFactory.CreateBanner(UnitRatioValue.LargeLeaderboard);
             }
             return null;
         }
 
-        private static IWebViewEvents RB(UnitRatioValue size)
+        private static IWebViewEvents CreateBanner(UnitRatioValue size)
         {
             return new TouchInjector(size);
         }

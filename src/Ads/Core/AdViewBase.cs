@@ -11,7 +11,7 @@ namespace Evmera.Ads.Core
         /// <summary>
         /// Access token of the session that served the ad; its reports are signed with it.
         /// </summary>
-        internal readonly string ax8;
+        internal readonly string AccessToken;
 
         private readonly float createdAt;
         private int coverageSum;
@@ -23,7 +23,7 @@ namespace Evmera.Ads.Core
         {
             AdId = adId;
             PlacementId = placementId;
-            ax8 = accessToken;
+            AccessToken = accessToken;
             createdAt = Time.time;
         }
 

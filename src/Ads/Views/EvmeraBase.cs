@@ -52,7 +52,7 @@ namespace Evmera.Ads.Views
         /// <summary>
         /// Pixel size of the view, set by the sized constructor.
         /// </summary>
-        protected WebViewData value;
+        protected WebViewData WebViewData;
 
         private static Dictionary<int, EvmeraBase> instances;
 
@@ -230,7 +230,7 @@ namespace Evmera.Ads.Views
 
         protected EvmeraBase(UnitRatioValue size, int scale) : this(size)
         {
-            this.value = new WebViewData(size, scale);
+            this.WebViewData = new WebViewData(size, scale);
         }
 
         /// <summary>
@@ -240,7 +240,7 @@ namespace Evmera.Ads.Views
         {
             this.Url = url;
             this.Adm = adm;
-            this.value.LoadFile = url != null && url.StartsWith("file:");
+            this.WebViewData.LoadFile = url != null && url.StartsWith("file:");
             this.Reload();
         }
 

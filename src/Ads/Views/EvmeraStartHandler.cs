@@ -36,9 +36,9 @@ namespace Evmera.Ads.Views
 
         private static void OnEvmeraStarted()
         {
-            // The registry is cleared before wb runs.
+            // The registry is cleared before StartSdk runs.
             ResetRegistry();
-            wb();
+            StartSdk();
         }
 
         public void Refresh()
@@ -68,7 +68,7 @@ namespace Evmera.Ads.Views
         /// log forwarding follows the log switch, and a unit that becomes visible asks for its ad.
         /// Every start then registers itself in the registry.
         /// </summary>
-        private static void wb()
+        private static void StartSdk()
         {
             if (!started)
             {

@@ -18,9 +18,9 @@ namespace Evmera.Communication.Models
 		public string adPlacementId { get; set; }
 
 		/// <summary>
-		/// The signed base is built from sessionData.ax8, so sessionData must not be null.
+		/// The signed base is built from sessionData.AccessToken, so sessionData must not be null.
 		/// </summary>
-		public ImpressionRequestModel(AdViewBase sessionData) : base(sessionData.ax8)
+		public ImpressionRequestModel(AdViewBase sessionData) : base(sessionData.AccessToken)
 		{
 			adId = sessionData.AdId;
 			fovCoverage = sessionData.AverageCoverage;
