@@ -48,12 +48,12 @@ namespace Evmera.Base
         /// </summary>
         private bool _hasDestroyed;
 
-        private AdUnit2 _adData;
+        private ServedAd _adData;
 
         /// <summary>
         /// Ad data kept aside so the unit can be given it again once the current ad is replaced.
         /// </summary>
-        private AdUnit2 _adToRecreate;
+        private ServedAd _adToRecreate;
 
         /// <summary>
         /// Runs each ad's expiry once its session duration has passed, and its summary once
@@ -154,12 +154,12 @@ namespace Evmera.Base
             return _adData != null;
         }
 
-        internal AdUnit2 GetCurrentAd()
+        internal ServedAd GetCurrentAd()
         {
             return _adData;
         }
 
-        private void SetCurrentAd(AdUnit2 data)
+        private void SetCurrentAd(ServedAd data)
         {
             _adData = data;
         }
@@ -169,7 +169,7 @@ namespace Evmera.Base
         /// the session's ad duration. With supress, the ad's view is not shown yet and no handler
         /// hears of it.
         /// </summary>
-        internal void LoadAd(AdUnit2 data, bool supress)
+        internal void LoadAd(ServedAd data, bool supress)
         {
             if (_hasDestroyed)
             {
@@ -210,7 +210,7 @@ namespace Evmera.Base
             _onDestroyed?.Invoke(this);
         }
 
-        internal AdUnit2 GetPendingAd()
+        internal ServedAd GetPendingAd()
         {
             return _adToRecreate;
         }
@@ -235,7 +235,7 @@ namespace Evmera.Base
         /// <summary>
         /// Static, so it works from the ad data alone and cannot touch this instance's fields.
         /// </summary>
-        private static void UpdateData(AdUnit2 data, bool supress = false)
+        private static void UpdateData(ServedAd data, bool supress = false)
         {
             data.View.Resume();
             if (!supress)
@@ -244,7 +244,7 @@ namespace Evmera.Base
             }
         }
 
-        private static void Release(AdUnit2 data)
+        private static void Release(ServedAd data)
         {
             if (data != null)
             {
@@ -254,7 +254,7 @@ namespace Evmera.Base
             }
         }
 
-        private void NotifyNotDestroyedOwner(AdUnit2 data)
+        private void NotifyNotDestroyedOwner(ServedAd data)
         {
             UnitShaderBase shader = _owner.Renderer.GetUnitSprite();
             shader.TransitionToTexture(data.View.GetTexture(), null);
@@ -271,7 +271,7 @@ namespace Evmera.Base
             {
                 return;
             }
-            AdUnit2 expired = _adData;
+            ServedAd expired = _adData;
             Logger.Log(string.Format(TextExpired, GetUnitName()));
             _onExpired?.Invoke(this);
             Deactivate();
@@ -325,7 +325,7 @@ namespace Evmera.Base
         /// </summary>
         private void ScheduleExpiration(int seconds)
         {
-            AdUnit2 scheduled = _adData;
+            ServedAd scheduled = _adData;
             GetDelayedActions().Enqueue(seconds, () =>
             {
                 if (_adData == scheduled)

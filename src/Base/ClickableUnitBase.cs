@@ -198,7 +198,7 @@ namespace Evmera.Base
             {
                 Application.OpenURL(pendingUrl);
                 progressListeners?.Invoke(1f);
-                AdUnit2 ad = pendingUnit.Ad.GetCurrentAd();
+                ServedAd ad = pendingUnit.Ad.GetCurrentAd();
                 RequestSender.Send<DefaultResponseModel>(RequestSender.StageActionPath,
                     new StageActionRequestModel(ad?.Id, pendingUrl, StageActionType.AdInteracted), response => { }, Logger.LogError);
             }

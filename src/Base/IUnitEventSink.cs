@@ -1,6 +1,6 @@
 using Evmera.Ads.Core;
 using Evmera.Core;
-using UnitRendererBase = Evmera.AdUnit.Renderer.UnitRenderer;
+using Evmera.AdUnit.Renderer;
 
 namespace Evmera.Base;
 
@@ -8,7 +8,7 @@ namespace Evmera.Base;
 /// Inherits IAdSelectionHandler, so every sink must also handle ad selection.
 /// </summary>
 internal interface IUnitEventSink : IAdSelectionHandler {
-	void OnAdd(UnitRendererBase renderer);
+	void OnAdd(UnitRenderer renderer);
 	void HandleEvent(AdViewBase view);
 	void Dispatch(bool flag, AdViewBase view);
 	void Discard(AdViewBase view);

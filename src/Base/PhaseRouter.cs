@@ -1,7 +1,6 @@
 using System;
 using Evmera.Core;
 using Evmera.Core2;
-using AdController = Evmera.Core.AdSelectorBase;
 namespace Evmera.Base
 {
 	internal sealed class PhaseRouter : IReloadable
@@ -10,9 +9,9 @@ namespace Evmera.Base
 		/// Static, so listeners are shared by all instances and stay registered until removed.
 		/// </summary>
 		private static Action<StateBase> phaseChanged;
-		private readonly AdController primaryController;
-		private readonly AdController secondaryController;
-		private readonly AdController fallbackController;
+		private readonly AdSelectorBase primaryController;
+		private readonly AdSelectorBase secondaryController;
+		private readonly AdSelectorBase fallbackController;
 		public static void AddPhaseListener(Action<StateBase> listener)
 		{
 			phaseChanged += listener;

@@ -9,7 +9,6 @@ using Evmera.Logging;
 using UnityEngine;
 using UnityEngine.UI;
 using Logger = Evmera.Logging.Logger;
-using ViewportCalculator = Evmera.Core.IRendererHost;
 
 namespace Evmera.AdUnit.Renderer
 {
@@ -80,9 +79,9 @@ namespace Evmera.AdUnit.Renderer
             return unitSprite;
         }
         private void SetUnitSprite(UnitShaderBase sprite) { unitSprite = sprite; }
-        private ViewportCalculator unitMesh;
-        internal ViewportCalculator GetUnitMesh() { return unitMesh; }
-        internal void SetUnitMesh(ViewportCalculator mesh) { unitMesh = mesh; }
+        private IRendererHost unitMesh;
+        internal IRendererHost GetUnitMesh() { return unitMesh; }
+        internal void SetUnitMesh(IRendererHost mesh) { unitMesh = mesh; }
         private MonoBehaviourCameraEventsManager cameraEvents;
         internal virtual void OnOwnerAssigned(BaseUnit newOwner) { owner = newOwner; }
         internal abstract void SetClickable(bool value);
@@ -205,7 +204,7 @@ namespace Evmera.AdUnit.Renderer
             {
                 return;
             }
-            ViewportCalculator batch = GetUnitMesh();
+            IRendererHost batch = GetUnitMesh();
             batch.Prepare();
             batch.Flush();
             batch.FetchUnits(states =>

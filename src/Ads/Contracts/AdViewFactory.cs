@@ -1,15 +1,14 @@
 using Evmera.DebugPanel;
 using Evmera.Utility;
-using WebViewTexture = Evmera.Ads.WebViewTextureBase;
 
 namespace Evmera.Ads.Contracts
 {
-    internal partial class AdViewFactory : IFactory<WebViewTexture, UnitRatioValue>
+    internal partial class AdViewFactory : IFactory<WebViewTextureBase, UnitRatioValue>
     {
         /// <summary>
         /// A web view texture of the ratio's base pixel size.
         /// </summary>
-        public WebViewTexture Create(UnitRatioValue input)
+        public WebViewTextureBase Create(UnitRatioValue input)
         {
             return new WebViewTextureUpdater(input, 1);
         }

@@ -30,7 +30,7 @@ namespace Evmera.Ads.Core
         /// <summary>
         /// Ads this limiter has registered and counts against the cap.
         /// </summary>
-        private static List<AdUnit2> loadedAds;
+        private static List<ServedAd> loadedAds;
 
         private static AdUnitFactory unitFactory;
 
@@ -41,7 +41,7 @@ namespace Evmera.Ads.Core
 
         static AdLimiter()
         {
-            loadedAds = new List<AdUnit2>();
+            loadedAds = new List<ServedAd>();
             unitFactory = new AdUnitFactory();
         }
 
@@ -64,13 +64,13 @@ namespace Evmera.Ads.Core
             return loadedAds.Count >= maxActiveAds;
         }
 
-        internal static AdUnit2 CreateAd(UnitConfiguration configuration, bool activate)
+        internal static ServedAd CreateAd(UnitConfiguration configuration, bool activate)
         {
             // This always returns null, whatever the configuration or activate flag.
-            return default(AdUnit2);
+            return default(ServedAd);
         }
 
-        internal static void RegisterAd(AdUnit2 ad)
+        internal static void RegisterAd(ServedAd ad)
         {
             loadedAds.Add(ad);
         }
@@ -131,7 +131,7 @@ namespace Evmera.Ads.Core
                     NotifyLimitReached();
                     return;
                 }
-                AdUnit2 ad = unitFactory.Create(model, unit);
+                ServedAd ad = unitFactory.Create(model, unit);
                 RegisterAd(ad);
                 unit.Ad.LoadAd(ad, false);
             }

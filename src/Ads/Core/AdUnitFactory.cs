@@ -9,15 +9,15 @@ namespace Evmera.Ads.Core
     /// Makes the ad for a served ad model: a banner view for the banner sizes, else a web view
     /// texture, loaded with the ad's page.
     /// </summary>
-    internal class AdUnitFactory : IFactory<AdUnit2, AdModel, BaseUnit>
+    internal class AdUnitFactory : IFactory<ServedAd, AdModel, BaseUnit>
     {
-        public AdUnit2 Create(AdModel model, BaseUnit unit)
+        public ServedAd Create(AdModel model, BaseUnit unit)
         {
             UnitRatioValue ratio = (UnitRatioValue)unit.Configuration.Ratio;
             IWebViewEvents view = new BannerFactory().Create(ratio) ?? new AdViewFactory().Create(ratio);
             ((EvmeraBase)view).Load(model.adStage.url, model.adStage.AdMarkup);
-            IInputController input = view is WebViewTextureBase texture ? new VariantUnitB(unit, texture) : (IInputController)new VariantUnitA(unit, view);
-            return new AdUnit2(model, view, new AdViewBase(model.id, unit.name, Views.EvmeraStartHandler.Session.GetAccessToken()), input);
+            IInputController input = view is WebViewTextureBase texture ? new WebViewTextureClickInput(unit, texture) : (IInputController)new WebViewClickInput(unit, view);
+            return new ServedAd(model, view, new AdViewBase(model.id, unit.name, Views.EvmeraStartHandler.Session.GetAccessToken()), input);
         }
     }
 }

@@ -1,14 +1,13 @@
 using Evmera.Ads.Contracts;
 using Evmera.Base;
 using UnityEngine;
-using WebViewTexture = Evmera.Ads.WebViewTextureBase;
 
 namespace Evmera.Ads
 {
     /// <summary>
     /// Clickable variant that holds a web view texture alongside the shared redirect logic.
     /// </summary>
-    class VariantUnitB : ClickableUnitBase
+    class WebViewTextureClickInput : ClickableUnitBase
     {
         public override void Reset()
         {
@@ -16,12 +15,12 @@ namespace Evmera.Ads
             webViewTexture.UnsubscribeClicked(Submit);
         }
 
-        WebViewTexture webViewTexture;
+        WebViewTextureBase webViewTexture;
 
         /// <summary>
         /// A click inside the page opens the destination as a click on the unit does.
         /// </summary>
-        internal VariantUnitB(BaseUnit unit, WebViewTexture webViewTexture) : base(unit)
+        internal WebViewTextureClickInput(BaseUnit unit, WebViewTextureBase webViewTexture) : base(unit)
         {
             this.webViewTexture = webViewTexture;
             webViewTexture.SubscribeClicked(Submit);

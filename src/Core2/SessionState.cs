@@ -34,7 +34,7 @@ internal static class SessionFlags {
 		Bottom = 2
 	}
 
-	public enum LogLevel2 {
+	public enum LogLevel {
 		Debug = 0,
 		Info = 1,
 		Warning = 2

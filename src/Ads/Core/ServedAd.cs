@@ -7,9 +7,9 @@ namespace Evmera.Ads.Core
     /// An ad served for a unit: its id, its destination, the web view that draws it, and how it
     /// has been seen.
     /// </summary>
-    internal class AdUnit2
+    internal class ServedAd
     {
-        internal AdUnit2(AdModel model, IWebViewEvents view, AdViewBase viewData, IInputController input)
+        internal ServedAd(AdModel model, IWebViewEvents view, AdViewBase viewData, IInputController input)
         {
             Input = input;
             Id = model.id;

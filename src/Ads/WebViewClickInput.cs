@@ -7,14 +7,14 @@ namespace Evmera.Ads
     /// <summary>
     /// Clickable variant that holds web view events alongside the shared redirect logic.
     /// </summary>
-    class VariantUnitA : ClickableUnitBase
+    class WebViewClickInput : ClickableUnitBase
     {
         IWebViewEvents webViewEvents;
 
         /// <summary>
         /// A click inside the page opens the destination as a click on the unit does.
         /// </summary>
-        internal VariantUnitA(BaseUnit unit, IWebViewEvents webViewEvents) : base(unit)
+        internal WebViewClickInput(BaseUnit unit, IWebViewEvents webViewEvents) : base(unit)
         {
             this.webViewEvents = webViewEvents;
             webViewEvents.SubscribeClicked(Submit);
