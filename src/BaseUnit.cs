@@ -52,7 +52,7 @@ namespace Evmera
             renderer.OnOwnerAssigned(this);
             renderer.SetClickable(configuration.Behavior.AllowInteraction);
             DefaultTexture = defaultTexture != null ? defaultTexture : PlaceholderProvider.GetPlaceholderTexture();
-            renderer.GetUnitSprite().TransitionToTexture(DefaultTexture, null, false);
+            renderer.GetUnitShader().TransitionToTexture(DefaultTexture, null, false);
         }
 
         /// <summary>

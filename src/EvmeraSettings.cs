@@ -151,11 +151,11 @@ namespace Evmera
             SingletonInstance.hardwareModel = value;
         }
 
-        internal static bool ReadEnableLogs() {
+        internal static bool ReadInternalLogsEnabled() {
             return internalLogsEnabled;
         }
 
-        internal static void WriteEnableLogs(bool value) {
+        internal static void WriteInternalLogsEnabled(bool value) {
             internalLogsEnabled = value;
         }
 

@@ -14,19 +14,19 @@ namespace Evmera;
 internal class MonoBehaviourCameraEventsManager : MonoBehaviour
 {
 	/// <summary>
-	/// Both session registries can be replaced only through the private setters.
+	/// Both event registries can be replaced only through the private setters.
 	/// </summary>
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 	private Action preRenderCallbacks;
 
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-	private CallbackRegistry primarySession;
+	private CallbackRegistry preRenderEvents;
 
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-	private CallbackRegistry secondarySession;
+	private CallbackRegistry destroyEvents;
 
 	/// <summary>
-	/// Raised on the primary session after the pre-render callbacks, and on the secondary one as
+	/// Raised on the pre-render registry after the pre-render callbacks, and on the destroy one as
 	/// the camera goes.
 	/// </summary>
 	internal const string PreRenderEvent = "PreRender";
@@ -47,14 +47,14 @@ internal class MonoBehaviourCameraEventsManager : MonoBehaviour
 
 	protected void Awake()
 	{
-		SetPrimarySession(new CallbackRegistry());
-		SetSecondarySession(new CallbackRegistry());
+		SetPreRenderEvents(new CallbackRegistry());
+		SetDestroyEvents(new CallbackRegistry());
 	}
 
 	protected void OnPreRender()
 	{
 		preRenderCallbacks?.Invoke();
-		GetPrimarySession().Raise(PreRenderEvent);
+		GetPreRenderEvents().Raise(PreRenderEvent);
 	}
 
 	private IEnumerator CameraEventsRoutine()
@@ -64,27 +64,27 @@ internal class MonoBehaviourCameraEventsManager : MonoBehaviour
 
 	protected void OnDestroy()
 	{
-		GetSecondarySession().Raise(DestroyEvent);
+		GetDestroyEvents().Raise(DestroyEvent);
 		preRenderCallbacks = null;
 	}
 
-	public CallbackRegistry GetPrimarySession()
+	public CallbackRegistry GetPreRenderEvents()
 	{
-		return primarySession;
+		return preRenderEvents;
 	}
 
-	private void SetPrimarySession(CallbackRegistry value)
+	private void SetPreRenderEvents(CallbackRegistry value)
 	{
-		primarySession = value;
+		preRenderEvents = value;
 	}
 
-	public CallbackRegistry GetSecondarySession()
+	public CallbackRegistry GetDestroyEvents()
 	{
-		return secondarySession;
+		return destroyEvents;
 	}
 
-	private void SetSecondarySession(CallbackRegistry value)
+	private void SetDestroyEvents(CallbackRegistry value)
 	{
-		secondarySession = value;
+		destroyEvents = value;
 	}
 }

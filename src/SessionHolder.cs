@@ -19,10 +19,10 @@ public class SessionHolder
 	private ISessionState sessionState;
 
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-	private readonly CallbackRegistry primarySession;
+	private readonly CallbackRegistry loginEvents;
 
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-	private readonly CallbackRegistry secondarySession;
+	private readonly CallbackRegistry sessionEvents;
 
 	/// <summary>
 	/// HasSession is computed on each read and is never stored.
@@ -31,19 +31,19 @@ public class SessionHolder
 
 	public SessionHolder()
 	{
-		primarySession = new CallbackRegistry();
-		secondarySession = new CallbackRegistry();
-		sessionState = new SessionInfoProvider(primarySession, secondarySession);
+		loginEvents = new CallbackRegistry();
+		sessionEvents = new CallbackRegistry();
+		sessionState = new SessionInfoProvider(loginEvents, sessionEvents);
 	}
 
-	internal CallbackRegistry GetPrimarySession()
+	internal CallbackRegistry GetLoginEvents()
 	{
-		return primarySession;
+		return loginEvents;
 	}
 
-	internal CallbackRegistry GetSecondarySession()
+	internal CallbackRegistry GetSessionEvents()
 	{
-		return secondarySession;
+		return sessionEvents;
 	}
 
 	/// <summary>
@@ -52,7 +52,7 @@ public class SessionHolder
 	/// </summary>
 	public string GetAccessToken()
 	{
-		return sessionState.GetSessionInfo().SessionId;
+		return sessionState.GetSessionInfo().AccessToken;
 	}
 
 	internal SettingsData GetSettings()
@@ -83,7 +83,7 @@ public class SessionHolder
 	/// </summary>
 	public void CreateSession()
 	{
-		new LoginRequestTask(primarySession).Run();
+		new LoginRequestTask(loginEvents).Run();
 	}
 
 	public void DestroySession()
@@ -98,7 +98,7 @@ public class SessionHolder
 
 	private void ClearSessionData()
 	{
-		secondarySession.Raise(SessionInfoProvider.SessionCleared);
+		sessionEvents.Raise(SessionInfoProvider.SessionCleared);
 	}
 
 	private void RefreshSession()

@@ -45,7 +45,7 @@ namespace Evmera.Ads
 			// The first renderer must be a UIUnitRenderer, or this cast throws
 			// InvalidCastException.
 			this.uiRenderer = (UIUnitRenderer)processor;
-			this.uiRenderer.CreateBuffer();
+			this.uiRenderer.CreateMesh();
 			this.uiRenderer.IsSampling = true;
 			Mesh mesh = this.uiRenderer.Mesh;
 			// On an early return, the three-slot arrays from ResetSamples stay in place.

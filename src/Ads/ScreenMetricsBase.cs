@@ -28,7 +28,7 @@ namespace Evmera.Ads
 			}
 			for (int i = 0; i < this.Slots.Length; i++)
 			{
-				float coverage = Mathf.Max(this.GetTransformHeight(list[i].transform), this.GetTransformWidth(list[i].transform));
+				float coverage = Mathf.Max(this.GetTransformCoverage(list[i].transform), this.GetMeshCoverage(list[i].transform));
 				this.Slots[i] = new BannerView();
 				this.Slots[i].SetLevel((int)(coverage * 100f));
 				this.Slots[i].SetVisible(coverage > 0f);
@@ -49,22 +49,22 @@ namespace Evmera.Ads
 			}
 		}
 
-		protected virtual float GetTransformHeight(Transform transform)
+		protected virtual float GetTransformCoverage(Transform transform)
 		{
 			return default(float);
 		}
 
-		protected float GetTransformWidth(Transform transform)
+		protected float GetMeshCoverage(Transform transform)
 		{
 			MeshFilter component = transform.GetComponent<MeshFilter>();
 			if (component == null || component.sharedMesh == null)
 			{
 				return 0f;
 			}
-			return this.GetBoundsHeight(component.sharedMesh.vertices, transform);
+			return this.GetMeshBoundsCoverage(component.sharedMesh.vertices, transform);
 		}
 
-		protected virtual float GetBoundsHeight(Vector3[] vertices, Transform transform)
+		protected virtual float GetMeshBoundsCoverage(Vector3[] vertices, Transform transform)
 		{
 			return default(float);
 		}

@@ -412,7 +412,7 @@ namespace Evmera.Ads
 			// Brightness is the mean of r, g and b. Dividing by 0.25 maps any brightness of 0.25
 			// or more to 1.
 			float brightness = (VisibilityCheckRenderer.readback.GetPixel(0, 0).r + VisibilityCheckRenderer.readback.GetPixel(0, 0).g + VisibilityCheckRenderer.readback.GetPixel(0, 0).b) / 3f;
-			this.gauges[0].AddCustomValue(this.RenderCamera, Mathf.Clamp01(brightness / 0.25f));
+			this.gauges[0].RecordVisibility(this.RenderCamera, Mathf.Clamp01(brightness / 0.25f));
 			// Apply uploads the read pixel so it can be inspected. This runs only in debug builds.
 			if (Debug.isDebugBuild)
 			{

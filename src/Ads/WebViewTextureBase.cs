@@ -35,7 +35,7 @@ namespace Evmera.Ads
 
         protected bool Valid => JavaObject != null && NativeRenderTexture != null;
 
-        protected WebViewTextureBase(UnitRatioValue ratio, int size) : base(ratio, size)
+        protected WebViewTextureBase(UnitRatioValue ratio, int scale) : base(ratio, scale)
         {
             JavaObject = new AndroidJavaObject(WebViewClassName);
             JavaObject.Call(InitializeMethodName, WebViewData.Width, WebViewData.Height);

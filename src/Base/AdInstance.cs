@@ -48,12 +48,12 @@ namespace Evmera.Base
         /// </summary>
         private bool _hasDestroyed;
 
-        private ServedAd _adData;
+        private ServedAd _currentAd;
 
         /// <summary>
-        /// Ad data kept aside so the unit can be given it again once the current ad is replaced.
+        /// The ad that expired, kept until the next one loads, so that load counts as a refresh.
         /// </summary>
-        private ServedAd _adToRecreate;
+        private ServedAd _expiredAd;
 
         /// <summary>
         /// Runs each ad's expiry once its session duration has passed, and its summary once
@@ -63,7 +63,7 @@ namespace Evmera.Base
 
         internal AdInstance(BaseUnit owner)
         {
-            SetBaseUnit(owner);
+            SetOwner(owner);
         }
 
         internal static void AddDestroyedHandler(Action<IUnitProvider> handler)
@@ -121,7 +121,7 @@ namespace Evmera.Base
             return _owner;
         }
 
-        private void SetBaseUnit(BaseUnit instance)
+        private void SetOwner(BaseUnit instance)
         {
             _owner = instance;
         }
@@ -136,7 +136,7 @@ namespace Evmera.Base
         /// </summary>
         internal bool IsExpired()
         {
-            return _adToRecreate != null;
+            return _expiredAd != null;
         }
 
         private void SetDestroyed(bool destroyed)
@@ -146,46 +146,46 @@ namespace Evmera.Base
 
         internal bool IsDeactivated()
         {
-            return _adData == null;
+            return _currentAd == null;
         }
 
         internal bool IsLoaded()
         {
-            return _adData != null;
+            return _currentAd != null;
         }
 
         internal ServedAd GetCurrentAd()
         {
-            return _adData;
+            return _currentAd;
         }
 
         private void SetCurrentAd(ServedAd data)
         {
-            _adData = data;
+            _currentAd = data;
         }
 
         /// <summary>
         /// Shows the ad on the unit in place of what it showed, and schedules its expiry after
-        /// the session's ad duration. With supress, the ad's view is not shown yet and no handler
+        /// the session's ad duration. With suppress, the ad's view is not shown yet and no handler
         /// hears of it.
         /// </summary>
-        internal void LoadAd(ServedAd data, bool supress)
+        internal void LoadAd(ServedAd data, bool suppress)
         {
             if (_hasDestroyed)
             {
                 return;
             }
-            bool refreshed = _adData != null || _adToRecreate != null;
-            if (_adData != null)
+            bool refreshed = _currentAd != null || _expiredAd != null;
+            if (_currentAd != null)
             {
                 Deactivate();
             }
-            _adToRecreate = null;
+            _expiredAd = null;
             SetCurrentAd(data);
-            UpdateData(data, supress);
-            NotifyNotDestroyedOwner(data);
+            StartView(data, suppress);
+            ShowAdOnUnit(data);
             ScheduleExpiration(EvmeraStartHandler.Session.GetSettings().AdSessionDuration);
-            if (supress)
+            if (suppress)
             {
                 return;
             }
@@ -204,15 +204,15 @@ namespace Evmera.Base
                 return;
             }
             SetDestroyed(true);
-            Release(_adData);
+            Release(_currentAd);
             SetCurrentAd(null);
             Logger.Log(string.Format(TextDestroyed, GetUnitName()));
             _onDestroyed?.Invoke(this);
         }
 
-        internal ServedAd GetPendingAd()
+        internal ServedAd GetExpiredAd()
         {
-            return _adToRecreate;
+            return _expiredAd;
         }
 
         /// <summary>
@@ -220,14 +220,14 @@ namespace Evmera.Base
         /// </summary>
         protected void Deactivate()
         {
-            if (_adData == null)
+            if (_currentAd == null)
             {
                 return;
             }
-            Release(_adData);
+            Release(_currentAd);
             SetCurrentAd(null);
-            _owner.Renderer.GetUnitSprite().ResetState();
-            _owner.Renderer.GetUnitSprite().TransitionToTexture(_owner.DefaultTexture, null, false);
+            _owner.Renderer.GetUnitShader().ResetState();
+            _owner.Renderer.GetUnitShader().TransitionToTexture(_owner.DefaultTexture, null, false);
             Logger.Log(string.Format(TextDeactivated, GetUnitName()));
             _onDeactivated?.Invoke(this);
         }
@@ -235,10 +235,10 @@ namespace Evmera.Base
         /// <summary>
         /// Static, so it works from the ad data alone and cannot touch this instance's fields.
         /// </summary>
-        private static void UpdateData(ServedAd data, bool supress = false)
+        private static void StartView(ServedAd data, bool suppress = false)
         {
             data.View.Resume();
-            if (!supress)
+            if (!suppress)
             {
                 data.View.Show();
             }
@@ -254,9 +254,9 @@ namespace Evmera.Base
             }
         }
 
-        private void NotifyNotDestroyedOwner(ServedAd data)
+        private void ShowAdOnUnit(ServedAd data)
         {
-            UnitShaderBase shader = _owner.Renderer.GetUnitSprite();
+            UnitShaderBase shader = _owner.Renderer.GetUnitShader();
             shader.TransitionToTexture(data.View.GetTexture(), null);
             shader.Refresh();
             ResizeUnit(_owner.Renderer.GetUnitSize());
@@ -267,21 +267,21 @@ namespace Evmera.Base
         /// </summary>
         private void ExpireAd()
         {
-            if (_adData == null || _hasDestroyed)
+            if (_currentAd == null || _hasDestroyed)
             {
                 return;
             }
-            ServedAd expired = _adData;
+            ServedAd expired = _currentAd;
             Logger.Log(string.Format(TextExpired, GetUnitName()));
             _onExpired?.Invoke(this);
             Deactivate();
-            _adToRecreate = expired;
+            _expiredAd = expired;
             AdLimiter.LoadUnit(_owner.Configuration);
         }
 
         private void ResizeUnit(Vector2 size)
         {
-            _owner.Renderer.GetUnitSprite().UpdateUnitLayout(size, _owner.Configuration.MatchWidthOrHeight);
+            _owner.Renderer.GetUnitShader().UpdateUnitLayout(size, _owner.Configuration.MatchWidthOrHeight);
         }
 
         private string GetUnitName()
@@ -325,10 +325,10 @@ namespace Evmera.Base
         /// </summary>
         private void ScheduleExpiration(int seconds)
         {
-            ServedAd scheduled = _adData;
+            ServedAd scheduled = _currentAd;
             GetDelayedActions().Enqueue(seconds, () =>
             {
-                if (_adData == scheduled)
+                if (_currentAd == scheduled)
                 {
                     ExpireAd();
                 }

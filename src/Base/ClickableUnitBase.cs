@@ -51,7 +51,7 @@ namespace Evmera.Base
 
         protected ClickableUnitBase(BaseUnit unit)
         {
-            pendingUnit = unit;
+            this.unit = unit;
             redirectionDialog = NativeRedirectionDialog;
         }
 
@@ -65,7 +65,7 @@ namespace Evmera.Base
         Action<float> progressListeners;
         public void RemoveValidator(Func<string, bool> validator) { validators -= validator; }
 
-        BaseUnit pendingUnit;
+        BaseUnit unit;
         
         INativeRedirectionDialog redirectionDialog;
 
@@ -108,7 +108,7 @@ namespace Evmera.Base
         /// </summary>
         public virtual void Submit()
         {
-            OpenDestination(pendingUnit.Ad.GetCurrentAd()?.DestinationUrl);
+            OpenDestination(unit.Ad.GetCurrentAd()?.DestinationUrl);
         }
 
         /// <summary>
@@ -128,7 +128,7 @@ namespace Evmera.Base
                 return;
             }
             lastRedirectTime = DateTime.UtcNow;
-            clickedHandlers?.Invoke(pendingUnit);
+            clickedHandlers?.Invoke(unit);
             Redirect(unitClickUrl);
         }
 
@@ -198,11 +198,11 @@ namespace Evmera.Base
             {
                 Application.OpenURL(pendingUrl);
                 progressListeners?.Invoke(1f);
-                ServedAd ad = pendingUnit.Ad.GetCurrentAd();
+                ServedAd ad = unit.Ad.GetCurrentAd();
                 RequestSender.Send<DefaultResponseModel>(RequestSender.StageActionPath,
                     new StageActionRequestModel(ad?.Id, pendingUrl, StageActionType.AdInteracted), response => { }, Logger.LogError);
             }
-            closedHandlers?.Invoke(pendingUnit);
+            closedHandlers?.Invoke(unit);
         }
     }
 }

@@ -7,8 +7,8 @@ namespace Evmera.Base
 		public override Evmera.Core.SelectionResult SelectAd(StateBase state)
 		{
 			// A direct cast throws InvalidCastException for other types; only null yields false.
-			GaugeState viewModel = (GaugeState)state;
-			return new SelectionResult(viewModel != null);
+			GaugeState gauge = (GaugeState)state;
+			return new SelectionResult(gauge != null);
 		}
 	}
 }

@@ -15,12 +15,12 @@ namespace Evmera.Base
 
 		private Sprite sprite;
 
-		private Evmera.AdUnit.Renderer.SpriteUnitRenderer spriteRenderer;
+		private Evmera.AdUnit.Renderer.SpriteUnitRenderer spriteUnitRenderer;
 
 		public SpriteUnitShader(BaseUnit unit) : base(unit)
 		{
-			this.spriteRenderer = (SpriteUnitRenderer)unit.Renderer;
-			this.sprite = this.spriteRenderer.GetSpriteRenderer().sprite;
+			this.spriteUnitRenderer = (SpriteUnitRenderer)unit.Renderer;
+			this.sprite = this.spriteUnitRenderer.GetSpriteRenderer().sprite;
 			this.UnitMaterial.shader = Resources.Load<Shader>(unit.Configuration.ShaderType == ShaderType.Lit ? LitShaderPath : SpriteUnlitShaderPath);
 		}
 
@@ -42,7 +42,7 @@ namespace Evmera.Base
 			if (texture is Texture2D texture2D && (this.sprite == null || this.sprite.texture != texture2D))
 			{
 				this.sprite = CreateSprite(texture2D);
-				this.spriteRenderer.GetSpriteRenderer().sprite = this.sprite;
+				this.spriteUnitRenderer.GetSpriteRenderer().sprite = this.sprite;
 			}
 		}
 

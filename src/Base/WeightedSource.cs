@@ -7,8 +7,8 @@ namespace Evmera.Base
 		public override Evmera.Core.SelectionResult SelectAd(StateBase state)
 		{
 			// A direct cast throws InvalidCastException for other types; only null yields false.
-			SampleState viewModel = (SampleState)state;
-			return new SelectionResult(viewModel != null);
+			SampleState sample = (SampleState)state;
+			return new SelectionResult(sample != null);
 		}
 	}
 }

@@ -39,11 +39,11 @@ namespace Evmera.Core
 			float screenArea = Screen.width * Screen.height;
 			for (int i = 0; i < count; i++)
 			{
-				float scale = GetCellScale(cellRenderers[i]);
+				float scale = GetCellArea(cellRenderers[i]);
 				areas[i] = GetCellRect(cellRenderers[i]);
 				cells[i] = new TCell();
 				cells[i].SetVisible(scale > 0f);
-				cells[i].SetPriority(GetCellIndex(cellRenderers[i]));
+				cells[i].SetPriority(GetCellPriority(cellRenderers[i]));
 				cells[i].SetLevel((int)(100f * Mathf.Clamp01(scale / screenArea)));
 			}
 			LayoutCells(areas, cells);
@@ -52,11 +52,11 @@ namespace Evmera.Core
 
 		protected abstract void LayoutCells(Rect[] areas, TCell[] cells);
 
-		protected abstract float GetCellScale(TRenderer renderer);
+		protected abstract float GetCellArea(TRenderer renderer);
 
 		protected abstract Rect GetCellRect(TRenderer renderer);
 
-		protected virtual int GetCellIndex(TRenderer renderer)
+		protected virtual int GetCellPriority(TRenderer renderer)
 		{
 			return renderer.MeshIndex;
 		}

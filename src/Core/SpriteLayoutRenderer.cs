@@ -36,7 +36,7 @@ namespace Evmera.Core
 		/// The scale is an area. It uses the mask's texture rect when a mask is set, and a null
 		/// renderer scores 0.
 		/// </summary>
-		protected override float GetCellScale(SpriteUnitRenderer renderer)
+		protected override float GetCellArea(SpriteUnitRenderer renderer)
 		{
 			if (renderer == null)
 			{
@@ -52,7 +52,7 @@ namespace Evmera.Core
 
 		protected override Rect GetCellRect(SpriteUnitRenderer renderer)
 		{
-			UnityEngine.Rect worldRect = renderer.WorldRect;
+			UnityEngine.Rect worldRect = renderer.ScreenRect;
 			if (renderer.mask == null)
 			{
 				return worldRect;

@@ -32,7 +32,7 @@ namespace Evmera.Core
 		/// at the end. Indices are read in threes from submesh 0, so their count must be a multiple
 		/// of 3.
 		/// </summary>
-		protected override int GetCellIndex(UIUnitRenderer renderer)
+		protected override int GetCellPriority(UIUnitRenderer renderer)
 		{
 			if (renderer == null || renderer.Mesh == null)
 			{
@@ -104,7 +104,7 @@ namespace Evmera.Core
 			return (int)(total / 2L);
 		}
 
-		protected override float GetCellScale(UIUnitRenderer renderer)
+		protected override float GetCellArea(UIUnitRenderer renderer)
 		{
 			if (renderer.Mesh == null)
 			{

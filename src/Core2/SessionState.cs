@@ -13,7 +13,7 @@ internal interface ISessionState {
 /// UpdateSessionInfo.
 /// </summary>
 internal struct SessionInfo {
-	public string SessionId;
+	public string AccessToken;
 	public SettingsData Settings;
 	public LocalizationData Localization;
 	public LogSettingsModel LogSettings;

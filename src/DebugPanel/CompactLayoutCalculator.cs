@@ -18,7 +18,7 @@ namespace Evmera.DebugPanel
 
 		private const float CoverageWeight = 0.034f;
 
-		protected override float GetTransformHeight(Transform transform)
+		protected override float GetTransformCoverage(Transform transform)
 		{
 			return this.ComputeFacingCoverage(transform);
 		}
@@ -42,7 +42,7 @@ namespace Evmera.DebugPanel
 			return clampedFalloff * clampedCoverage;
 		}
 
-		protected override float GetBoundsHeight(Vector3[] vertices, Transform transform)
+		protected override float GetMeshBoundsCoverage(Vector3[] vertices, Transform transform)
 		{
 			// An empty mesh gives no bounds and scores 0.
 			if (vertices.Length == 0)

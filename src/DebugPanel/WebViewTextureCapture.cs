@@ -8,7 +8,7 @@ namespace Evmera.DebugPanel
     /// </summary>
     internal class WebViewTextureCapture : WebViewTextureBase
     {
-        public WebViewTextureCapture(UnitRatioValue ratio, int size) : base(ratio, size)
+        public WebViewTextureCapture(UnitRatioValue ratio, int scale) : base(ratio, scale)
         {
         }
 

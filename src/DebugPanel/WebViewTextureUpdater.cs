@@ -8,7 +8,7 @@ namespace Evmera.DebugPanel
     /// </summary>
     internal class WebViewTextureUpdater : WebViewTextureBase
     {
-        public WebViewTextureUpdater(UnitRatioValue ratio, int size) : base(ratio, size)
+        public WebViewTextureUpdater(UnitRatioValue ratio, int scale) : base(ratio, scale)
         {
         }
 

@@ -39,7 +39,7 @@ namespace Evmera.AdDebug.Views
                     // The recycled node becomes First, so the newest entry is always at the front.
                     SetNodeText (this.RecycleLastNode (), entries[index]);
                 }
-                else if (!this.ShouldTrim ())
+                else if (!this.IsEmpty ())
                 {
                     // New lines clone the current first Text as a template; on an empty list
                     // nothing is added because there is no template.
@@ -53,7 +53,7 @@ namespace Evmera.AdDebug.Views
 
         public virtual void AddEntry(string entry)
         {
-            if (this.ShouldTrim ())
+            if (this.IsEmpty ())
                 return;
 
             // Appends to the newest line rather than starting a new one.
@@ -79,10 +79,9 @@ namespace Evmera.AdDebug.Views
         }
 
         /// <summary>
-        /// Despite the name, true means the list is empty; a null list is recreated first so
-        /// callers never see null.
+        /// A null list is recreated first, so callers never see null.
         /// </summary>
-        protected bool ShouldTrim()
+        protected bool IsEmpty()
         {
             if (this.LogTexts == null)
                 this.LogTexts = new LinkedList<Text>();

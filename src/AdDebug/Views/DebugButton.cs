@@ -41,7 +41,7 @@ namespace Evmera.AdDebug.Views
             this.IsHighlighted = false;
         }
 
-        public void SetHighlighted(bool enabled)
+        public void SetEnabled(bool enabled)
         {
             // Toggles the component along with both visuals; unbound views are skipped.
             base.enabled = enabled;

@@ -13,7 +13,7 @@ namespace Evmera.AdDebug.Views
         /// <summary>
         /// Raised on Refresh; layout is resized only when someone is listening.
         /// </summary>
-        public event Action Closed;
+        public event Action Refreshed;
 
         public RectTransform ContentRect { get; private set; }
 
@@ -31,9 +31,9 @@ namespace Evmera.AdDebug.Views
 
         public override void Refresh()
         {
-            if (Closed != null)
+            if (Refreshed != null)
             {
-                Closed ();
+                Refreshed ();
                 this.UpdateLayout();
             }
         }

@@ -49,12 +49,12 @@ namespace Evmera.AdUnit.Renderer {
     /// <summary>
     /// The sprite's size on the screen, in pixels.
     /// </summary>
-    internal Vector2 Size => WorldRect.size;
+    internal Vector2 Size => ScreenRect.size;
 
     /// <summary>
     /// The sprite's rect on the screen, in pixels, as the main camera projects its world rect.
     /// </summary>
-    internal Rect WorldRect {
+    internal Rect ScreenRect {
       get {
         Camera camera = EvmeraSettings.ReadMainCamera();
         if (camera == null) {
@@ -78,7 +78,7 @@ namespace Evmera.AdUnit.Renderer {
     }
 
     internal float BottomY(float z) {
-      return WorldRect.yMin;
+      return ScreenRect.yMin;
     }
 
     internal float UnitSpaceOffsetX(float v, float z) {

@@ -18,7 +18,7 @@ namespace Evmera.AdUnit.Renderer {
     /// <summary>
     /// The unit's quad in screen pixels, around its pivot; built on first use.
     /// </summary>
-    internal Mesh Mesh => mesh != null ? mesh : CreateBuffer();
+    internal Mesh Mesh => mesh != null ? mesh : CreateMesh();
 
     /// <summary>
     /// The unit on the screen, in pixels: its pivot's position and its size.
@@ -33,7 +33,7 @@ namespace Evmera.AdUnit.Renderer {
     /// <summary>
     /// Builds the unit's quad from its current size.
     /// </summary>
-    internal Mesh CreateBuffer() {
+    internal Mesh CreateMesh() {
       Vector2 half = GetUnitSize() * 0.5f;
       mesh = new Mesh {
         vertices = new[] {
@@ -83,7 +83,7 @@ namespace Evmera.AdUnit.Renderer {
       base.OnOwnerAssigned(unit);
       SetRawImage(GetComponent<RawImage>());
       SetRectTransform(GetComponent<RectTransform>());
-      CreateBuffer();
+      CreateMesh();
     }
 
     internal override void SetClickable(bool clickable) {

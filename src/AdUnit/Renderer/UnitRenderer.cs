@@ -66,22 +66,22 @@ namespace Evmera.AdUnit.Renderer
         /// The unit's size around its pivot, flat in local space.
         /// </summary>
         internal Bounds LocalBounds => new Bounds(Vector3.zero, GetUnitSize());
-        private UnitShaderBase unitSprite;
+        private UnitShaderBase unitShader;
         /// <summary>
         /// The shader that shows the unit's texture, made for the owner on first use.
         /// </summary>
-        internal UnitShaderBase GetUnitSprite()
+        internal UnitShaderBase GetUnitShader()
         {
-            if (unitSprite == null && owner != null)
+            if (unitShader == null && owner != null)
             {
-                SetUnitSprite(new UnitShaderFactory().Create(owner));
+                SetUnitShader(new UnitShaderFactory().Create(owner));
             }
-            return unitSprite;
+            return unitShader;
         }
-        private void SetUnitSprite(UnitShaderBase sprite) { unitSprite = sprite; }
-        private IRendererHost unitMesh;
-        internal IRendererHost GetUnitMesh() { return unitMesh; }
-        internal void SetUnitMesh(IRendererHost mesh) { unitMesh = mesh; }
+        private void SetUnitShader(UnitShaderBase shader) { unitShader = shader; }
+        private IRendererHost batch;
+        internal IRendererHost GetBatch() { return batch; }
+        internal void SetBatch(IRendererHost batch) { this.batch = batch; }
         private MonoBehaviourCameraEventsManager cameraEvents;
         internal virtual void OnOwnerAssigned(BaseUnit newOwner) { owner = newOwner; }
         internal abstract void SetClickable(bool value);
@@ -92,7 +92,7 @@ namespace Evmera.AdUnit.Renderer
         /// displayed while its image is enabled and active, and gets each frame what a renderer
         /// would.
         /// </summary>
-        internal void UpdateHandleRendering()
+        internal void UpdateUIVisibility()
         {
             if (!(this is UIUnitRenderer uiRenderer))
             {
@@ -140,7 +140,7 @@ namespace Evmera.AdUnit.Renderer
         /// </summary>
         protected void OnBecameInvisible()
         {
-            HandleRenderingOnDisable();
+            CancelPendingRendering();
             isVisible = false;
             Logger.Log(string.Format(InvisibleMessage, GetLabel()));
             visibilityChanged?.Invoke(owner);
@@ -155,7 +155,7 @@ namespace Evmera.AdUnit.Renderer
             {
                 return;
             }
-            GetUnitSprite().TextureTransitionUpdate();
+            GetUnitShader().TextureTransitionUpdate();
             owner.Ad.GetCurrentAd()?.View.Update();
         }
 
@@ -165,7 +165,7 @@ namespace Evmera.AdUnit.Renderer
         /// </summary>
         protected void LateUpdate()
         {
-            UpdateHandleRendering();
+            UpdateUIVisibility();
         }
 
         /// <summary>
@@ -179,10 +179,10 @@ namespace Evmera.AdUnit.Renderer
             {
                 return;
             }
-            if (GetUnitMesh() == null)
+            if (GetBatch() == null)
             {
-                SetUnitMesh(BatchFactory.CreateBatch(GetRenderType()));
-                GetUnitMesh().RenderWith(new List<UnitRenderer> { this }, camera);
+                SetBatch(BatchFactory.CreateBatch(GetRenderType()));
+                GetBatch().RenderWith(new List<UnitRenderer> { this }, camera);
             }
             cameraEvents = camera.GetComponent<MonoBehaviourCameraEventsManager>();
             if (cameraEvents == null)
@@ -199,12 +199,12 @@ namespace Evmera.AdUnit.Renderer
         /// </summary>
         void ProcessPendingRendering()
         {
-            HandleRenderingOnDisable();
+            CancelPendingRendering();
             if (owner == null || !owner.Ad.IsLoaded())
             {
                 return;
             }
-            IRendererHost batch = GetUnitMesh();
+            IRendererHost batch = GetBatch();
             batch.Prepare();
             batch.Flush();
             batch.FetchUnits(states =>
@@ -225,7 +225,7 @@ namespace Evmera.AdUnit.Renderer
         /// <summary>
         /// Drops the measure that was waiting for the camera.
         /// </summary>
-        internal void HandleRenderingOnDisable()
+        internal void CancelPendingRendering()
         {
             if (cameraEvents != null)
             {

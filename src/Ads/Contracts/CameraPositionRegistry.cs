@@ -7,7 +7,7 @@ namespace Evmera.Ads.Contracts
     /// </summary>
     static class CameraPositionRegistry
     {
-        internal static TriggerAreaStore RenderState { get; private set; }
+        internal static TriggerAreaStore TriggerAreas { get; private set; }
 
         internal static CameraPositionHolder PositionHolder { get; private set; }
 
@@ -16,9 +16,9 @@ namespace Evmera.Ads.Contracts
         /// </summary>
         internal static void ResetAll()
         {
-            RenderState = new TriggerAreaStore();
+            TriggerAreas = new TriggerAreaStore();
             PositionHolder = new CameraPositionHolder();
-            PositionHolder.PositionChanged += RenderState.Check;
+            PositionHolder.PositionChanged += TriggerAreas.Check;
         }
     }
 }

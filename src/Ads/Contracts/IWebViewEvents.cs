@@ -16,8 +16,8 @@ namespace Evmera.Ads.Contracts
         void UnsubscribeReceiveError(Action handler);
         void SubscribeTextureCheckPassed(Action handler);
         void UnsubscribeTextureCheckPassed(Action handler);
-        void SubscribeHtmlLoadTimeout(Action value);
-        void UnsubscribeHtmlLoadTimeout(Action value);
+        void SubscribeHtmlLoadTimeout(Action handler);
+        void UnsubscribeHtmlLoadTimeout(Action handler);
         void SubscribePageStarted(Action handler);
         void UnsubscribePageStarted(Action handler);
         void SubscribeLoaded(Action handler);

@@ -13,7 +13,7 @@ internal interface IInputController {
 	void RemoveProgressListener(Action<float> listener);
 	void Reset();
 	void Submit();
-	void Move(Vector2 delta);
+	void Move(Vector2 position);
 }
 
 internal interface IUnitProvider {

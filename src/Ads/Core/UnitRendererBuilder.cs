@@ -59,7 +59,7 @@ namespace Evmera.Ads.Core
 
         static UnitRenderer CreateSpriteRenderer(GameObject gameObject, ViewData viewData, ShaderType shaderType)
         {
-            GetOrAddComponent<SpriteRenderer>(gameObject).sharedMaterial = new Material(Resources.Load<Material>(GetShaderPath(shaderType, SpriteMaterialName)));
+            GetOrAddComponent<SpriteRenderer>(gameObject).sharedMaterial = new Material(Resources.Load<Material>(GetMaterialPath(shaderType, SpriteMaterialName)));
             GetOrAddComponent<BoxCollider2D>(gameObject);
             return GetOrAddComponent<SpriteUnitRenderer>(gameObject);
         }
@@ -69,17 +69,17 @@ namespace Evmera.Ads.Core
             switch (unitRatio)
             {
                 case UnitRatio.Portrait:
-                    return GetShaderPath(shaderType, PortraitMaterialName);
+                    return GetMaterialPath(shaderType, PortraitMaterialName);
                 case UnitRatio.Landscape:
-                    return GetShaderPath(shaderType, LandscapeMaterialName);
+                    return GetMaterialPath(shaderType, LandscapeMaterialName);
                 case UnitRatio.WideLandscape:
-                    return GetShaderPath(shaderType, WideLandscapeMaterialName);
+                    return GetMaterialPath(shaderType, WideLandscapeMaterialName);
                 default:
-                    return GetShaderPath(shaderType, BoxMaterialName);
+                    return GetMaterialPath(shaderType, BoxMaterialName);
             }
         }
 
-        static string GetShaderPath(ShaderType shaderType, string path)
+        static string GetMaterialPath(ShaderType shaderType, string path)
         {
             return (shaderType == ShaderType.Lit ? LitMaterialsPath : UnlitMaterialsPath) + path;
         }

@@ -10,7 +10,7 @@ namespace Evmera.Ads.Views
     {
         private const int MaxBufferSize = 128 * 1024;
 
-        internal static event Action<bool> VisibilityChanged;
+        internal static event Action<bool> RecordingChanged;
 
         private static int bufferCount;
         private static bool isRecording;
@@ -29,8 +29,8 @@ namespace Evmera.Ads.Views
                 // Only real changes notify, so setting the same value twice raises no event.
                 if (isRecording == value) return;
                 isRecording = value;
-                if (VisibilityChanged != null)
-                    VisibilityChanged(isRecording);
+                if (RecordingChanged != null)
+                    RecordingChanged(isRecording);
             }
         }
     }

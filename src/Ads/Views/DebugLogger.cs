@@ -80,8 +80,6 @@ namespace Evmera.Ads.Views
 
         private static void OnLogMessageReceived(string logString, string stackTrace, LogType type)
         {
-            // The logType passed here is always the fixed package label, never the engine's
-            // LogType; that value is mapped separately into severity.
             Log(logString, "Unity SDK", stackTrace, ToLogLevel(type));
         }
 
@@ -152,9 +150,9 @@ namespace Evmera.Ads.Views
         /// Buffers the entry: the package and version, the message and its stack trace. Text with
         /// a NUL, or that would take the buffer past the session's size limit, is dropped.
         /// </summary>
-        private static void LogWithStackTrace(string message, string stackTrace, string logType, LogLevel severity)
+        private static void LogWithStackTrace(string message, string stackTrace, string source, LogLevel severity)
         {
-            string text = logType + " " + sdkVersion + ": " + message;
+            string text = source + " " + sdkVersion + ": " + message;
             if (!string.IsNullOrEmpty(stackTrace))
             {
                 text += StacktraceSeparator + stackTrace;
@@ -176,13 +174,13 @@ namespace Evmera.Ads.Views
         /// <summary>
         /// Takes entries at or above the server level while logging is possible.
         /// </summary>
-        internal static void Log(string message, string logType, string stackTrace, LogLevel severity)
+        internal static void Log(string message, string source, string stackTrace, LogLevel severity)
         {
             if (severity < minimumServerLevel || !CanLog())
             {
                 return;
             }
-            LogWithStackTrace(message, stackTrace, logType, severity);
+            LogWithStackTrace(message, stackTrace, source, severity);
         }
 
         private static bool IsReady()

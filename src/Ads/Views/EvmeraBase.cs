@@ -140,14 +140,14 @@ namespace Evmera.Ads.Views
             this.textureCheckPassed = (Action)Delegate.Remove(this.textureCheckPassed, handler);
         }
 
-        public void SubscribeHtmlLoadTimeout(Action value)
+        public void SubscribeHtmlLoadTimeout(Action handler)
         {
-            this.htmlLoadTimeout = (Action)Delegate.Combine(this.htmlLoadTimeout, value);
+            this.htmlLoadTimeout = (Action)Delegate.Combine(this.htmlLoadTimeout, handler);
         }
 
-        public void UnsubscribeHtmlLoadTimeout(Action value)
+        public void UnsubscribeHtmlLoadTimeout(Action handler)
         {
-            this.htmlLoadTimeout = (Action)Delegate.Remove(this.htmlLoadTimeout, value);
+            this.htmlLoadTimeout = (Action)Delegate.Remove(this.htmlLoadTimeout, handler);
         }
 
         /// <summary>
@@ -203,14 +203,14 @@ namespace Evmera.Ads.Views
 
         /// <summary>
         /// This only reports the stored static counter. Nothing in this class changes it except
-        /// RemoveInstance, which overwrites it with the given value.
+        /// SetInstanceCount, which overwrites it with the given value.
         /// </summary>
         public static int CountInstances()
         {
             return instanceCount;
         }
 
-        protected static void RemoveInstance(int count)
+        protected static void SetInstanceCount(int count)
         {
             instanceCount = count;
         }
@@ -260,7 +260,7 @@ namespace Evmera.Ads.Views
         {
         }
 
-        public virtual void TextureUpdateAvalable()
+        public virtual void TextureUpdateAvailable()
         {
         }
 

@@ -78,7 +78,7 @@ namespace Evmera.Ads.Views
                 DebugLogger.Initialize();
                 UnitRenderer.SubscribeUnitVisibility(OnUnitVisibilityChanged);
                 // Units that became visible before the session opened get their ads once it has.
-                Session.GetPrimarySession().Add(LoginRequestTask.Completed, (Action<LoginRequestTask.LoginResult>)(result => BaseUnit.Units.ForEach(OnUnitVisibilityChanged)));
+                Session.GetLoginEvents().Add(LoginRequestTask.Completed, (Action<LoginRequestTask.LoginResult>)(result => BaseUnit.Units.ForEach(OnUnitVisibilityChanged)));
                 CameraPositionRegistry.ResetAll();
                 if (EvmeraSettings.IsAPIKeyValid)
                 {
@@ -111,7 +111,7 @@ namespace Evmera.Ads.Views
                 float radius = Mathf.Max(size.x, size.y) / Session.GetSettings().MinTriggerSphereUnitSize;
                 if (!CameraPositionHolder.IsObjectInTriggerArea(unit.transform.position, radius))
                 {
-                    CameraPositionRegistry.RenderState.Add(unit, radius, () => OnUnitVisibilityChanged(unit));
+                    CameraPositionRegistry.TriggerAreas.Add(unit, radius, () => OnUnitVisibilityChanged(unit));
                     return;
                 }
             }

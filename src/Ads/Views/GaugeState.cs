@@ -33,7 +33,7 @@ namespace Evmera.Ads.Views
         /// Records a visibility read back for the camera, from 0 to 1, as the gauge's scale and
         /// as its level in percent.
         /// </summary>
-        public void AddCustomValue(Camera camera, float value)
+        public void RecordVisibility(Camera camera, float value)
 		{
             SetScale(value);
             SetCount(count + 1);

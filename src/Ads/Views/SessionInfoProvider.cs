@@ -13,47 +13,47 @@ internal sealed class SessionInfoProvider : ISessionState
 	/// <summary>
 	/// Both registries are readonly and can only be assigned in a constructor.
 	/// </summary>
-	private readonly CallbackRegistry primarySession;
+	private readonly CallbackRegistry loginEvents;
 
-	private readonly CallbackRegistry secondarySession;
+	private readonly CallbackRegistry sessionEvents;
 
 	private SessionInfo sessionInfo;
 
 	/// <summary>
-	/// Raised on the secondary registry when the session is closed.
+	/// Raised on the session registry when the session is closed.
 	/// </summary>
 	internal const string SessionCleared = "SessionCleared";
 
 	private const string LoginErrorMessage = "Evmera session could not be opened: {0}";
 
 	/// <summary>
-	/// The login's steps arrive through the primary registry, the session's end through the
-	/// secondary one.
+	/// The login's steps arrive through the login registry, the session's end through the
+	/// session one.
 	/// </summary>
-	internal SessionInfoProvider(CallbackRegistry primarySession, CallbackRegistry secondarySession)
+	internal SessionInfoProvider(CallbackRegistry loginEvents, CallbackRegistry sessionEvents)
 	{
-		this.primarySession = primarySession;
-		this.secondarySession = secondarySession;
+		this.loginEvents = loginEvents;
+		this.sessionEvents = sessionEvents;
 		SubscribeEvents();
 	}
 
-	private CallbackRegistry GetPrimarySession()
+	private CallbackRegistry GetLoginEvents()
 	{
-		return primarySession;
+		return loginEvents;
 	}
 
-	private CallbackRegistry GetSecondarySession()
+	private CallbackRegistry GetSessionEvents()
 	{
-		return secondarySession;
+		return sessionEvents;
 	}
 
 	private void SubscribeEvents()
 	{
-		GetPrimarySession().Add(LoginRequestTask.Started, (Action)OnLoginStarted);
-		GetPrimarySession().Add(LoginRequestTask.Completed, (Action<LoginRequestTask.LoginResult>)OnLoginCompleted);
-		GetPrimarySession().Add(LoginRequestTask.Failed, (Action)OnLoginFailed);
-		GetPrimarySession().Add(LoginRequestTask.Error, (Action<string>)OnLoginError);
-		GetSecondarySession().Add(SessionCleared, (Action)OnSessionCleared);
+		GetLoginEvents().Add(LoginRequestTask.Started, (Action)OnLoginStarted);
+		GetLoginEvents().Add(LoginRequestTask.Completed, (Action<LoginRequestTask.LoginResult>)OnLoginCompleted);
+		GetLoginEvents().Add(LoginRequestTask.Failed, (Action)OnLoginFailed);
+		GetLoginEvents().Add(LoginRequestTask.Error, (Action<string>)OnLoginError);
+		GetSessionEvents().Add(SessionCleared, (Action)OnSessionCleared);
 	}
 
 	private void UnsubscribeEvents()
@@ -90,7 +90,7 @@ internal sealed class SessionInfoProvider : ISessionState
 	{
 		UpdateSessionInfo(new SessionInfo
 		{
-			SessionId = result.AccessToken,
+			AccessToken = result.AccessToken,
 			Settings = result.Settings,
 			Localization = result.Localization,
 			LogSettings = result.LogSettings,

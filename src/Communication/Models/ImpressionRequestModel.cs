@@ -18,13 +18,13 @@ namespace Evmera.Communication.Models
 		public string adPlacementId { get; set; }
 
 		/// <summary>
-		/// The signed base is built from sessionData.AccessToken, so sessionData must not be null.
+		/// The signed base is built from adView.AccessToken, so adView must not be null.
 		/// </summary>
-		public ImpressionRequestModel(AdViewBase sessionData) : base(sessionData.AccessToken)
+		public ImpressionRequestModel(AdViewBase adView) : base(adView.AccessToken)
 		{
-			adId = sessionData.AdId;
-			fovCoverage = sessionData.AverageCoverage;
-			adPlacementId = sessionData.PlacementId;
+			adId = adView.AdId;
+			fovCoverage = adView.AverageCoverage;
+			adPlacementId = adView.PlacementId;
 		}
 	}
 }

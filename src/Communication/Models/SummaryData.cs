@@ -26,17 +26,17 @@ namespace Evmera.Communication.Models
         /// needs before it can assign them.
         /// Times are in milliseconds; the web view has shown the ad for as long as it has lived.
         /// </summary>
-        public SummaryData(AdViewBase sessionData) : this()
+        public SummaryData(AdViewBase adView) : this()
 		{
-			adId = sessionData.AdId;
-			totalViewTime = (long)(sessionData.ViewTime * 1000f);
-			totalLiveTime = (long)(sessionData.LiveTime * 1000f);
-			totalRenderedOnScreenTime = (long)(sessionData.RenderedTime * 1000f);
-			lengthOfRegisteredViewSegment = (long)(sessionData.LongestViewSegment * 1000f);
+			adId = adView.AdId;
+			totalViewTime = (long)(adView.ViewTime * 1000f);
+			totalLiveTime = (long)(adView.LiveTime * 1000f);
+			totalRenderedOnScreenTime = (long)(adView.RenderedTime * 1000f);
+			lengthOfRegisteredViewSegment = (long)(adView.LongestViewSegment * 1000f);
 			totalTimeInWebView = totalLiveTime;
-			averageFOV = sessionData.AverageCoverage;
-			maxFOV = sessionData.MaxCoverage;
-			bounceBack = sessionData.BounceBacks;
+			averageFOV = adView.AverageCoverage;
+			maxFOV = adView.MaxCoverage;
+			bounceBack = adView.BounceBacks;
 		}
     }
 }

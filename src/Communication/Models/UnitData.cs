@@ -27,9 +27,9 @@ namespace Evmera.Communication.Models
 			adPlacementId = unit.name;
 		}
 
-		public UnitData(int adId, AdUnit.UnitConfiguration unitConfiguration) : this()
+		public UnitData(int unitId, AdUnit.UnitConfiguration unitConfiguration) : this()
 		{
-			adUnitId = adId;
+			adUnitId = unitId;
 			unitType = GetUnitTypeString(unitConfiguration.GetUnitType());
 			ratioId = GetRatioId(unitConfiguration);
 			allowInteraction = unitConfiguration.Behavior.AllowInteraction;
