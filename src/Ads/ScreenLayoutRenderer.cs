@@ -35,8 +35,8 @@ namespace Evmera.Ads
 
 		private void ResetSamples()
 		{
-			this.samples = new SampleState[3];
-			this.sampleOrder = new int[3];
+			this.samples = new SampleState[SampleCount];
+			this.sampleOrder = new int[SampleCount];
 			this.sampleCounter = 0;
 		}
 
@@ -71,13 +71,13 @@ namespace Evmera.Ads
 				// followed by x and y.
 				this.AddSample(new float[]
 				{
-					(float)indices[i + 2],
+					indices[i + 2],
 					vertices[indices[i + 2]].x,
 					vertices[indices[i + 2]].y,
-					(float)indices[i + 1],
+					indices[i + 1],
 					vertices[indices[i + 1]].x,
 					vertices[indices[i + 1]].y,
-					(float)indices[i],
+					indices[i],
 					vertices[indices[i]].x,
 					vertices[indices[i]].y
 				}, false);

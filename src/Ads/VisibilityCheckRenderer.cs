@@ -101,9 +101,8 @@ namespace Evmera.Ads
 				for (int i = 0; i < count; i++)
 				{
 					Bounds localBounds = renderers[i].LocalBounds;
-					if (renderers[i] is SpriteUnitRenderer)
+					if (renderers[i] is SpriteUnitRenderer spriteUnitRenderer)
 					{
-						SpriteUnitRenderer spriteUnitRenderer = (SpriteUnitRenderer)renderers[i];
 						UnityEngine.Rect rect = default(UnityEngine.Rect);
 						// A flip swaps min and max, which leaves a negative width or height in the
 						// rect.
@@ -135,15 +134,14 @@ namespace Evmera.Ads
 							rect.height,
 							localBounds.min.z,
 							localBounds.max.z,
-							(float)spriteUnitRenderer.MeshIndex,
-							(float)spriteUnitRenderer.MeshIndex
+							spriteUnitRenderer.MeshIndex,
+							spriteUnitRenderer.MeshIndex
 						}, true);
 					}
 					else
 					{
-						if (renderers[i] is UIUnitRenderer)
+						if (renderers[i] is UIUnitRenderer uiUnitRenderer)
 						{
-							UIUnitRenderer uiUnitRenderer = (UIUnitRenderer)renderers[i];
 							UnityEngine.Rect screenRect = uiUnitRenderer.ScreenRect;
 							// UI bounds are shifted back by half the local size from the screen
 							// rect position.
@@ -155,8 +153,8 @@ namespace Evmera.Ads
 								screenRect.height,
 								localBounds.min.z,
 								localBounds.max.z,
-								(float)uiUnitRenderer.MeshIndex,
-								(float)uiUnitRenderer.MeshIndex
+								uiUnitRenderer.MeshIndex,
+								uiUnitRenderer.MeshIndex
 							}, true);
 							continue;
 						}
@@ -168,8 +166,8 @@ namespace Evmera.Ads
 							localBounds.size.y,
 							localBounds.min.z,
 							localBounds.max.z,
-							(float)renderers[i].MeshIndex,
-							(float)renderers[i].MeshIndex
+							renderers[i].MeshIndex,
+							renderers[i].MeshIndex
 						}, false);
 					}
 				}
@@ -192,11 +190,10 @@ namespace Evmera.Ads
 					// The cast truncates toward zero, so meshIndex comes out as -1, 0 or 1.
 					this.gauges[i].meshIndex = (int)transform.position.normalized.x;
 				}
-				float deltaTime = Time.deltaTime;
-				VisibilityCheckRenderer.visibilityShader.SetFloat("deltaTime", deltaTime);
+				VisibilityCheckRenderer.visibilityShader.SetFloat("deltaTime", Time.deltaTime);
 				// Six command buffers, one for each PassStage value, are cleared before recording
 				// begins.
-				for (int j = 0; j < 6; j++)
+				for (int j = 0; j <= LastStageIndex; j++)
 				{
 					VisibilityCheckRenderer.commandBuffers[j].Clear();
 				}
@@ -212,18 +209,18 @@ namespace Evmera.Ads
 					// parameters are set and dispatched on the shader at once.
 					if (isActiveAndEnabled)
 					{
-						VisibilityCheckRenderer.commandBuffers[(int)inputStage].SetComputeBufferParam(VisibilityCheckRenderer.visibilityShader, 2, "bufferOut", VisibilityCheckRenderer.buffers[(int)inputStage]);
+						VisibilityCheckRenderer.commandBuffers[(int)inputStage].SetComputeBufferParam(VisibilityCheckRenderer.visibilityShader, 2, BufferOutName, VisibilityCheckRenderer.buffers[(int)inputStage]);
 					}
 					else
 					{
-						VisibilityCheckRenderer.visibilityShader.SetBuffer(2, "bufferOut", VisibilityCheckRenderer.buffers[(int)inputStage]);
+						VisibilityCheckRenderer.visibilityShader.SetBuffer(2, BufferOutName, VisibilityCheckRenderer.buffers[(int)inputStage]);
 					}
-					VisibilityCheckRenderer.commandBuffers[(int)inputStage].SetComputeTextureParam(VisibilityCheckRenderer.visibilityShader, 2, "bufferIn", this.gauges[0].cacheData);
+					VisibilityCheckRenderer.commandBuffers[(int)inputStage].SetComputeTextureParam(VisibilityCheckRenderer.visibilityShader, 2, BufferInName, this.gauges[0].cacheData);
 					if (!isActiveAndEnabled)
 					{
-						VisibilityCheckRenderer.visibilityShader.SetTexture(2, "bufferIn", this.gauges[0].cacheData);
+						VisibilityCheckRenderer.visibilityShader.SetTexture(2, BufferInName, this.gauges[0].cacheData);
 					}
-					VisibilityCheckRenderer.visibilityShader.SetTexture(2, "textureWorld", this.gauges[0].cacheTextureWorld);
+					VisibilityCheckRenderer.visibilityShader.SetTexture(2, TextureWorldName, this.gauges[0].cacheTextureWorld);
 					if (isActiveAndEnabled)
 					{
 						VisibilityCheckRenderer.commandBuffers[(int)inputStage].DispatchCompute(VisibilityCheckRenderer.visibilityShader, 2, 1, 1, 1);
@@ -234,15 +231,15 @@ namespace Evmera.Ads
 					}
 					if (isActiveAndEnabled)
 					{
-						VisibilityCheckRenderer.commandBuffers[(int)outputStage].SetComputeBufferParam(VisibilityCheckRenderer.visibilityShader, 1, "bufferOut", VisibilityCheckRenderer.buffers[(int)outputStage]);
+						VisibilityCheckRenderer.commandBuffers[(int)outputStage].SetComputeBufferParam(VisibilityCheckRenderer.visibilityShader, 1, BufferOutName, VisibilityCheckRenderer.buffers[(int)outputStage]);
 					}
 					else
 					{
-						VisibilityCheckRenderer.visibilityShader.SetBuffer(1, "bufferOut", VisibilityCheckRenderer.buffers[(int)outputStage]);
+						VisibilityCheckRenderer.visibilityShader.SetBuffer(1, BufferOutName, VisibilityCheckRenderer.buffers[(int)outputStage]);
 					}
-					VisibilityCheckRenderer.visibilityShader.SetBuffer(1, "bufferIn", VisibilityCheckRenderer.buffers[(int)inputStage]);
-					VisibilityCheckRenderer.visibilityShader.SetTexture(1, "bufferWorld", VisibilityCheckRenderer.buffers[(int)inputStage].ToTexture<RenderTexture>());
-					VisibilityCheckRenderer.visibilityShader.SetTexture(1, "textureWorld", this.gauges[0].cacheTextureWorld);
+					VisibilityCheckRenderer.visibilityShader.SetBuffer(1, BufferInName, VisibilityCheckRenderer.buffers[(int)inputStage]);
+					VisibilityCheckRenderer.visibilityShader.SetTexture(1, BufferWorldName, VisibilityCheckRenderer.buffers[(int)inputStage].ToTexture<RenderTexture>());
+					VisibilityCheckRenderer.visibilityShader.SetTexture(1, TextureWorldName, this.gauges[0].cacheTextureWorld);
 					if (isActiveAndEnabled)
 					{
 						VisibilityCheckRenderer.commandBuffers[(int)outputStage].DispatchCompute(VisibilityCheckRenderer.visibilityShader, 1, 1, 1, 1);
@@ -253,11 +250,11 @@ namespace Evmera.Ads
 					}
 					if (isActiveAndEnabled)
 					{
-						VisibilityCheckRenderer.commandBuffers[(int)resultStage].SetComputeBufferParam(VisibilityCheckRenderer.visibilityShader, 0, "bufferOut", VisibilityCheckRenderer.buffers[(int)resultStage]);
+						VisibilityCheckRenderer.commandBuffers[(int)resultStage].SetComputeBufferParam(VisibilityCheckRenderer.visibilityShader, 0, BufferOutName, VisibilityCheckRenderer.buffers[(int)resultStage]);
 					}
 					else
 					{
-						VisibilityCheckRenderer.visibilityShader.SetBuffer(0, "bufferOut", VisibilityCheckRenderer.buffers[(int)resultStage]);
+						VisibilityCheckRenderer.visibilityShader.SetBuffer(0, BufferOutName, VisibilityCheckRenderer.buffers[(int)resultStage]);
 					}
 					VisibilityCheckRenderer.commandBuffers[(int)resultStage].SetComputeIntParam(VisibilityCheckRenderer.visibilityShader, "firstPixel", this.gauges[0].firstPixel);
 					VisibilityCheckRenderer.commandBuffers[(int)resultStage].SetComputeIntParam(VisibilityCheckRenderer.visibilityShader, "totalPixels", this.gauges[0].pixelsCount);
@@ -268,13 +265,13 @@ namespace Evmera.Ads
 					}
 					if (isActiveAndEnabled)
 					{
-						VisibilityCheckRenderer.commandBuffers[(int)resultStage].SetComputeBufferParam(VisibilityCheckRenderer.visibilityShader, 0, "bufferIn", VisibilityCheckRenderer.buffers[(int)outputStage]);
+						VisibilityCheckRenderer.commandBuffers[(int)resultStage].SetComputeBufferParam(VisibilityCheckRenderer.visibilityShader, 0, BufferInName, VisibilityCheckRenderer.buffers[(int)outputStage]);
 					}
 					else
 					{
-						VisibilityCheckRenderer.visibilityShader.SetBuffer(0, "bufferIn", VisibilityCheckRenderer.buffers[(int)outputStage]);
+						VisibilityCheckRenderer.visibilityShader.SetBuffer(0, BufferInName, VisibilityCheckRenderer.buffers[(int)outputStage]);
 					}
-					VisibilityCheckRenderer.visibilityShader.SetTexture(0, "textureWorld", VisibilityCheckRenderer.buffers[(int)outputStage].ToTexture<RenderTexture>());
+					VisibilityCheckRenderer.visibilityShader.SetTexture(0, TextureWorldName, VisibilityCheckRenderer.buffers[(int)outputStage].ToTexture<RenderTexture>());
 					if (isActiveAndEnabled)
 					{
 						VisibilityCheckRenderer.commandBuffers[(int)resultStage].DispatchCompute(VisibilityCheckRenderer.visibilityShader, 0, 3, 1, 1);
@@ -299,7 +296,7 @@ namespace Evmera.Ads
 
 		private void CreateDefaultGauge()
 		{
-			this.gauges[0] = new GaugeState(4, 8);
+			this.gauges[0] = new GaugeState(GaugeColumns, GaugeRows);
 		}
 
 		private void AddDefaultBounds()
@@ -343,7 +340,7 @@ namespace Evmera.Ads
 					bounds[7] = minZ;
 					bounds[4] = swap;
 				}
-				this.gauges[slot] = new GaugeState(4, 8);
+				this.gauges[slot] = new GaugeState(GaugeColumns, GaugeRows);
 			}
 			if (!this.gauges[0].enabled)
 			{
@@ -408,7 +405,7 @@ namespace Evmera.Ads
 			// y = 8.
 			int meshIndex = this.Renderers()[0].MeshIndex;
 			VisibilityCheckRenderer.visibilityShader.GetKernelThreadGroupSizes(0, out var groupSize, out var _, out var _);
-			VisibilityCheckRenderer.readback.ReadPixels(new UnityEngine.Rect(meshIndex % ((int)VisibilityCheckRenderer.readback.width / (int)groupSize) * (int)groupSize, meshIndex / ((int)VisibilityCheckRenderer.readback.width / (int)groupSize) * (int)groupSize, 1f, 1f), 0, 0);
+			VisibilityCheckRenderer.readback.ReadPixels(new UnityEngine.Rect(meshIndex % (VisibilityCheckRenderer.readback.width / (int)groupSize) * (int)groupSize, meshIndex / (VisibilityCheckRenderer.readback.width / (int)groupSize) * (int)groupSize, 1f, 1f), 0, 0);
 			// Brightness is the mean of r, g and b. Dividing by 0.25 maps any brightness of 0.25
 			// or more to 1.
 			float brightness = (VisibilityCheckRenderer.readback.GetPixel(0, 0).r + VisibilityCheckRenderer.readback.GetPixel(0, 0).g + VisibilityCheckRenderer.readback.GetPixel(0, 0).b) / 3f;

@@ -59,30 +59,30 @@ namespace Evmera.Core
 				float cornerY = screenRect.position.y;
 				// Twice the area of the triangle formed by the origin and vertices 2 and 3, using
 				// the shoelace formula. Each term is truncated to long.
-				long fullArea = (long)((double)Mathf.Abs(originX * vertex2.y - originY * vertex2.x + originX * vertex3.y - originY * vertex3.x + vertex2.x * vertex3.y - vertex3.x * vertex2.y));
+				long fullArea = (long)Mathf.Abs(originX * vertex2.y - originY * vertex2.x + originX * vertex3.y - originY * vertex3.x + vertex2.x * vertex3.y - vertex3.x * vertex2.y);
 				long firstArea;
 				long secondArea;
 				// If any vertex lies left of 0 or above 0, the corner is used without adjustment.
 				if (vertex.x < 0f || vertex2.x < 0f || vertex3.x < 0f || vertex.y > 0f || vertex2.y > 0f || vertex3.y > 0f)
 				{
-					firstArea = (long)((double)Mathf.Abs(cornerX * vertex2.y - cornerY * vertex2.x + cornerX * vertex3.y - cornerY * vertex3.x + vertex2.x * vertex3.y - vertex3.x * vertex2.y));
+					firstArea = (long)Mathf.Abs(cornerX * vertex2.y - cornerY * vertex2.x + cornerX * vertex3.y - cornerY * vertex3.x + vertex2.x * vertex3.y - vertex3.x * vertex2.y);
 				}
 				else
 				{
 					cornerX += ((vertex.x > minX) ? screenRect.width : 0f);
 					cornerY += ((vertex.y < minY) ? screenRect.height : 0f);
-					firstArea = (long)((double)Mathf.Abs(originX * vertex2.y - originY * vertex2.x + originX * vertex3.y - originY * vertex3.x + vertex2.x * vertex3.y - vertex3.x * vertex2.y));
-					long firstRemainder = (long)((double)Mathf.Abs(cornerX * vertex2.y - cornerY * vertex2.x + cornerX * vertex3.y - cornerY * vertex3.x + vertex2.x * vertex3.y - vertex3.x * vertex2.y));
+					firstArea = (long)Mathf.Abs(originX * vertex2.y - originY * vertex2.x + originX * vertex3.y - originY * vertex3.x + vertex2.x * vertex3.y - vertex3.x * vertex2.y);
+					long firstRemainder = (long)Mathf.Abs(cornerX * vertex2.y - cornerY * vertex2.x + cornerX * vertex3.y - cornerY * vertex3.x + vertex2.x * vertex3.y - vertex3.x * vertex2.y);
 					// This compares truncated long values, so rounding decides whether the parts
 					// add up to the whole.
 					if (firstArea + firstRemainder == fullArea)
 					{
-						firstArea = (long)((double)Mathf.Abs(cornerX * vertex2.y - cornerY * vertex2.x + cornerX * vertex3.y - cornerY * vertex3.x + vertex2.x * vertex3.y - vertex3.x * vertex2.y));
+						firstArea = (long)Mathf.Abs(cornerX * vertex2.y - cornerY * vertex2.x + cornerX * vertex3.y - cornerY * vertex3.x + vertex2.x * vertex3.y - vertex3.x * vertex2.y);
 					}
 				}
 				if (vertex2.x < 0f || vertex.x < 0f || vertex3.x < 0f || vertex2.y > 0f || vertex.y > 0f || vertex3.y > 0f)
 				{
-					secondArea = (long)((double)Mathf.Abs(originX * vertex.y - originY * vertex.x + originX * vertex3.y - originY * vertex3.x + vertex.x * vertex3.y - vertex3.x * vertex.y));
+					secondArea = (long)Mathf.Abs(originX * vertex.y - originY * vertex.x + originX * vertex3.y - originY * vertex3.x + vertex.x * vertex3.y - vertex3.x * vertex.y);
 				}
 				else
 				{
@@ -90,11 +90,11 @@ namespace Evmera.Core
 					// triangle only.
 					originX += ((vertex2.x > minX) ? screenRect.width : 0f);
 					originY += ((vertex2.y < minY) ? screenRect.height : 0f);
-					secondArea = (long)((double)Mathf.Abs(originX * vertex.y - originY * vertex.x + originX * vertex3.y - originY * vertex3.x + vertex.x * vertex3.y - vertex3.x * vertex.y));
-					long secondRemainder = (long)((double)Mathf.Abs(cornerX * vertex.y - cornerY * vertex.x + cornerX * vertex3.y - cornerY * vertex3.x + vertex.x * vertex3.y - vertex3.x * vertex.y));
+					secondArea = (long)Mathf.Abs(originX * vertex.y - originY * vertex.x + originX * vertex3.y - originY * vertex3.x + vertex.x * vertex3.y - vertex3.x * vertex.y);
+					long secondRemainder = (long)Mathf.Abs(cornerX * vertex.y - cornerY * vertex.x + cornerX * vertex3.y - cornerY * vertex3.x + vertex.x * vertex3.y - vertex3.x * vertex.y);
 					if (secondArea + secondRemainder == fullArea)
 					{
-						secondArea = (long)((double)Mathf.Abs(cornerX * vertex.y - cornerY * vertex.x + cornerX * vertex3.y - cornerY * vertex3.x + vertex.x * vertex3.y - vertex3.x * vertex.y));
+						secondArea = (long)Mathf.Abs(cornerX * vertex.y - cornerY * vertex.x + cornerX * vertex3.y - cornerY * vertex3.x + vertex.x * vertex3.y - vertex3.x * vertex.y);
 					}
 				}
 				total += firstArea + secondArea;

@@ -34,9 +34,9 @@ namespace Evmera.DebugPanel
 			}
 			// Example: a lossyScale magnitude of 1 gives a base of 1.05 - 0.7 = 0.35. With facing
 			// 1 the exponent is 3.8, so 0.35^3.8 ≈ 0.0185 and falloff ≈ 0.98.
-			float falloff = (float)(1.0 - Math.Pow((double)Mathf.Clamp01(1.05f - transform.lossyScale.magnitude * 0.7f), (double)(1.5f + facing * 2.3f)));
+			float falloff = (float)(1.0 - Math.Pow(Mathf.Clamp01(FacingOffset - transform.lossyScale.magnitude * ScaleWeight), ExponentBase + facing * ExponentWeight));
 			// At magnitude 1 the coverage is 0.034, so the result is about 0.98 × 0.034 ≈ 0.033.
-			float scaleCoverage = transform.lossyScale.magnitude * 0.034f;
+			float scaleCoverage = transform.lossyScale.magnitude * CoverageWeight;
 			float clampedFalloff = Mathf.Clamp01(falloff);
 			float clampedCoverage = Mathf.Clamp01(scaleCoverage);
 			return clampedFalloff * clampedCoverage;
@@ -88,8 +88,8 @@ namespace Evmera.DebugPanel
 			// The radius is half the world-space distance between the min and max corners of the
 			// local bounding box.
 			float volume = CompactLayoutCalculator.SphereVolume((float)(Vector3.Distance(transform.TransformPoint(min), transform.TransformPoint(max)) / 2.0));
-			float falloff = (float)(1.0 - Math.Pow((double)Mathf.Clamp01(1.05f - transform.lossyScale.magnitude * 0.7f), (double)(1.5f + facing * 2.3f)));
-			float scaleCoverage = transform.lossyScale.magnitude * 0.034f;
+			float falloff = (float)(1.0 - Math.Pow(Mathf.Clamp01(FacingOffset - transform.lossyScale.magnitude * ScaleWeight), ExponentBase + facing * ExponentWeight));
+			float scaleCoverage = transform.lossyScale.magnitude * CoverageWeight;
 			float clampedFalloff = Mathf.Clamp01(falloff);
 			float clampedCoverage = Mathf.Clamp01(scaleCoverage * volume);
 			return clampedFalloff * clampedCoverage;
@@ -97,7 +97,7 @@ namespace Evmera.DebugPanel
 
 		private static float SphereVolume(float radius)
 		{
-			return (float)(4.0 * Math.PI / 3.0 * (double)radius * (double)radius * (double)radius);
+			return (float)(4.0 * Math.PI / 3.0 * radius * radius * radius);
 		}
 
 		public override float GetViewportWidth()

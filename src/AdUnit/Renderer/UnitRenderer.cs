@@ -212,7 +212,7 @@ namespace Evmera.AdUnit.Renderer
                 foreach (StateBase state in states)
                 {
                     AdSelectorBase selector = state is GaugeState ? new DefaultSource()
-                        : state is Evmera.Ads.VideoView ? (AdSelectorBase)new ViewSource<Evmera.Ads.VideoView>()
+                        : state is Evmera.Ads.VideoView ? new ViewSource<Evmera.Ads.VideoView>()
                         : new FallbackSource();
                     if (selector.SelectAd(state).Selected && owner.Ad.IsLoaded())
                     {

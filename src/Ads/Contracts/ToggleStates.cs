@@ -13,6 +13,6 @@ namespace Evmera.Ads.Contracts
         /// </summary>
         public static bool IsEnabled => false;
 
-        public static int CurrentState => 0;
+        public static int CurrentState => StateOff;
     }
 }

@@ -16,7 +16,7 @@ namespace Evmera.Ads.Core
             UnitRatioValue ratio = (UnitRatioValue)unit.Configuration.Ratio;
             IWebViewEvents view = new BannerFactory().Create(ratio) ?? new AdViewFactory().Create(ratio);
             ((EvmeraBase)view).Load(model.adStage.url, model.adStage.AdMarkup);
-            IInputController input = view is WebViewTextureBase texture ? new WebViewTextureClickInput(unit, texture) : (IInputController)new WebViewClickInput(unit, view);
+            IInputController input = view is WebViewTextureBase texture ? new WebViewTextureClickInput(unit, texture) : new WebViewClickInput(unit, view);
             return new ServedAd(model, view, new AdViewBase(model.id, unit.name, Views.EvmeraStartHandler.Session.GetAccessToken()), input);
         }
     }

@@ -80,7 +80,7 @@ namespace Evmera.Ads.Views
 
         private static void OnLogMessageReceived(string logString, string stackTrace, LogType type)
         {
-            Log(logString, "Unity SDK", stackTrace, ToLogLevel(type));
+            Log(logString, PackageName, stackTrace, ToLogLevel(type));
         }
 
         private static LogLevel ToLogLevel(LogType type)

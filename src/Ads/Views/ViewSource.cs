@@ -5,17 +5,8 @@ namespace Evmera.Ads.Views
 	{
 		public override Evmera.Core.SelectionResult SelectAd(StateBase state)
 		{
-			SelectionResult result;
 			// Matches on runtime type only, so any subclass of TView also yields true.
-			if (!(state is TView))
-			{
-				result = new SelectionResult(false);
-			}
-			else
-			{
-				result = new SelectionResult(true);
-			}
-			return result;
+			return new SelectionResult(state is TView);
 		}
 	}
 }

@@ -144,9 +144,7 @@ namespace Evmera.Communication.Models
         {
             get
             {
-                bool val = !visibiltyCheckIsDisabled;
-
-                return val;
+                return !visibiltyCheckIsDisabled;
             }
         }
 
