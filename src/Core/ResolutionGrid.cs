@@ -10,7 +10,7 @@ namespace Evmera.Core
 	/// <summary>
 	/// Lays the batch's renderers of one kind out as cells of the screen. Each cell gets the
 	/// renderer's screen rect and index, and its coverage of the screen in percent as its level;
-	/// cell scales are in square pixels.
+	/// cell areas are in square pixels.
 	/// </summary>
 	internal abstract class ResolutionGrid<TRenderer, TCell> : UnitBatchBase
 		where TRenderer : UnitRenderer
@@ -39,12 +39,12 @@ namespace Evmera.Core
 			float screenArea = Screen.width * Screen.height;
 			for (int i = 0; i < count; i++)
 			{
-				float scale = GetCellArea(cellRenderers[i]);
+				float area = GetCellArea(cellRenderers[i]);
 				areas[i] = GetCellRect(cellRenderers[i]);
 				cells[i] = new TCell();
-				cells[i].SetVisible(scale > 0f);
+				cells[i].SetVisible(area > 0f);
 				cells[i].SetPriority(GetCellPriority(cellRenderers[i]));
-				cells[i].SetLevel((int)(100f * Mathf.Clamp01(scale / screenArea)));
+				cells[i].SetLevel((int)(100f * Mathf.Clamp01(area / screenArea)));
 			}
 			LayoutCells(areas, cells);
 			HandleLayoutResults(cells);

@@ -33,8 +33,7 @@ namespace Evmera.Core
 		}
 
 		/// <summary>
-		/// The scale is an area. It uses the mask's texture rect when a mask is set, and a null
-		/// renderer scores 0.
+		/// Uses the mask's texture rect when a mask is set, and a null renderer scores 0.
 		/// </summary>
 		protected override float GetCellArea(SpriteUnitRenderer renderer)
 		{
