@@ -75,9 +75,9 @@ public class UserData
 	/// </summary>
 	internal void UpdateIABData(NativeIABData iabData)
 	{
-		ConsentString = iabData.ProductData;
-		USPrivacyString = iabData.ReceiptData;
-		GDPR = iabData.ResponseCode;
+		ConsentString = iabData.ConsentString;
+		USPrivacyString = iabData.USPrivacyString;
+		GDPR = iabData.GDPR;
 	}
 
 	/// <summary>

@@ -101,8 +101,8 @@ namespace Evmera.Native
     [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Auto)]
     public struct NativeIABData
     {
-        internal string ProductData;
-        internal string ReceiptData;
-        internal int ResponseCode;
+        internal string ConsentString;
+        internal string USPrivacyString;
+        internal int GDPR;
     }
 }
